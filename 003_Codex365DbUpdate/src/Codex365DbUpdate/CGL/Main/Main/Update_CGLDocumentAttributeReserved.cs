@@ -1,0 +1,15 @@
+using System.ComponentModel.DataAnnotations.Schema;
+
+namespace Codex365DbUpdate.CGL.Main.Main
+{
+	/// <summary>
+	/// Staged reserved attributes for the CGL collection, stored in a table with the laws prefix.
+	/// </summary>
+	[Table("u_laws_main_document_attribute_reserved", Schema = "update")]
+	public class Update_CGLDocumentAttributeReserved : Codex365Update.BaseEntities.Main.Update_DocumentAttributeBaseForUpdate
+	{
+		public Update_CGLDocumentAttributeReserved() : base()
+		{
+		}
+	}
+}

@@ -1,0 +1,13 @@
+namespace VELROVIK.Codex.Codex365.CodexServer.Models
+{
+    /// <summary>
+    /// Reply that carries an update encryption key together with a status code and message.
+    /// </summary>
+    public class CodexUpdateEncryptionKey
+    {
+        public Guid id { get; set; }
+        public string? Message { get; set; }
+        public int CodexResponseStatus { get; set; }
+        public string? UpdateEncryptionKey { get; set; }
+    }
+}

@@ -1,0 +1,19 @@
+using System;
+using Microsoft.AspNetCore.Mvc;
+using CodexDataAccessService;
+using Codex.Microsoft.WindowsAPI.PInvoke.NETSockets;
+
+
+namespace CodexDataServices.Controllers.ServiceInfo
+{
+    /// <summary>
+    /// Only renders the status view; it takes no input.
+    /// </summary>
+    public class ServiceStatusController : Controller
+    {
+        public IActionResult Index()
+        {
+            return View();
+        }
+    }
+}

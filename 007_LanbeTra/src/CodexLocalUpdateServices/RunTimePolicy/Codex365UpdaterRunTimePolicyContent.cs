@@ -1,0 +1,8 @@
+namespace CodexLocalUpdateServices.RunTimePolicy
+{
+	public class Codex365UpdaterRunTimePolicyContent
+	{
+		public bool DeleteAttributeContinueWhenPresent { get; set; }
+		public bool AddAttributeToHistory { get; set; }
+	}
+}
