@@ -15,18 +15,18 @@ namespace Codex365Db.BaseEntities.Main
     {
 
         //connected with document Id
-        [System.ComponentModel.DataAnnotations.Key]
-        [System.ComponentModel.DataAnnotations.Schema.DatabaseGenerated(System.ComponentModel.DataAnnotations.Schema.DatabaseGeneratedOption.None)]
+        [global::System.ComponentModel.DataAnnotations.Key]
+        [global::System.ComponentModel.DataAnnotations.Schema.DatabaseGenerated(global::System.ComponentModel.DataAnnotations.Schema.DatabaseGeneratedOption.None)]
         public int Id { get; set; }
         //float field to display attribute at certain order
         public float? DisplayOrder { get; set; }
 
        
 
-        [System.ComponentModel.DataAnnotations.StringLength(512)]
+        [global::System.ComponentModel.DataAnnotations.StringLength(512)]
         public string? Caption { get; set; }
         //stirng field can be used to keep simple text value
-        [System.ComponentModel.DataAnnotations.StringLength(1024)]
+        [global::System.ComponentModel.DataAnnotations.StringLength(1024)]
         public string? Text { get; set; }
         //numerical presentation of value for search
         public int Type { get; set; }
@@ -36,7 +36,7 @@ namespace Codex365Db.BaseEntities.Main
         public int Parent { get; set; }
         //Useful to group attributes of the document this field can contain Identifier of group attribute to group all attributes with same linked identifier
         public int Linked { get; set; }
-        [System.ComponentModel.DataAnnotations.StringLength(1024)]
+        [global::System.ComponentModel.DataAnnotations.StringLength(1024)]
         public string? Tag { get; set; }
         //put here scaled image
         public byte[]? Image { get; set; }
@@ -47,24 +47,24 @@ namespace Codex365Db.BaseEntities.Main
 
 
         //Standard information for system
-        [System.ComponentModel.DataAnnotations.Schema.Column("data_id", Order = 1000)]
+        [global::System.ComponentModel.DataAnnotations.Schema.Column("data_id", Order = 1000)]
         public Guid Data_Id { get; set; }
         /// <summary>
         /// System columns use Order values from 1000 upward so they sort after every payload
         /// column, whatever payload columns are added later.
         /// </summary>
-        [System.ComponentModel.DataAnnotations.Schema.Column(Order = 1001)]
+        [global::System.ComponentModel.DataAnnotations.Schema.Column(Order = 1001)]
         public DateTime RowCreationDate { get; set; } = DateTime.Now;
-        [System.ComponentModel.DataAnnotations.Schema.Column(Order = 1002)]
+        [global::System.ComponentModel.DataAnnotations.Schema.Column(Order = 1002)]
         public DateTime RowModificationDate { get; set; } = DateTime.Now;
-        [System.ComponentModel.DataAnnotations.Schema.Column(Order = 1003)]
-        [System.ComponentModel.DataAnnotations.Timestamp]
+        [global::System.ComponentModel.DataAnnotations.Schema.Column(Order = 1003)]
+        [global::System.ComponentModel.DataAnnotations.Timestamp]
         public byte[]? RowTimeStamp { get; set; }
-        [System.ComponentModel.DataAnnotations.Schema.Column(Order = 1010)]
+        [global::System.ComponentModel.DataAnnotations.Schema.Column(Order = 1010)]
         public int RowAccess { get; set; }
-        [System.ComponentModel.DataAnnotations.Schema.Column(Order = 1011)]
+        [global::System.ComponentModel.DataAnnotations.Schema.Column(Order = 1011)]
         public int RowStatus { get; set; }
-        [System.ComponentModel.DataAnnotations.Schema.Column(Order = 1012)]
+        [global::System.ComponentModel.DataAnnotations.Schema.Column(Order = 1012)]
         public int RowVisible { get; set; }
 
         /// <summary>
@@ -91,21 +91,21 @@ namespace Codex365Db.BaseEntities.Main
         //External ID = UID
         //Primary key of this document in the whole database 
         //after this ID will be moved to table with attributes connected with document .IdMemebry 
-        [System.ComponentModel.DataAnnotations.Key]
-        [System.ComponentModel.DataAnnotations.Schema.DatabaseGenerated(System.ComponentModel.DataAnnotations.Schema.DatabaseGeneratedOption.None)]
-        [System.ComponentModel.DataAnnotations.Schema.Column(Order = 0)]
+        [global::System.ComponentModel.DataAnnotations.Key]
+        [global::System.ComponentModel.DataAnnotations.Schema.DatabaseGenerated(global::System.ComponentModel.DataAnnotations.Schema.DatabaseGeneratedOption.None)]
+        [global::System.ComponentModel.DataAnnotations.Schema.Column(Order = 0)]
         public virtual int Id { get; set; }
         //Discription of document
-        [System.ComponentModel.DataAnnotations.StringLength(2048)]
+        [global::System.ComponentModel.DataAnnotations.StringLength(2048)]
         [Required]
         public string Caption { set; get; }
         //Key words related to document
-        [System.ComponentModel.DataAnnotations.StringLength(2048)]
+        [global::System.ComponentModel.DataAnnotations.StringLength(2048)]
         public string? KeyWords { set; get; }
         //If exists document number
         public int? DocumentNumber { set; get; }
         //If exists as Strign
-        [System.ComponentModel.DataAnnotations.StringLength(64)]
+        [global::System.ComponentModel.DataAnnotations.StringLength(64)]
         public string? DocumentNumberStr { set; get; }
         //Date of document
         public DateTime? DocumentDate { set; get; }
@@ -140,7 +140,7 @@ namespace Codex365Db.BaseEntities.Main
         //Date of document state of Acts of civil state 
         public DateTime? DocumentState { set; get; }
         //Information about state of document is written here!
-        [System.ComponentModel.DataAnnotations.StringLength(1024)]
+        [global::System.ComponentModel.DataAnnotations.StringLength(1024)]
         public string? DocumentStateInfo { get; set; }
 
         //Moment when (if) document was assiged to CODEX database
@@ -152,10 +152,10 @@ namespace Codex365Db.BaseEntities.Main
         public int DocumentStatus { set; get; }
         public int PublicationStatus { set; get; }
         //Arbitrary string about what document it is for human freandly identification
-        [System.ComponentModel.DataAnnotations.StringLength(1024)]
+        [global::System.ComponentModel.DataAnnotations.StringLength(1024)]
         public string? Tag { set; get; }
         //Language of the document
-        [System.ComponentModel.DataAnnotations.Schema.DatabaseGenerated(System.ComponentModel.DataAnnotations.Schema.DatabaseGeneratedOption.None)]
+        [global::System.ComponentModel.DataAnnotations.Schema.DatabaseGenerated(global::System.ComponentModel.DataAnnotations.Schema.DatabaseGeneratedOption.None)]
         public int LanguageId { get; set; }
         public float? DisplayOrder { get; set; }
         //field for plain text if needed
@@ -167,10 +167,10 @@ namespace Codex365Db.BaseEntities.Main
         //this field used to keep string identifier in Legacy buse of Core v1 integration
         public string? Legacy_RString { set; get; }
         //References to Hashing crypto information
-        [System.ComponentModel.DataAnnotations.Schema.DatabaseGenerated(System.ComponentModel.DataAnnotations.Schema.DatabaseGeneratedOption.None)]
+        [global::System.ComponentModel.DataAnnotations.Schema.DatabaseGenerated(global::System.ComponentModel.DataAnnotations.Schema.DatabaseGeneratedOption.None)]
         public int HashCryptoInformationId { get; set; }
         //References to Encoding infromation 
-        [System.ComponentModel.DataAnnotations.Schema.DatabaseGenerated(System.ComponentModel.DataAnnotations.Schema.DatabaseGeneratedOption.None)]
+        [global::System.ComponentModel.DataAnnotations.Schema.DatabaseGenerated(global::System.ComponentModel.DataAnnotations.Schema.DatabaseGeneratedOption.None)]
         public int EncodingId { get; set; }
         
         //Status of CDS in occording to CDS publication list
@@ -193,12 +193,12 @@ namespace Codex365Db.BaseEntities.Main
         public byte[]? CodexR4Links_Hash { get; set; }
 
         //reference to ISO document view where this ISO Document is potentially connected
-        [System.ComponentModel.DataAnnotations.Schema.DatabaseGenerated(System.ComponentModel.DataAnnotations.Schema.DatabaseGeneratedOption.None)]
+        [global::System.ComponentModel.DataAnnotations.Schema.DatabaseGenerated(global::System.ComponentModel.DataAnnotations.Schema.DatabaseGeneratedOption.None)]
         public int? ISODocumentByApplicationId { get; set; }
 
         public int? ISODocumentValidationStatus { get; set; }
         //Version of the document that is accociated with primary document defines how to read BinDoc
-        [System.ComponentModel.DataAnnotations.Schema.DatabaseGenerated(System.ComponentModel.DataAnnotations.Schema.DatabaseGeneratedOption.None)]
+        [global::System.ComponentModel.DataAnnotations.Schema.DatabaseGenerated(global::System.ComponentModel.DataAnnotations.Schema.DatabaseGeneratedOption.None)]
         public int? ISODocumentFormatId { get; set; }
         ////ISO Document compressed By BasicCompression format
         ///then encoded byEncoding Schema
@@ -211,11 +211,11 @@ namespace Codex365Db.BaseEntities.Main
 
 
         //reference to PDF document view where this PDF Document is potentially connected
-        [System.ComponentModel.DataAnnotations.Schema.DatabaseGenerated(System.ComponentModel.DataAnnotations.Schema.DatabaseGeneratedOption.None)]
+        [global::System.ComponentModel.DataAnnotations.Schema.DatabaseGenerated(global::System.ComponentModel.DataAnnotations.Schema.DatabaseGeneratedOption.None)]
         public int? PDFDocumentByApplicationId { get; set; }
 
         //Version of the document that is accociated with primary document defines how to read BinDoc
-        [System.ComponentModel.DataAnnotations.Schema.DatabaseGenerated(System.ComponentModel.DataAnnotations.Schema.DatabaseGeneratedOption.None)]
+        [global::System.ComponentModel.DataAnnotations.Schema.DatabaseGenerated(global::System.ComponentModel.DataAnnotations.Schema.DatabaseGeneratedOption.None)]
         public int? PDFDocumentFormatId { get; set; }
         ////PDF Document compressed By BasicCompression format
         ///then encoded byEncoding Schema
@@ -237,27 +237,27 @@ namespace Codex365Db.BaseEntities.Main
 
 
         //reference to Author of the document , encoded as 32 he bite integere value
-        [System.ComponentModel.DataAnnotations.Schema.DatabaseGenerated(System.ComponentModel.DataAnnotations.Schema.DatabaseGeneratedOption.None)]
+        [global::System.ComponentModel.DataAnnotations.Schema.DatabaseGenerated(global::System.ComponentModel.DataAnnotations.Schema.DatabaseGeneratedOption.None)]
         public int? DocumentAuthorId { get; set; }
 
         //reference to type of document , encoded as 32 bites integer value
-        [System.ComponentModel.DataAnnotations.Schema.DatabaseGenerated(System.ComponentModel.DataAnnotations.Schema.DatabaseGeneratedOption.None)]
+        [global::System.ComponentModel.DataAnnotations.Schema.DatabaseGenerated(global::System.ComponentModel.DataAnnotations.Schema.DatabaseGeneratedOption.None)]
         public int? DocumentTypeId { get; set; }
         //reference to authority , encoded as 32 bites integer value
         //Acording to Codex-Coding 1250.4.1
-        [System.ComponentModel.DataAnnotations.Schema.DatabaseGenerated(System.ComponentModel.DataAnnotations.Schema.DatabaseGeneratedOption.None)]
+        [global::System.ComponentModel.DataAnnotations.Schema.DatabaseGenerated(global::System.ComponentModel.DataAnnotations.Schema.DatabaseGeneratedOption.None)]
         public int? DocumentSubjectId { get; set; }
         //reference to VertionControl, encoded as 32 bites integer value
         //Acording to Codex-Coding 1250.4.2
-        [System.ComponentModel.DataAnnotations.Schema.DatabaseGenerated(System.ComponentModel.DataAnnotations.Schema.DatabaseGeneratedOption.None)]
+        [global::System.ComponentModel.DataAnnotations.Schema.DatabaseGenerated(global::System.ComponentModel.DataAnnotations.Schema.DatabaseGeneratedOption.None)]
         public int? DocumentReserveId { get; set; }
         //reference to Categories, encoded as 32 bites integer value
         //Acording to Codex-Coding 1250.4.3
-        [System.ComponentModel.DataAnnotations.Schema.DatabaseGenerated(System.ComponentModel.DataAnnotations.Schema.DatabaseGeneratedOption.None)]
+        [global::System.ComponentModel.DataAnnotations.Schema.DatabaseGenerated(global::System.ComponentModel.DataAnnotations.Schema.DatabaseGeneratedOption.None)]
         public int? DocumentCategoryId { get; set; }
         //reference to DocumentState, encoded as 32 bites integer value
         //Acording to Codex-Coding 1250.4.4
-        [System.ComponentModel.DataAnnotations.Schema.DatabaseGenerated(System.ComponentModel.DataAnnotations.Schema.DatabaseGeneratedOption.None)]
+        [global::System.ComponentModel.DataAnnotations.Schema.DatabaseGenerated(global::System.ComponentModel.DataAnnotations.Schema.DatabaseGeneratedOption.None)]
         public int? DocumentStatusId { get; set; }
 
         //if exsists pointer to the primary document that should be publichied , online version can be found  
@@ -302,23 +302,23 @@ namespace Codex365Db.BaseEntities.Main
 
 
         //Standard information for system
-        [System.ComponentModel.DataAnnotations.Schema.Column("data_id", Order = 1000)]
+        [global::System.ComponentModel.DataAnnotations.Schema.Column("data_id", Order = 1000)]
         public Guid Data_Id { get; set; }
-        [System.ComponentModel.DataAnnotations.Schema.Column(Order = 1001)]
+        [global::System.ComponentModel.DataAnnotations.Schema.Column(Order = 1001)]
         public DateTime RowCreationDate { get; set; } = DateTime.Now;
-        [System.ComponentModel.DataAnnotations.Schema.Column(Order = 1002)]
+        [global::System.ComponentModel.DataAnnotations.Schema.Column(Order = 1002)]
         public DateTime RowModificationDate { get; set; } = DateTime.Now;
-        [System.ComponentModel.DataAnnotations.Schema.Column(Order = 1003)]
-        [System.ComponentModel.DataAnnotations.Timestamp]
+        [global::System.ComponentModel.DataAnnotations.Schema.Column(Order = 1003)]
+        [global::System.ComponentModel.DataAnnotations.Timestamp]
         public byte[]? RowTimeStamp { get; set; }
-        [System.ComponentModel.DataAnnotations.Schema.Column(Order = 1010)]
+        [global::System.ComponentModel.DataAnnotations.Schema.Column(Order = 1010)]
         public int RowAccess { get; set; }
-        [System.ComponentModel.DataAnnotations.Schema.Column(Order = 1011)]
+        [global::System.ComponentModel.DataAnnotations.Schema.Column(Order = 1011)]
         public int RowStatus { get; set; }
-        [System.ComponentModel.DataAnnotations.Schema.Column(Order = 1012)]
+        [global::System.ComponentModel.DataAnnotations.Schema.Column(Order = 1012)]
         public int RowVisible { get; set; }
         //Codex blob
-        [System.ComponentModel.DataAnnotations.Schema.Column(Order = 1111)]
+        [global::System.ComponentModel.DataAnnotations.Schema.Column(Order = 1111)]
         public string? Internals { get; set; }
     }
 }
@@ -335,39 +335,39 @@ namespace Codex365Db.BaseEntities.History
         /// the object as MainDocumentBase reads the base Id, which Assing never sets and so stays
         /// 0. Code holding it as HistoryDocumentBase reads this one.
         /// </summary>
-        [System.ComponentModel.DataAnnotations.Key]
-        [System.ComponentModel.DataAnnotations.Schema.DatabaseGenerated(System.ComponentModel.DataAnnotations.Schema.DatabaseGeneratedOption.None)]
-        [System.ComponentModel.DataAnnotations.Schema.Column(Order = 0)]
+        [global::System.ComponentModel.DataAnnotations.Key]
+        [global::System.ComponentModel.DataAnnotations.Schema.DatabaseGenerated(global::System.ComponentModel.DataAnnotations.Schema.DatabaseGeneratedOption.None)]
+        [global::System.ComponentModel.DataAnnotations.Schema.Column(Order = 0)]
         public new int Id { get; set; }
         //Unique identifier created when the package was created 
-        [System.ComponentModel.DataAnnotations.Schema.DatabaseGenerated(System.ComponentModel.DataAnnotations.Schema.DatabaseGeneratedOption.None)]
+        [global::System.ComponentModel.DataAnnotations.Schema.DatabaseGenerated(global::System.ComponentModel.DataAnnotations.Schema.DatabaseGeneratedOption.None)]
         public Guid CodexUpdateIdentificator { get; set; }
         /// <summary>
         /// Stored in column motherdocument_id. This is the only field here that links a history
         /// version to its live document. Neither constructor sets it, so the caller has to.
         /// </summary>
-        [System.ComponentModel.DataAnnotations.Required]
-        [System.ComponentModel.DataAnnotations.Schema.DatabaseGenerated(System.ComponentModel.DataAnnotations.Schema.DatabaseGeneratedOption.None)]
-        [System.ComponentModel.DataAnnotations.Schema.Column("motherdocument_id")]
+        [global::System.ComponentModel.DataAnnotations.Required]
+        [global::System.ComponentModel.DataAnnotations.Schema.DatabaseGenerated(global::System.ComponentModel.DataAnnotations.Schema.DatabaseGeneratedOption.None)]
+        [global::System.ComponentModel.DataAnnotations.Schema.Column("motherdocument_id")]
         public int MotherDocumentIdentificator { get; set; }
         //reason For Update which provoke operation 
-        [System.ComponentModel.DataAnnotations.Required]
+        [global::System.ComponentModel.DataAnnotations.Required]
         public int UpdateReason { get; set; }
         //save history Document Access in device level and status of device version 
-        [System.ComponentModel.DataAnnotations.Required]
+        [global::System.ComponentModel.DataAnnotations.Required]
         public int ArchiveAccess { get; set; }
         //save history of Document type , or class of media device arhchive type
-        [System.ComponentModel.DataAnnotations.Required]
+        [global::System.ComponentModel.DataAnnotations.Required]
         public int? ArchiveType { get; set; }
         //Date when events reorded to HSCS data / utc of packades system
         //save DATE of modification of update Media file event
-        [System.ComponentModel.DataAnnotations.Required]
+        [global::System.ComponentModel.DataAnnotations.Required]
         public DateTime ByUpdaePackage { get; set; }
         //save date of modification media device associated with orignal document
-        [System.ComponentModel.DataAnnotations.Required]
+        [global::System.ComponentModel.DataAnnotations.Required]
         public DateTime OnDbState { get; set; }
         //this string is descriptive description of packages actions on media
-        [System.ComponentModel.DataAnnotations.Required]
+        [global::System.ComponentModel.DataAnnotations.Required]
         public string UpdateInformation { get; set; }
         //Codex Historydocument Specific field !  can be used to save human friendly comments about this version in this media
         public string? CommentOnHistoryDocument { get; set; }
@@ -623,19 +623,19 @@ namespace Codex365Db.BaseEntities.History
 namespace Codex365Db.BaseEntities.History
 {
     //HSD oriented attribute record
-    [System.ComponentModel.DataAnnotations.Schema.Table("attributes_history", Schema = "main")]
+    [global::System.ComponentModel.DataAnnotations.Schema.Table("attributes_history", Schema = "main")]
     public class AttributeHistory : ICloneable
     {
         //key
-        [System.ComponentModel.DataAnnotations.Key]
-        [System.ComponentModel.DataAnnotations.Schema.DatabaseGenerated(System.ComponentModel.DataAnnotations.Schema.DatabaseGeneratedOption.None)]
+        [global::System.ComponentModel.DataAnnotations.Key]
+        [global::System.ComponentModel.DataAnnotations.Schema.DatabaseGenerated(global::System.ComponentModel.DataAnnotations.Schema.DatabaseGeneratedOption.None)]
         public int Id { get; set; }
         //connected with document Id
-        [System.ComponentModel.DataAnnotations.Schema.DatabaseGenerated(System.ComponentModel.DataAnnotations.Schema.DatabaseGeneratedOption.None)]
+        [global::System.ComponentModel.DataAnnotations.Schema.DatabaseGenerated(global::System.ComponentModel.DataAnnotations.Schema.DatabaseGeneratedOption.None)]
         public int attributeId { get; set; }
 
         //reference to ID in main document base (aID stans for aoriginal Id  !)
-        [System.ComponentModel.DataAnnotations.Schema.DatabaseGenerated(System.ComponentModel.DataAnnotations.Schema.DatabaseGeneratedOption.None)]
+        [global::System.ComponentModel.DataAnnotations.Schema.DatabaseGenerated(global::System.ComponentModel.DataAnnotations.Schema.DatabaseGeneratedOption.None)]
         public int aId { get; set; }
 
         //float field to display attribute at certain order
@@ -643,10 +643,10 @@ namespace Codex365Db.BaseEntities.History
 
 
 
-        [System.ComponentModel.DataAnnotations.StringLength(512)]
+        [global::System.ComponentModel.DataAnnotations.StringLength(512)]
         public string? Caption { get; set; }
         //stirng field can be used to keep simple text value
-        [System.ComponentModel.DataAnnotations.StringLength(1024)]
+        [global::System.ComponentModel.DataAnnotations.StringLength(1024)]
         public string? Text { get; set; }
         //numerical presentation of value for search
         public int Type { get; set; }
@@ -656,7 +656,7 @@ namespace Codex365Db.BaseEntities.History
         public int Parent { get; set; }
         //Useful to group attributes
         public int Linked { get; set; }
-        [System.ComponentModel.DataAnnotations.StringLength(1024)]
+        [global::System.ComponentModel.DataAnnotations.StringLength(1024)]
         public string? Tag { get; set; }
         //put here scaled image
         public byte[]? Image { get; set; }
@@ -665,27 +665,27 @@ namespace Codex365Db.BaseEntities.History
 
 
         //Standard information for system
-        [System.ComponentModel.DataAnnotations.Schema.Column("data_id", Order = 1000)]
+        [global::System.ComponentModel.DataAnnotations.Schema.Column("data_id", Order = 1000)]
         public Guid Data_Id { get; set; }
-        [System.ComponentModel.DataAnnotations.Schema.Column(Order = 1001)]
+        [global::System.ComponentModel.DataAnnotations.Schema.Column(Order = 1001)]
         public DateTime RowCreationDate { get; set; } = DateTime.Now;
-        [System.ComponentModel.DataAnnotations.Schema.Column(Order = 1002)]
+        [global::System.ComponentModel.DataAnnotations.Schema.Column(Order = 1002)]
         public DateTime RowModificationDate { get; set; } = DateTime.Now;
-        [System.ComponentModel.DataAnnotations.Schema.Column(Order = 1003)]
-        [System.ComponentModel.DataAnnotations.Timestamp]
+        [global::System.ComponentModel.DataAnnotations.Schema.Column(Order = 1003)]
+        [global::System.ComponentModel.DataAnnotations.Timestamp]
         public byte[]? RowTimeStamp { get; set; }
-        [System.ComponentModel.DataAnnotations.Schema.Column(Order = 1010)]
+        [global::System.ComponentModel.DataAnnotations.Schema.Column(Order = 1010)]
         public int RowAccess { get; set; }
-        [System.ComponentModel.DataAnnotations.Schema.Column(Order = 1011)]
+        [global::System.ComponentModel.DataAnnotations.Schema.Column(Order = 1011)]
         public int RowStatus { get; set; }
-        [System.ComponentModel.DataAnnotations.Schema.Column(Order = 1012)]
+        [global::System.ComponentModel.DataAnnotations.Schema.Column(Order = 1012)]
         public int RowVisible { get; set; }
 
         /// <summary>
         /// Local time at construction. Assign overwrites it with the archive time it is given.
         /// </summary>
         public DateTime ArchivedDate { get; set; } = DateTime.Now;
-        [System.ComponentModel.DataAnnotations.Schema.DatabaseGenerated(System.ComponentModel.DataAnnotations.Schema.DatabaseGeneratedOption.None)]
+        [global::System.ComponentModel.DataAnnotations.Schema.DatabaseGenerated(global::System.ComponentModel.DataAnnotations.Schema.DatabaseGeneratedOption.None)]
         public Guid CodexUpdateId { get; set; }
 
         /// <summary>

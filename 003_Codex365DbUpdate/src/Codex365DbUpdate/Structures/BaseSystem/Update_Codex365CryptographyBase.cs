@@ -2,7 +2,7 @@ namespace Codex365DbUpdate.Structures.BaseSystem
 {
     using Calnero.Structures.BaseSystem;
     using Codex365Db.System;
-    using System.ComponentModel.DataAnnotations.Schema;
+    using global::System.ComponentModel.DataAnnotations.Schema;
 
     /// <summary>
     /// Staging copy of a cryptography algorithm row, with processing-state columns. Clone is

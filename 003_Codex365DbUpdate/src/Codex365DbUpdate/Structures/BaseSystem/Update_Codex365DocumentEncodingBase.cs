@@ -1,7 +1,7 @@
 namespace Codex365DbUpdate.Structures.BaseSystem
 {
     using Calnero.Structures.BaseSystem;
-    using System.ComponentModel.DataAnnotations.Schema;
+    using global::System.ComponentModel.DataAnnotations.Schema;
 
     /// <summary>
     /// Staging copy of a document encoding row, with processing-state columns. Clone is shallow, so

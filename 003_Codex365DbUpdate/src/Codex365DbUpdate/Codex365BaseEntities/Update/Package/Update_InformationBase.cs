@@ -1,7 +1,7 @@
 namespace Codex365DbUpdate.Codex365BaseEntities.Update.Package
 {
-    using System.ComponentModel.DataAnnotations;
-    using System.ComponentModel.DataAnnotations.Schema;
+    using global::System.ComponentModel.DataAnnotations;
+    using global::System.ComponentModel.DataAnnotations.Schema;
 
     /// <summary>
     /// Header row of an update package. It describes the conditions under which the package may run
