@@ -1,0 +1,14 @@
+#!/bin/bash
+# Builds both programs and runs every test against a throw-away PostgreSQL cluster.
+# Needs root (the cluster runs as user postgres), the .NET SDK, Mono, Xvfb and PostgreSQL 15.
+set -e
+cd "$(dirname "$0")/.."
+export CODEX_TEST_PGBIN=${CODEX_TEST_PGBIN:-/usr/lib/postgresql/15/bin}
+export CODEX_TEST_PGPORT=${CODEX_TEST_PGPORT:-55432}
+PGROOT=$(mktemp -d /tmp/codex-pg.XXXXXX)
+chown postgres "$PGROOT"
+runuser -u postgres -- "$CODEX_TEST_PGBIN/initdb" -D "$PGROOT/data" -U postgres -A trust >/dev/null
+runuser -u postgres -- "$CODEX_TEST_PGBIN/pg_ctl" -D "$PGROOT/data" -l "$PGROOT/log" -w \
+    -o "-p $CODEX_TEST_PGPORT -k /tmp -c listen_addresses=127.0.0.1" start >/dev/null
+trap 'runuser -u postgres -- "$CODEX_TEST_PGBIN/pg_ctl" -D "$PGROOT/data" -m fast stop >/dev/null; rm -rf "$PGROOT"' EXIT
+dotnet test tests/LanbeTra.Tests
