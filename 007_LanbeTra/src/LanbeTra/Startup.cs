@@ -3,7 +3,7 @@ using CodexDataServices.Services.Internal;
 using CodexLocalUpdateServices.LongRuningServices;
 using CodexLocalUpdateServices.LongRuningServices.Hub;
 using CodexLocalUpdateServices.RunTimePolicy;
-using Codex.Codex365.Service.Interface;
+// using Codex.Codex365.Service.Interface; (issue 7)
 using Microsoft.AspNetCore.Builder;
 using Microsoft.AspNetCore.Hosting;
 using Microsoft.Extensions.Configuration;
@@ -34,12 +34,10 @@ namespace LanbeTra
             var legacyDNSConfiguration = Codex365UpdaterRunTimePolicyConfiguration.Instance;
             legacyDNSConfiguration.ReadConfiguraiton();
 
-            // FindSystemTimeZoneById throws TimeZoneNotFoundException if the id is absent on the
-            // host, which fails service registration.
-            TimeZoneInfo localTimeZone = TimeZoneInfo.FindSystemTimeZoneById("Georgian Standard time");
+            TimeZoneInfo localTimeZone = TimeZoneInfo.FindSystemTimeZoneById("Georgian Standard Time");
 
 
-            services.AddScoped<ICodex365V1CUF365IOService, Codex.Codex365.DataUpdateLocalService.Codex365V1CUF365IOService>();
+            // (later issue) services.AddScoped<ICodex365V1CUF365IOService, Codex.Codex365.DataUpdateLocalService.Codex365V1CUF365IOService>();
 
             // The configuration is a singleton shared across requests, while the services that
             // consume it are created per scope.
@@ -58,10 +56,10 @@ namespace LanbeTra
             services.AddScoped<Codex365FirewallLocalAccessOnlyActionFilter>(container
                 => new Codex365FirewallLocalAccessOnlyActionFilter());
 
-            services.AddScoped<Codex.Codex365.CodexR365DataInterface.ICodex365V1ClientDataAccessAPI, Codex365ClientDataAccessV1APIPostgress>();
-            services.AddScoped<Codex.Codex365.CodexR4DataInterface.ICodex365InternalV1DataAccessAPI, Codex365InternalDataAccessV1APIPostgress>();
+            // (later issue) services.AddScoped<Codex.Codex365.CodexR365DataInterface.ICodex365V1ClientDataAccessAPI, Codex365ClientDataAccessV1APIPostgress>();
+            // (later issue) services.AddScoped<Codex.Codex365.CodexR4DataInterface.ICodex365InternalV1DataAccessAPI, Codex365InternalDataAccessV1APIPostgress>();
 
-            services.AddHostedService<LongCodexUpdateDownloadProcess>();
+            // (later issue) services.AddHostedService<LongCodexUpdateDownloadProcess>();
             services.AddSignalR();
 
             // This switch must be set before Npgsql is first used, so that timestamp columns keep

@@ -1,5 +1,4 @@
 using CodexDataServices.Configuration.CodexGlobalServers;
-using LanbeTra.ServerEngine;
 using VELROVIK.Codex.Codex365;
 using Microsoft.Extensions.Logging;
 using Npgsql;

@@ -10,8 +10,6 @@ using System.Net.Http;
 using CodexDataServices.Configuration;
 using System.Text.Json;
 using VELROVIK.Codex.Codex365.CodexLicense;
-using LanbeTra.EntityFramework;
-using LanbeTra.ActivationCaller;
 using VELROVIK.Codex.Codex365;
 using System.Collections.Immutable;
 using System.Reflection.Metadata;
@@ -19,7 +17,6 @@ using LanbeTra.Network;
 using System.Net.Http.Headers;
 using static System.Net.Mime.MediaTypeNames;
 using System.Net;
-using LanbeTra.Services.ActivationService.Hosting;
 using Codex.Codex365.ApplicationState;
 
 namespace Codex.Codex365.ActivationCaller

@@ -3,7 +3,6 @@ using CodexDataServices.Configuration;
 namespace Codex.Codex365.ApplicationState
 {
 
-    using CodexDataServices.Errors;
 
     using VELROVIK.Codex.Codex365;
     using VELROVIK.Codex.Cryptography.CodexSafeModule;

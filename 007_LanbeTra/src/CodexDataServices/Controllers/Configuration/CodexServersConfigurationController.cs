@@ -3,14 +3,10 @@ using System.Collections.Generic;
 using System.Threading.Tasks;
 using Microsoft.AspNetCore.Mvc;
 using CodexDataAccessService;
-using Codex.Microsoft.WindowsAPI.PInvoke.NETSockets;
 using CodexDataServices.Services;
-using CodexDataServices.ServiceHelper;
 using Microsoft.Extensions.Logging;
 using CodexDataServices.Configuration;
 using CodexDataServices.Configuration.CodexGlobalServers;
-using CodexDataServices.Configuration.RepositoryLanguageServer;
-using CodexDataServices.Logger;
 using Microsoft.Extensions.Caching.Memory;
 using System.Net.Http;
 

@@ -1,7 +1,6 @@
 using System;
 using Microsoft.AspNetCore.Mvc;
 using CodexDataAccessService;
-using Codex.Microsoft.WindowsAPI.PInvoke.NETSockets;
 
 
 namespace CodexDataServices.Controllers.ServiceInfo

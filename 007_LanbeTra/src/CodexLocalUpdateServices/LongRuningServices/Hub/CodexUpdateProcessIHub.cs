@@ -1,5 +1,4 @@
 using Microsoft.AspNetCore.SignalR;
-using SIGNALR;
 
 namespace CodexLocalUpdateServices.LongRuningServices.Hub
 {

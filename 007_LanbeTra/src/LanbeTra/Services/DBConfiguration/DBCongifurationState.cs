@@ -1,7 +1,5 @@
 using System;
 using CodexDataAccessService;
-using LanbeTra.Configuration.CodexMainSettings;
-using LanbeTra.Controllers.Configuration;
 using CodexDataServices.Controllers.Configuration;
 using Microsoft.Extensions.Logging;
 

@@ -1,5 +1,4 @@
 using CodexDataServices.Services.DBConnectionChecker;
-using LanbeTra.Services.CodexConfiguration;
 using Microsoft.Extensions.Configuration;
 using Microsoft.Extensions.Logging;
 

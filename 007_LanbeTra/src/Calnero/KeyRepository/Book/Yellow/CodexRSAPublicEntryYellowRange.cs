@@ -1,4 +1,3 @@
-using Calnero.CUF365.core.EncryptionBase;
 using Calnero.KeyRepository.Base;
 using Calnero.KeyRepository.Book.Interface;
 using System.Collections.Generic;

@@ -1,3 +1,5 @@
+using Calnero.CodexLicense;
+
 namespace VELROVIK.Codex.Codex365.CodexLicense
 {
     /// <summary>

@@ -1,4 +1,3 @@
-using Codex365DomainV2;
 
 using System;
 

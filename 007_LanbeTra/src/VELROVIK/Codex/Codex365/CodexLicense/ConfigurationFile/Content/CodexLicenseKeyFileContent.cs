@@ -1,4 +1,3 @@
-using Codex365DomainV2;
 
 namespace VELROVIK.Codex.Codex365.CodexLicense.ConfigurationFile.Content
 {
