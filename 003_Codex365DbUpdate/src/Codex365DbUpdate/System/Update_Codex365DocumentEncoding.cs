@@ -1,7 +1,6 @@
 using System.ComponentModel.DataAnnotations.Schema;
 
 using Codex365DbUpdate.Structures.BaseSystem;
-using Codex365DbUpdate.Structures.Interface;
 
 namespace Codex365DbUpdate.System
 {

@@ -1,4 +1,3 @@
-using Codex365Domain.Codex365BaseEntities.Main;
 using Codex365Update.BaseEntities.Main;
 using System.ComponentModel.DataAnnotations.Schema;
 

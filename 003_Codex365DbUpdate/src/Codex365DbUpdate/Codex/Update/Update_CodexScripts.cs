@@ -1,5 +1,4 @@
 using Codex365DbUpdate.Codex365BaseEntities.Update.Package;
-using Codex365DbUpdate.Repo.CDS;
 using System.ComponentModel.DataAnnotations.Schema;
 
 namespace Codex365DbUpdate.Codex.Update
