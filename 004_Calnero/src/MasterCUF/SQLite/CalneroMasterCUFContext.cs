@@ -1,10 +1,10 @@
-using CalneroDbCUF.Update;
+using Codex365DbCUF.Update;
 using Calnero.Database;
 using Microsoft.EntityFrameworkCore.Migrations;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.EntityFrameworkCore.Diagnostics;
-using CalneroDbCUF.History;
-using CalneroDbCUF.Main;
+using Codex365DbCUF.History;
+using Codex365DbCUF.Main;
 using Calnero.CUF365.System;
 
 namespace MasterCUF.SQLite
@@ -13,7 +13,7 @@ namespace MasterCUF.SQLite
     /// EF Core context over one SQLite database holding update records, system master data,
     /// document attributes and current and historical documents.
     /// </summary>
-    public class CalneroMasterCUFContext : DbContext
+    public class Codex365MasterCUFContext : DbContext
     {
         /// <summary>
         /// Read only in OnConfiguring, so it must be set by a constructor before the context is
@@ -24,13 +24,13 @@ namespace MasterCUF.SQLite
         public DbSet<CUF_ForApplication> _cufForApplication { get; set; }
         public DbSet<CUF_VersionInformation> _cufVersionInformation { get; set; }
         public DbSet<CUF_UpdateInformation> _updateInformation { get; set; }
-        public DbSet<CUF_CalneroApplication> _calneroApplications { get; set; }
-        public DbSet<CUF_CalneroConfiguration> _calneroConfiguration { get; set; }
-        public DbSet<CUF_CalneroDBVersionInformation> _calneroDbVersionInformation { get; set; }
-        public DbSet<CUF_CalneroCryptography> _calneroCryptography { get; set; }
-        public DbSet<CUF_CalneroDocumentEncoding> _calneroDocumentEncoding { get; set; }
-        public DbSet<CUF_CalneroDocumentFormat> _calneroDocumentFormats { get; set; }
-        public DbSet<CUF_CalneroLanguage> _calneroLanguages { get; set; }
+        public DbSet<CUF_Codex365Application> _codex365Applications { get; set; }
+        public DbSet<CUF_Codex365Configuration> _codex365Configuration { get; set; }
+        public DbSet<CUF_Codex365DBVersionInformation> _codex365DbVersionInformation { get; set; }
+        public DbSet<CUF_Codex365Cryptography> _codex365Cryptography { get; set; }
+        public DbSet<CUF_Codex365DocumentEncoding> _codex365DocumentEncoding { get; set; }
+        public DbSet<CUF_Codex365DocumentFormat> _codex365DocumentFormats { get; set; }
+        public DbSet<CUF_Codex365Language> _codex365Languages { get; set; }
         public DbSet<CUF_OfficeApplication> _officeApplication { get; set; }
         public DbSet<CUF_DocumentAttributeAuthor> _documentAttributeAuthors { get; set; }
         public DbSet<CUF_DocumentAttributeType> _documentAttributeTypes { get; set; }
@@ -69,13 +69,13 @@ namespace MasterCUF.SQLite
             modelBuilder.Entity<CUF_ForApplication>();
             modelBuilder.Entity<CUF_VersionInformation>();
 
-            modelBuilder.Entity<CUF_CalneroApplication>().ToTable("sys_calnero_applications");
-            modelBuilder.Entity<CUF_CalneroConfiguration>().ToTable("sys_calnero_configurations");
-            modelBuilder.Entity<CUF_CalneroDBVersionInformation>().ToTable("sys_database_version_information");
-            modelBuilder.Entity<CUF_CalneroCryptography>().ToTable("sys_calnero_cryptography");
-            modelBuilder.Entity<CUF_CalneroDocumentEncoding>().ToTable("sys_calnero_document_encodings");
-            modelBuilder.Entity<CUF_CalneroDocumentFormat>().ToTable("sys_calnero_document_formats");
-            modelBuilder.Entity<CUF_CalneroLanguage>().ToTable("sys_calnero_document_languages");
+            modelBuilder.Entity<CUF_Codex365Application>().ToTable("sys_codex365_applications");
+            modelBuilder.Entity<CUF_Codex365Configuration>().ToTable("sys_codex365_configurations");
+            modelBuilder.Entity<CUF_Codex365DBVersionInformation>().ToTable("sys_database_version_information");
+            modelBuilder.Entity<CUF_Codex365Cryptography>().ToTable("sys_codex365_cryptography");
+            modelBuilder.Entity<CUF_Codex365DocumentEncoding>().ToTable("sys_codex365_document_encodings");
+            modelBuilder.Entity<CUF_Codex365DocumentFormat>().ToTable("sys_codex365_document_formats");
+            modelBuilder.Entity<CUF_Codex365Language>().ToTable("sys_codex365_document_languages");
             modelBuilder.Entity<CUF_OfficeApplication>().ToTable("sys_office_application");
 
             modelBuilder.Entity<CUF_DocumentAttributeAuthor>().ToTable("main_document_attribute_authors");
@@ -96,7 +96,7 @@ namespace MasterCUF.SQLite
         /// Internal so that only this assembly, including the design-time factory, builds a context
         /// from default settings.
         /// </summary>
-        internal CalneroMasterCUFContext() : base()
+        internal Codex365MasterCUFContext() : base()
         {
             CUFSqlLiteDbSettings settings = new CUFSqlLiteDbSettings();
             _connectionString = settings.ConnectionString;
@@ -106,7 +106,7 @@ namespace MasterCUF.SQLite
         /// Connection string is copied once here; later changes to dBSettings do not affect this
         /// context.
         /// </summary>
-        public CalneroMasterCUFContext(CUFSqlLiteDbSettings dBSettings) : base()
+        public Codex365MasterCUFContext(CUFSqlLiteDbSettings dBSettings) : base()
         {
             _connectionString = dBSettings.ConnectionString;
         }

@@ -6,12 +6,12 @@ namespace MasterCUF.SQLite
     /// Used by EF Core design-time tooling such as migrations to build the context without
     /// application startup.
     /// </summary>
-    public class CalneroMasterCUFSqliteContextFactory : IDesignTimeDbContextFactory<CalneroMasterCUFContext>
+    public class CalneroMasterCUFSqliteContextFactory : IDesignTimeDbContextFactory<Codex365MasterCUFContext>
     {
-        public CalneroMasterCUFContext CreateDbContext(string[] args)
+        public Codex365MasterCUFContext CreateDbContext(string[] args)
         {
             // Command-line arguments are ignored; default settings always supply the connection.
-            return new CalneroMasterCUFContext();
+            return new Codex365MasterCUFContext();
         }
     }
 }

@@ -1,4 +1,4 @@
-using CalneroDbCUF.Update;
+using Codex365DbCUF.Update;
 
 namespace MasterCUFIO.MasterCUF
 {

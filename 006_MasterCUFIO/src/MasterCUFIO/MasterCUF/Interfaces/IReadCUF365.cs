@@ -2,7 +2,6 @@ using MasterCUF.SQLite;
 using Calnero.Database;
 
 using System.Linq;
-using Codex365;
 using Microsoft.EntityFrameworkCore;
 
 namespace MasterCUFIO.MasterCUF.Interfaces;

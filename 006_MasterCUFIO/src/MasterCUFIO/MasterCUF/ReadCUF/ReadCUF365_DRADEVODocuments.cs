@@ -1,6 +1,5 @@
 using Calnero.CUF365.Domain;
 using Calnero.CUF365.Domain.Convertors;
-using Calnero.CUF365.Domain.Main;
 using MasterCUFIO.MasterCUF.Interfaces;
 using Microsoft.EntityFrameworkCore;
 

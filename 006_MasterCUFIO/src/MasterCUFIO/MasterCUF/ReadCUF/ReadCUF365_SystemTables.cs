@@ -1,7 +1,6 @@
 using System.Linq;
 using Calnero.CUF365.Domain;
 using Calnero.CUF365.Domain.Convertors;
-using Calnero.CUF365.Domain.Main;
 using MasterCUFIO.MasterCUF.Interfaces;
 using Microsoft.EntityFrameworkCore;
 

@@ -1,7 +1,7 @@
 using System;
-using CalneroDb.BaseEntities.History;
-using CalneroDb.BaseEntities.Main;
-using CalneroDomain.CalneroBaseEntities.Update._BaseEntities;
+using Codex365Db.BaseEntities.History;
+using Codex365Db.BaseEntities.Main;
+using Codex365Domain.Codex365BaseEntities.Update._BaseEntities;
 
 namespace Calnero.CUF365.Domain.Convertors
 {
@@ -20,15 +20,15 @@ namespace Calnero.CUF365.Domain.Convertors
 
             if (app == 2)
             {
-                return new CalneroDbUpdate.Codex.History.Update_CodexHistoryDocument();
+                return new Codex365DbUpdate.Codex.History.Update_CodexHistoryDocument();
             }
             else if (app == 1)
             {
-                return new CalneroDbUpdate.CGL.History.Update_CGLHistoryDocument();
+                return new Codex365DbUpdate.CGL.History.Update_CGLHistoryDocument();
             }
             else if (app == 0)
             {
-                return new CalneroDbUpdate.DRADEVO.History.Update_DRADEVOHistoryDocument();
+                return new Codex365DbUpdate.DRADEVO.History.Update_DRADEVOHistoryDocument();
             }
 
 
@@ -44,7 +44,7 @@ namespace Calnero.CUF365.Domain.Convertors
         /// property added to either type is not carried over until a line is added here and in
         /// UpdateHistoryDocument_To_CUF.
         /// </summary>
-        public static Update_HistoryDocumentBase CUFHistoryDocument_To_DB(CalneroDbCUF.History.CUF_HistoryDocument input, int app)
+        public static Update_HistoryDocumentBase CUFHistoryDocument_To_DB(Codex365DbCUF.History.CUF_HistoryDocument input, int app)
         {
 
             // The concrete type is chosen first. Every assignment below goes through the shared
@@ -135,11 +135,11 @@ namespace Calnero.CUF365.Domain.Convertors
 
 
 
-            e.CalneroLinks = input.CalneroLinks != null ? (byte[])input.CalneroLinks.Clone() : null;
+            e.Codex365Links = input.Codex365Links != null ? (byte[])input.Codex365Links.Clone() : null;
 
-            e.CalneroLinks_Hash = input.CalneroLinks_Hash != null ? (byte[])input.CalneroLinks_Hash.Clone() : null;
+            e.Codex365Links_Hash = input.Codex365Links_Hash != null ? (byte[])input.Codex365Links_Hash.Clone() : null;
 
-            e.CalneroLinks_Size = input.CalneroLinks_Size;
+            e.Codex365Links_Size = input.Codex365Links_Size;
 
             e.CodexAttachmentsLinks = input.CodexAttachmentsLinks != null ? (byte[])input.CodexAttachmentsLinks.Clone() : null;
 
@@ -272,11 +272,11 @@ namespace Calnero.CUF365.Domain.Convertors
         /// day-at-noon rule. Because of that, a record that makes a round trip comes back with the
         /// same calendar days, but the original times of day are lost. The input must not be null.
         /// </summary>
-        public static CalneroDbCUF.History.CUF_HistoryDocument UpdateHistoryDocument_To_CUF(Update_HistoryDocumentBase input)
+        public static Codex365DbCUF.History.CUF_HistoryDocument UpdateHistoryDocument_To_CUF(Update_HistoryDocumentBase input)
         {
             // Always creates the single exchange type. The application the input came from is not
             // recorded in the result.
-            CalneroDbCUF.History.CUF_HistoryDocument e = new CalneroDbCUF.History.CUF_HistoryDocument();
+            Codex365DbCUF.History.CUF_HistoryDocument e = new Codex365DbCUF.History.CUF_HistoryDocument();
 
             e.Id = input.Id;
             e.Caption = input.Caption;
@@ -352,11 +352,11 @@ namespace Calnero.CUF365.Domain.Convertors
 
 
 
-            e.CalneroLinks = input.CalneroLinks != null ? (byte[])input.CalneroLinks.Clone() : null;
+            e.Codex365Links = input.Codex365Links != null ? (byte[])input.Codex365Links.Clone() : null;
 
-            e.CalneroLinks_Hash = input.CalneroLinks_Hash != null ? (byte[])input.CalneroLinks_Hash.Clone() : null;
+            e.Codex365Links_Hash = input.Codex365Links_Hash != null ? (byte[])input.Codex365Links_Hash.Clone() : null;
 
-            e.CalneroLinks_Size = input.CalneroLinks_Size;
+            e.Codex365Links_Size = input.Codex365Links_Size;
 
             e.CodexAttachmentsLinks = input.CodexAttachmentsLinks != null ? (byte[])input.CodexAttachmentsLinks.Clone() : null;
 

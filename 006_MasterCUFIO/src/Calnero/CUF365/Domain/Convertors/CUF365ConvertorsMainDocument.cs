@@ -1,6 +1,4 @@
-using Calnero.CUF365.Domain.Entities.Main;
-using CalneroDbCUF.Base.Expanded;
-using CalneroDbCUF.Main;
+using Codex365DbCUF.Main;
 using System;
 
 namespace Calnero.CUF365.Domain.Convertors
@@ -18,7 +16,7 @@ namespace Calnero.CUF365.Domain.Convertors
         /// their own subclass. Any other value throws before a single field is copied, so a caller
         /// never gets back a half-filled record.
         /// </summary>
-        private static CalneroUpdate.BaseEntities.Main.Update_MainDocumentBase GetType_Update_MainDocumentBase(int app)
+        private static Codex365Update.BaseEntities.Main.Update_MainDocumentBase GetType_Update_MainDocumentBase(int app)
         {
 
 
@@ -26,11 +24,11 @@ namespace Calnero.CUF365.Domain.Convertors
             {
 
                 case 2:
-                    return new CalneroDbUpdate.Codex.Main.Update_CodexMainDocument();
+                    return new Codex365DbUpdate.Codex.Main.Update_CodexMainDocument();
                 case 1:
-                    return new CalneroDbUpdate.CGL.Main.Update_CGLMainDocument();
+                    return new Codex365DbUpdate.CGL.Main.Update_CGLMainDocument();
                 case 0:
-                    return new CalneroDbUpdate.DRADEVO.Main.Update_DRADEVOMainDocument();
+                    return new Codex365DbUpdate.DRADEVO.Main.Update_DRADEVOMainDocument();
                 default:
                     // Adding an application means adding a case here. There is no fallback type.
                     throw new NotImplementedException("No Such application");
@@ -43,9 +41,9 @@ namespace Calnero.CUF365.Domain.Convertors
         /// number only chooses the subclass, and the field copying is the same for all three. A
         /// null input throws at the first field read.
         /// </summary>
-        public static CalneroUpdate.BaseEntities.Main.Update_MainDocumentBase CUFMainDocument_To_DB(CalneroDbCUF.Main.CUF_MainDocument input, int app)
+        public static Codex365Update.BaseEntities.Main.Update_MainDocumentBase CUFMainDocument_To_DB(Codex365DbCUF.Main.CUF_MainDocument input, int app)
         {
-            CalneroUpdate.BaseEntities.Main.Update_MainDocumentBase entity = GetType_Update_MainDocumentBase(app);
+            Codex365Update.BaseEntities.Main.Update_MainDocumentBase entity = GetType_Update_MainDocumentBase(app);
 
             entity.Id = input.Id;
             entity.Caption = input.Caption;
@@ -96,9 +94,9 @@ namespace Calnero.CUF365.Domain.Convertors
             entity.CodexR4Links = input.CodexR4Links != null ? (byte[])input.CodexR4Links.Clone() : null;
             entity.CodexR4Links_Hash = input.CodexR4Links_Hash != null ? (byte[])input.CodexR4Links_Hash.Clone() : null;
             entity.CodexR4Links_Size = input.CodexR4Links_Size;
-            entity.CalneroLinks = input.CalneroLinks!= null ? (byte[])input.CalneroLinks.Clone() : null;
-            entity.CalneroLinks_Hash = input.CalneroLinks_Hash != null ? (byte[])input.CalneroLinks_Hash.Clone(): null;
-            entity.CalneroLinks_Size = input.CalneroLinks_Size;
+            entity.Codex365Links = input.Codex365Links!= null ? (byte[])input.Codex365Links.Clone() : null;
+            entity.Codex365Links_Hash = input.Codex365Links_Hash != null ? (byte[])input.Codex365Links_Hash.Clone(): null;
+            entity.Codex365Links_Size = input.Codex365Links_Size;
             entity.CodexAttachmentsLinks = input.CodexAttachmentsLinks!= null ? (byte[])input.CodexAttachmentsLinks.Clone() : null;
             entity.CodexAttachmentsLinks_Hash = input.CodexAttachmentsLinks_Hash != null ? (byte[])input.CodexAttachmentsLinks_Hash.Clone() : null;
             entity.CodexAttachmentsLinks_Size = input.CodexAttachmentsLinks_Size;
@@ -171,9 +169,9 @@ namespace Calnero.CUF365.Domain.Convertors
         /// always a plain CUF_MainDocument, so the record no longer shows which application it came
         /// from. A null input throws at the first field read.
         /// </summary>
-        public static CalneroDbCUF.Main.CUF_MainDocument Update_MainDocument_To_CUF(CalneroUpdate.BaseEntities.Main.Update_MainDocumentBase input)
+        public static Codex365DbCUF.Main.CUF_MainDocument Update_MainDocument_To_CUF(Codex365Update.BaseEntities.Main.Update_MainDocumentBase input)
         {
-            CalneroDbCUF.Main.CUF_MainDocument entity = new CalneroDbCUF.Main.CUF_MainDocument();
+            Codex365DbCUF.Main.CUF_MainDocument entity = new Codex365DbCUF.Main.CUF_MainDocument();
 
             entity.Id = input.Id;
             entity.Caption = input.Caption;
@@ -224,9 +222,9 @@ namespace Calnero.CUF365.Domain.Convertors
             entity.CodexR4Links = input.CodexR4Links!= null ? (byte[])input.CodexR4Links.Clone() : null;
             entity.CodexR4Links_Hash = input.CodexR4Links_Hash!= null ? (byte[])input.CodexR4Links_Hash.Clone() : null;
             entity.CodexR4Links_Size = input.CodexR4Links_Size;
-            entity.CalneroLinks = input.CalneroLinks!= null ? (byte[])input.CalneroLinks.Clone() : null;
-            entity.CalneroLinks_Hash = input.CalneroLinks_Hash!= null ? (byte[])input.CalneroLinks_Hash.Clone() : null;
-            entity.CalneroLinks_Size = input.CalneroLinks_Size;
+            entity.Codex365Links = input.Codex365Links!= null ? (byte[])input.Codex365Links.Clone() : null;
+            entity.Codex365Links_Hash = input.Codex365Links_Hash!= null ? (byte[])input.Codex365Links_Hash.Clone() : null;
+            entity.Codex365Links_Size = input.Codex365Links_Size;
             entity.CodexAttachmentsLinks = input.CodexAttachmentsLinks!= null ? (byte[])input.CodexAttachmentsLinks.Clone() : null;
             entity.CodexAttachmentsLinks_Hash = input.CodexAttachmentsLinks_Hash!= null ? (byte[])input.CodexAttachmentsLinks_Hash.Clone() : null;
             entity.CodexAttachmentsLinks_Size = input.CodexAttachmentsLinks_Size;

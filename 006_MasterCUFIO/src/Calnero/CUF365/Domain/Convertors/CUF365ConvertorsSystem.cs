@@ -1,4 +1,4 @@
-using CalneroDbUpdate.System;
+using Codex365DbUpdate.System;
 using Calnero.CUF365.System;
 
 namespace Calnero.CUF365.Domain.Convertors;
@@ -10,9 +10,9 @@ public class CUF365ConvertorsSystem
     /// NullReferenceException on the first member access. Value and string fields are assigned
     /// directly, and only the byte array is copied.
     /// </summary>
-    public static CUF_CalneroApplication UpdateCalneroApplication_To_CUF(Update_CalneroApplication input)
+    public static CUF_Codex365Application UpdateCodex365Application_To_CUF(Update_Codex365Application input)
     {
-        return new CUF_CalneroApplication
+        return new CUF_Codex365Application
         {
         CodexApplicationId = input.CodexApplicationId,
         ApplicationDescription = input.ApplicationDescription,
@@ -37,12 +37,12 @@ public class CUF365ConvertorsSystem
     }
 
     /// <summary>
-    /// Reverse of UpdateCalneroApplication_To_CUF. It sets exactly the same fields, so converting
+    /// Reverse of UpdateCodex365Application_To_CUF. It sets exactly the same fields, so converting
     /// one way and then back gives field-for-field equal values.
     /// </summary>
-    public static Update_CalneroApplication CUFCalneroApplication_To_DB(CUF_CalneroApplication input)
+    public static Update_Codex365Application CUFCodex365Application_To_DB(CUF_Codex365Application input)
     {
-        var DB_Record = new Update_CalneroApplication();
+        var DB_Record = new Update_Codex365Application();
     DB_Record.CodexApplicationId = input.CodexApplicationId;
     DB_Record.ApplicationDescription = input.ApplicationDescription;
     DB_Record.ApplicationFullName = input.ApplicationFullName;
@@ -75,9 +75,9 @@ public class CUF365ConvertorsSystem
     /// Same mapping rules as the application pair. There are no byte arrays apart from
     /// RowTimeStamp, so that is the only copy made.
     /// </summary>
-    public static CUF_CalneroCryptography UpdateCalneroCryptography_To_CUF(Update_CalneroCryptography input)
+    public static CUF_Codex365Cryptography UpdateCodex365Cryptography_To_CUF(Update_Codex365Cryptography input)
     {
-        return new CUF_CalneroCryptography
+        return new CUF_Codex365Cryptography
         {
         AlgorithmId = input.AlgorithmId,
         AlgorithmName = input.AlgorithmName,
@@ -97,11 +97,11 @@ public class CUF365ConvertorsSystem
     }
 
     /// <summary>
-    /// Reverse of UpdateCalneroCryptography_To_CUF, with the same field set.
+    /// Reverse of UpdateCodex365Cryptography_To_CUF, with the same field set.
     /// </summary>
-    public static Update_CalneroCryptography CUFCalneroCryptography_To_DB(CUF_CalneroCryptography input)
+    public static Update_Codex365Cryptography CUFCodex365Cryptography_To_DB(CUF_Codex365Cryptography input)
     {
-        var DB_Record = new Update_CalneroCryptography();
+        var DB_Record = new Update_Codex365Cryptography();
     DB_Record.AlgorithmId = input.AlgorithmId;
     DB_Record.AlgorithmName = input.AlgorithmName;
     DB_Record.AlgorithmType = input.AlgorithmType;
@@ -124,9 +124,9 @@ public class CUF365ConvertorsSystem
     /// Copies the Major, Minor, Build and Revision parts as separate fields. No ordering or range
     /// check is applied, so whatever values the source holds pass straight through.
     /// </summary>
-    public static CUF_CalneroDBVersionInformation UpdateCalneroDBVersionInformation_To_CUF(Update_CalneroDBVersionInformation input)
+    public static CUF_Codex365DBVersionInformation UpdateCodex365DBVersionInformation_To_CUF(Update_Codex365DBVersionInformation input)
     {
-        return new CUF_CalneroDBVersionInformation
+        return new CUF_Codex365DBVersionInformation
         {
         Id = input.Id,
         Build = input.Build,
@@ -147,11 +147,11 @@ public class CUF365ConvertorsSystem
     }
 
     /// <summary>
-    /// Reverse of UpdateCalneroDBVersionInformation_To_CUF, with the same field set.
+    /// Reverse of UpdateCodex365DBVersionInformation_To_CUF, with the same field set.
     /// </summary>
-    public static Update_CalneroDBVersionInformation CUFCalneroDBVersionInformation_To_DB(CUF_CalneroDBVersionInformation input)
+    public static Update_Codex365DBVersionInformation CUFCodex365DBVersionInformation_To_DB(CUF_Codex365DBVersionInformation input)
     {
-        var DB_Record = new Update_CalneroDBVersionInformation();
+        var DB_Record = new Update_Codex365DBVersionInformation();
     DB_Record.Id = input.Id;
     DB_Record.Build = input.Build;
     DB_Record.Major = input.Major;
@@ -175,9 +175,9 @@ public class CUF365ConvertorsSystem
     /// EcodingSuffix is spelled this way on both record types. Renaming it on one side only breaks
     /// this pair.
     /// </summary>
-    public static CUF_CalneroDocumentEncoding UpdateCalneroDocumentEncoding_To_CUF(Update_CalneroDocumentEncoding input)
+    public static CUF_Codex365DocumentEncoding UpdateCodex365DocumentEncoding_To_CUF(Update_Codex365DocumentEncoding input)
     {
-        return new CUF_CalneroDocumentEncoding
+        return new CUF_Codex365DocumentEncoding
         {
         DocumentEncodingId = input.DocumentEncodingId,
         Description = input.Description,
@@ -198,11 +198,11 @@ public class CUF365ConvertorsSystem
     }
 
     /// <summary>
-    /// Reverse of UpdateCalneroDocumentEncoding_To_CUF, with the same field set.
+    /// Reverse of UpdateCodex365DocumentEncoding_To_CUF, with the same field set.
     /// </summary>
-    public static Update_CalneroDocumentEncoding CUFCalneroDocumentEncoding_To_DB(CUF_CalneroDocumentEncoding input)
+    public static Update_Codex365DocumentEncoding CUFCodex365DocumentEncoding_To_DB(CUF_Codex365DocumentEncoding input)
     {
-        var DB_Record = new Update_CalneroDocumentEncoding();
+        var DB_Record = new Update_Codex365DocumentEncoding();
     DB_Record.DocumentEncodingId = input.DocumentEncodingId;
     DB_Record.Description = input.Description;
     DB_Record.DisplayOrder = input.DisplayOrder;
@@ -226,9 +226,9 @@ public class CUF365ConvertorsSystem
     /// This record carries two byte arrays, DisplayICON and RowTimeStamp. Both are cloned, so no
     /// buffer is shared with the input.
     /// </summary>
-    public static CUF_CalneroDocumentFormat UpdateCalneroDocumentFormat_To_CUF(Update_CalneroDocumentFormat input)
+    public static CUF_Codex365DocumentFormat UpdateCodex365DocumentFormat_To_CUF(Update_Codex365DocumentFormat input)
     {
-        return new CUF_CalneroDocumentFormat
+        return new CUF_Codex365DocumentFormat
         {
         DocumentFormatId = input.DocumentFormatId,
         FormatName = input.FormatName,
@@ -254,11 +254,11 @@ public class CUF365ConvertorsSystem
     }
 
     /// <summary>
-    /// Reverse of UpdateCalneroDocumentFormat_To_CUF. Both byte arrays are cloned here as well.
+    /// Reverse of UpdateCodex365DocumentFormat_To_CUF. Both byte arrays are cloned here as well.
     /// </summary>
-    public static Update_CalneroDocumentFormat CUFCalneroDocumentFormat_To_DB(CUF_CalneroDocumentFormat input)
+    public static Update_Codex365DocumentFormat CUFCodex365DocumentFormat_To_DB(CUF_Codex365DocumentFormat input)
     {
-        var DB_Record = new Update_CalneroDocumentFormat();
+        var DB_Record = new Update_Codex365DocumentFormat();
     DB_Record.DocumentFormatId = input.DocumentFormatId;
     DB_Record.FormatName = input.FormatName;
     DB_Record.FormatExtension = input.FormatExtension;
@@ -290,9 +290,9 @@ public class CUF365ConvertorsSystem
     /// Same mapping rules. The language codes and suffixes are copied as given, with no
     /// normalisation.
     /// </summary>
-    public static CUF_CalneroLanguage UpdateCalneroLanguage_To_CUF(Update_CalneroLanguage input)
+    public static CUF_Codex365Language UpdateCodex365Language_To_CUF(Update_Codex365Language input)
     {
-        return new CUF_CalneroLanguage
+        return new CUF_Codex365Language
         {
         LanguageId = input.LanguageId,
         LanguageISO = input.LanguageISO,
@@ -315,11 +315,11 @@ public class CUF365ConvertorsSystem
     }
 
     /// <summary>
-    /// Reverse of UpdateCalneroLanguage_To_CUF, with the same field set.
+    /// Reverse of UpdateCodex365Language_To_CUF, with the same field set.
     /// </summary>
-    public static Update_CalneroLanguage CUFCalneroLanguage_To_DB(CUF_CalneroLanguage input)
+    public static Update_Codex365Language CUFCodex365Language_To_DB(CUF_Codex365Language input)
     {
-        var DB_Record = new Update_CalneroLanguage();
+        var DB_Record = new Update_Codex365Language();
     DB_Record.LanguageId = input.LanguageId;
     DB_Record.LanguageISO = input.LanguageISO;
     DB_Record.LanguageName = input.LanguageName;
@@ -402,9 +402,9 @@ public class CUF365ConvertorsSystem
     /// Configuration has its own update fields (UpdatePortion, StatusInUpdate, UpdateTag). It also
     /// carries the shared update tracking fields, and all of them are copied.
     /// </summary>
-    public static CUF_CalneroConfiguration UpdateCalneroConfiguration_To_CUF(Update_CalneroConfiguration input)
+    public static CUF_Codex365Configuration UpdateCodex365Configuration_To_CUF(Update_Codex365Configuration input)
     {
-        return new CUF_CalneroConfiguration
+        return new CUF_Codex365Configuration
         {
         Id = input.Id,
         Behaviour = input.Behaviour,
@@ -427,11 +427,11 @@ public class CUF365ConvertorsSystem
     }
 
     /// <summary>
-    /// Reverse of UpdateCalneroConfiguration_To_CUF, with the same field set.
+    /// Reverse of UpdateCodex365Configuration_To_CUF, with the same field set.
     /// </summary>
-    public static Update_CalneroConfiguration CUFCalneroConfiguration_To_DB(CUF_CalneroConfiguration input)
+    public static Update_Codex365Configuration CUFCodex365Configuration_To_DB(CUF_Codex365Configuration input)
     {
-        var DB_Record = new Update_CalneroConfiguration();
+        var DB_Record = new Update_Codex365Configuration();
     DB_Record.Id = input.Id;
     DB_Record.Behaviour = input.Behaviour;
     DB_Record.Configuration = input.Configuration;
