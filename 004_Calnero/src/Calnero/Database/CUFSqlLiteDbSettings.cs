@@ -17,7 +17,7 @@ namespace Calnero.Database
         /// </summary>
         internal CUFSqlLiteDbSettings()
         {
-            ConnectionString = "Data Source=C:\\Users\\Public\\Documents\\Codex365UpdateMaster.cuf365;";
+            ConnectionString = "Data Source=" + Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonDocuments), "Codex365UpdateMaster.cuf365") + ";";
             OperationTimeout = 1200;
         }
 
