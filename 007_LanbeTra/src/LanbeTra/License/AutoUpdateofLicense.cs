@@ -1,18 +1,15 @@
 using System;
 using System.Threading.Tasks;
 using Codex.Codex365.ActivationCaller;
-using Codex.Codex365.AppStateManagement;
-using Codex.Codex365.Configurations;
+using VELROVIK.Codex.Codex365.Configurations;
 using Codex365Keys.Generation;
 using CodexDataServices.Configuration;
-using CoreMVCSetup;
 using VELROVIK.Codex.Codex365;
 using VELROVIK.Codex.Codex365.AppStateManagement;
 using VELROVIK.Codex.Codex365.CodexLicense;
 using VELROVIK.Codex.Codex365.CodexLicense.ConfigurationFile.Content;
 using VELROVIK.Codex.Codex365.CodexLicense.Logger;
 using VELROVIK.Codex.Codex365.CodexLicense.Protocol;
-using VELROVIK.Codex.Codex365RemoteActivationProtocol;
 
 
 namespace LanbeTra.License;
