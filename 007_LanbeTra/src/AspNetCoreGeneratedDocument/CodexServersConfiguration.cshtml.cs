@@ -1,4 +1,5 @@
 #pragma warning disable 1591
+[assembly: global::Microsoft.AspNetCore.Razor.Hosting.RazorCompiledItemAttribute(typeof(AspNetCoreGeneratedDocument.Views_CodexServersConfiguration_CodexServersConfiguration), @"mvc.1.0.view", @"/Views/CodexServersConfiguration/CodexServersConfiguration.cshtml")]
 
 namespace AspNetCoreGeneratedDocument
 {
@@ -11,7 +12,6 @@ namespace AspNetCoreGeneratedDocument
     using Microsoft.AspNetCore.Mvc.TagHelpers;
     using LanbeTra;
     using Microsoft.AspNetCore;
-    using CUF365;
     using Microsoft.Extensions.Caching.Distributed;
 
     [global::Microsoft.AspNetCore.Razor.Hosting.RazorSourceChecksumAttribute(@"Sha256", @"4da03ba22006360a603ad0da2d94162c3a92220c9246deb8f3ffea7e591ea0e4", @"/Views/CodexServersConfiguration/CodexServersConfiguration.cshtml")]
