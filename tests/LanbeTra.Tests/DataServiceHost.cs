@@ -27,6 +27,8 @@ namespace LanbeTra.Tests
             Directory.SetCurrentDirectory(WorkDir);
             DirectoryConfiguration.Instance.load();
             WriteGlobalServers("http://127.0.0.1:9/");
+            // The content root is the working directory: wwwroot beside it, as in the program's folder.
+            Directory.CreateSymbolicLink(Path.Combine(WorkDir, "wwwroot"), Path.Combine(AppContext.BaseDirectory, "wwwroot"));
             CodexRuntimePolicy.License(true, true, false, "Workstation", CodexConfiguationModeEnum.LIC_WORKSTATION);
             Codex.Codex365.ApplicationState.CodexLUSApplicationState.state.ProductSKU = 1;
             Codex.Codex365.ApplicationState.CodexLUSApplicationState.state.isValidProductIdentificator = true;
