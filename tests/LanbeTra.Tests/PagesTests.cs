@@ -51,17 +51,26 @@ namespace LanbeTra.Tests
             Assert.False(refused.GetProperty("connected").GetBoolean());
             Assert.Equal("Codex Postgres License Violation", refused.GetProperty("errorMessage").GetString());
 
-            var save = await _host.Client.PostAsJsonAsync(api + "saveconfiguration", new { connectionString = cs, host = "localhost", port });
-            Assert.True((await save.Content.ReadFromJsonAsync<JsonElement>()).GetProperty("connected").GetBoolean());
             string file = Settings("codex365db_workstation.json");
-            Assert.Contains(cs, File.ReadAllText(file));
-            Assert.True((await _host.Client.GetFromJsonAsync<JsonElement>(api + "isconnected")).GetProperty("connected").GetBoolean());
+            string before = File.Exists(file) ? File.ReadAllText(file) : null;
+            try
+            {
+                var save = await _host.Client.PostAsJsonAsync(api + "saveconfiguration", new { connectionString = cs, host = "localhost", port });
+                Assert.True((await save.Content.ReadFromJsonAsync<JsonElement>()).GetProperty("connected").GetBoolean());
+                Assert.Contains(cs, File.ReadAllText(file));
+                Assert.True((await _host.Client.GetFromJsonAsync<JsonElement>(api + "isconnected")).GetProperty("connected").GetBoolean());
 
-            File.WriteAllText(file, File.ReadAllText(file).Replace("\"localhost\"", "\"edited-on-disk\""));
-            Assert.Equal(HttpStatusCode.OK, (await _host.Client.GetAsync(api + "refreshconfiguration")).StatusCode);
-            var current = await _host.Client.GetFromJsonAsync<JsonElement>(api + "currentconfiguration");
-            Assert.Equal(cs, current.GetProperty("connectionString").GetString());
-            Assert.Equal("edited-on-disk", current.GetProperty("host").GetString());
+                File.WriteAllText(file, File.ReadAllText(file).Replace("\"localhost\"", "\"edited-on-disk\""));
+                Assert.Equal(HttpStatusCode.OK, (await _host.Client.GetAsync(api + "refreshconfiguration")).StatusCode);
+                var current = await _host.Client.GetFromJsonAsync<JsonElement>(api + "currentconfiguration");
+                Assert.Equal(cs, current.GetProperty("connectionString").GetString());
+                Assert.Equal("edited-on-disk", current.GetProperty("host").GetString());
+            }
+            finally
+            {
+                if (before == null) File.Delete(file); else File.WriteAllText(file, before);
+                await _host.Client.GetAsync(api + "refreshconfiguration");
+            }
         }
 
         [Fact]
