@@ -71,14 +71,14 @@ namespace CodexDataServices.Models
             return Connection;
         }
         /// <summary>
-        /// SKU 1 maps to 7474 and SKU 128 to 7472. Any other SKU gives port 1, which will not
-        /// connect.
+        /// SKU 1 maps to 7474, SKU 128 to 7472 and SKU 32 to 7470. Any other SKU gives port 1,
+        /// which will not connect.
         /// </summary>
         private int get_port()
         {
             if (CodexLUSApplicationState.state.ProductSKU == 1) return port_worksation;
             if (CodexLUSApplicationState.state.ProductSKU == 128) return port_server;
-            if (CodexLUSApplicationState.state.ProductSKU == 1) return port_internal;
+            if (CodexLUSApplicationState.state.ProductSKU == 32) return port_internal;
             return 1;
         }
         /// <summary>
