@@ -4,8 +4,6 @@ using Codex365Db;
 using Codex365Db.BaseEntities.Main;
 using Codex365DbUpdate.Codex.Main;
 using Codex365Update.BaseEntities.Main;
-using Codex365Update.BaseEntities.PersonsLinks;
-using Codex365Update.BaseEntities.Tag;
 
 namespace Codex365Domain
 {

@@ -6,7 +6,6 @@ using System.Net.Security;
 using System.Threading.Tasks;
 
 using CodexDataServices.Services.Internal;
-using CUF365;
 using Microsoft.Extensions.Configuration;
 using Microsoft.EntityFrameworkCore;
 
@@ -19,13 +18,12 @@ using Npgsql;
 using NpgsqlTypes;
 
 using Codex.Codex365.CodexR365DataInterface;
-using Codex.Codex365.DataServices.Models;
-using Codex.Codex365.Domain;
+using DocumentSearchResult365 = VELROVIK.Codex.Codex365.DataServiceLayer.Models.DocumentSearchResult365;
+using Codex365DocumentListViewItem = VELROVIK.Codex.Codex365.DataServiceLayer.Models.Codex365DocumentListViewItem;
 using Codex.Codex365.Models;
 
 using Calnero.Database;
 using Codex365Db.BaseEntities.Main;
-using LanbeTra.APIModels;
 using LanbeTra.ApplicationState;
 using LanbeTra.DataAccess.Postgres;
 using LanbeTra.Models;

@@ -6,7 +6,7 @@ using Microsoft.AspNetCore.Mvc;
 using LanbeTra.Models;
 using Microsoft.Extensions.Configuration;
 using Codex.Codex365.CodexR365DataInterface;
-using Codex.Codex365.DataServices.Models;
+using DocumentSearchResult365 = VELROVIK.Codex.Codex365.DataServiceLayer.Models.DocumentSearchResult365;
 using Codex.Codex365.Models;
 using Codex365Domain;
 using Codex365Models;

@@ -2,6 +2,7 @@ using Codex.Codex365.ApplicationState;
 using Codex.Codex365.CodexR365DataInterface;
 using Codex.Codex365.Models;
 using CodexDataServices.Services.Statuses;
+using DataBaseStatus = CodexDataServices.Services.Statuses.DataBaseStatus;
 using CodexLocalUpdateServices.Models.Home;
 using VELROVIK.Codex.Codex365;
 using VELROVIK.Codex.Codex365.AppStateManagement;

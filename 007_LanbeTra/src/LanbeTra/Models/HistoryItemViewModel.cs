@@ -1,6 +1,5 @@
 using CodexDataServices.Configuration;
 using Codex365Domain;
-using LanbeTra.DataAccess.R4Compability.DocumentSearch.FindResultModel;
 using System.Text.Json.Serialization;
 
 

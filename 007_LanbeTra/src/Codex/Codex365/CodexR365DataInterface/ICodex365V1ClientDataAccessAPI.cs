@@ -1,4 +1,3 @@
-using Codex.Codex365.DataServices.Models;
 using Codex365Db.BaseEntities.Main;
 using LanbeTra.Models;
 using Codex365Domain;
@@ -33,11 +32,11 @@ namespace Codex.Codex365.CodexR365DataInterface
 
 		Task<Codex.Codex365.Models.Codex365MainDBAttributesModel> GetMainDBAttributesForAppAsync(int app);
 
-		Task<Codex.Codex365.DataServices.Models.DocumentSearchResult365> CodexSearchResult(Codex365DocumentSearchModel model);
+		Task<VELROVIK.Codex.Codex365.DataServiceLayer.Models.DocumentSearchResult365> CodexSearchResult(Codex365DocumentSearchModel model);
 
-		Task<Codex.Codex365.DataServices.Models.DocumentSearchResult365> CGLSearchResult(Codex365DocumentSearchModel model);
+		Task<VELROVIK.Codex.Codex365.DataServiceLayer.Models.DocumentSearchResult365> CGLSearchResult(Codex365DocumentSearchModel model);
 
-		Task<Codex.Codex365.DataServices.Models.DocumentSearchResult365> DRADEVOSearchResult(Codex365DocumentSearchModel model);
+		Task<VELROVIK.Codex.Codex365.DataServiceLayer.Models.DocumentSearchResult365> DRADEVOSearchResult(Codex365DocumentSearchModel model);
 
 
 

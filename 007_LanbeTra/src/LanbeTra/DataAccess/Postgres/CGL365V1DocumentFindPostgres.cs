@@ -1,6 +1,4 @@
 using LanbeTra.DataAccess.Models;
-using LanbeTra.DbConnections;
-using LanbeTra.helpers;
 using LanbeTra.Models;
 
 using Npgsql;

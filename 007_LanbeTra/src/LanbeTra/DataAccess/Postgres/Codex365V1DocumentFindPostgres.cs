@@ -1,9 +1,7 @@
 using LanbeTra.DataAccess.Interface;
 using LanbeTra.DataAccess.SQLCommon;
 using LanbeTra.DataAccess.Postgres;
-using LanbeTra.Exceptions;
 using LanbeTra.Models;
-using Codex365DomainV2.Model.Document;
 using System;
 using System.Data;
 using System.Linq;

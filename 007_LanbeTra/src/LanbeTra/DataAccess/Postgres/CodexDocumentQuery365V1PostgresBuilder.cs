@@ -1,8 +1,6 @@
 using LanbeTra.DataAccess.Interface;
 using LanbeTra.DataAccess.SQLCommon;
-using LanbeTra.DataAccess.SqlLite;
 using VELROVIK.Codex365.Strings;
-using Microsoft.Data.Sqlite;
 using System;
 using System.Text;
 
@@ -45,7 +43,7 @@ namespace LanbeTra.DataAccess.Postgres
         public  override ICodexDocumentFindBuilder HigherFields(bool internalmode = false)
         {
             string higherfields = $"d_id, caption, document_author_id, document_subject_id, document_type_id, key_words, document_number, document_date, codex_document_modification_date, codex_document_creatione_date, document_status, encoding_id, plain_text, codex_r4links, totalrows   , in_caption_occurance,has_pdf, has_iso, has_attachmenet, codex_cds_status {updatefieds()}";
-            string showhistory= $", (CASE     WHEN( main.{main_documents_table()}.documentstatus) = 0 THEN 0     WHEN( main.{main_documents_table()}.documentstatus) = 1 THEN  (SELECT COUNT (*) FROM {history_documents_table()} WHERE {history_documents_table()}.motherdocument_id = d_id and {history_documents_table()}.archive_type = 0)   ELSE 0 END) as  c_showhistory " ;
+            string showhistory= $", (CASE     WHEN( document_status) = 0 THEN 0     WHEN( document_status) = 1 THEN  (SELECT COUNT (*) FROM {history_documents_table()} WHERE {history_documents_table()}.motherdocument_id = d_id and {history_documents_table()}.archive_type = 0)   ELSE 0 END) as  c_showhistory " ;
             if (internalmode) {
                 showhistory = $",   ( " +
                     $" (SELECT COUNT(*) FROM {history_documents_table()} WHERE {history_documents_table()}.motherdocument_id = d_id and {history_documents_table()}.archive_type = 0) + " +

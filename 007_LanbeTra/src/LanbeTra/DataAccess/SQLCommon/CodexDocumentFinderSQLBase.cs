@@ -1,6 +1,5 @@
 using LanbeTra.DataAccess.Interface;
 using LanbeTra.DataAccess.Models;
-using CoreSimples;
 using System;
 using System.Collections.Generic;
 using System.Linq;
