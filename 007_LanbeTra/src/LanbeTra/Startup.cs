@@ -3,7 +3,7 @@ using CodexDataServices.Services.Internal;
 using CodexLocalUpdateServices.LongRuningServices;
 using CodexLocalUpdateServices.LongRuningServices.Hub;
 using CodexLocalUpdateServices.RunTimePolicy;
-// using Codex.Codex365.Service.Interface; (issue 7)
+using Codex.Codex365.Service.Interface;
 using Microsoft.AspNetCore.Builder;
 using Microsoft.AspNetCore.Hosting;
 using Microsoft.Extensions.Configuration;
@@ -37,7 +37,7 @@ namespace LanbeTra
             TimeZoneInfo localTimeZone = TimeZoneInfo.FindSystemTimeZoneById("Georgian Standard Time");
 
 
-            // (later issue) services.AddScoped<ICodex365V1CUF365IOService, Codex.Codex365.DataUpdateLocalService.Codex365V1CUF365IOService>();
+            services.AddScoped<ICodex365V1CUF365IOService, Codex.Codex365.DataUpdateLocalService.Codex365V1CUF365IOService>();
 
             // The configuration is a singleton shared across requests, while the services that
             // consume it are created per scope.

@@ -1,5 +1,4 @@
 using Calnero.Database;
-using Calnero.Database.Services;
 using Codex.Codex365.Service.Interface;
 using Codex365DataAccessClient.Codex365LocalUpdate.Model;
 using Codex365DbUpdate.Codex.History;
@@ -22,7 +21,6 @@ using CodexDataServices.Services.Internal;
 using Microsoft.EntityFrameworkCore;
 using MasterCUFIO.Oprations;
 using Microsoft.Extensions.Logging;
-using Codex365Db.Codex.Debug;
 
 namespace Codex.Codex365.DataUpdateLocalService
 {
