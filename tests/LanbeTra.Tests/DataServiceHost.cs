@@ -19,6 +19,7 @@ namespace LanbeTra.Tests
         public string WorkDir { get; }
         public string BaseUrl { get; }
         public HttpClient Client { get; }
+        public IServiceProvider Services => _host.Services;
         private readonly IHost _host;
 
         public DataServiceHost()
