@@ -101,8 +101,8 @@ namespace LanbeTra.Tests
             string file = Path.Combine(_dir, "CC365[0-2].cuf365");
             string seeded = Documents();
             using (var db = new Codex365PostgresDbContext(_db.ConnectionString))
-                foreach (string table in new[] { "main_documents", "history_documents", "main_document_attribute_authors", "update_information" })
-                    db.Database.ExecuteSqlRaw("delete from update.u_codex_" + table);
+                db.Database.ExecuteSqlRaw("delete from update.u_codex_main_documents; delete from update.u_codex_history_documents; "
+                    + "delete from update.u_codex_main_document_attribute_authors; delete from update.u_codex_update_information");
             Assert.Equal(";;;", Documents());
 
             Assert.Equal("0", await Read(2, file));
