@@ -4,7 +4,6 @@ using Codex.Codex365.ApplicationState;
 using Codex365DbUpdate.Codex.History;
 using Codex365DbUpdate.Codex.Main;
 using Codex365DbUpdate.Codex.Update;
-using LanbeTra.Services;
 using Microsoft.Data.Sqlite;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.Extensions.Configuration;
@@ -25,15 +24,16 @@ namespace LanbeTra.Tests
         private readonly TestDatabase _db;
         private readonly string _dir = Directory.CreateTempSubdirectory("cuf").FullName;
 
-        /// <summary>A fresh database, which the service's configuration is refreshed to use.</summary>
+        /// <summary>A fresh database, which the service is pointed at.</summary>
         public CufIOTests(DataServiceHost host)
         {
             _host = host;
-            _db = new TestDatabase("cuf_" + Guid.NewGuid().ToString("N"));
+            _db = TestDatabase.Create();
+            _db.UseIn(host).GetAwaiter().GetResult();
+            // The connection check of CodexPortal/Information/test reads these keys (updateservices.json).
             var configuration = host.Services.GetRequiredService<IConfiguration>();
             configuration["Codex365PostgressSettings:Codex365_RO_ConnectionString"] = _db.ConnectionString;
             configuration["Codex365PostgressSettings:Codex365_RW_ConnectionString"] = _db.ConnectionString;
-            host.Services.GetRequiredService<IDBConfiguration>().Refresh();
         }
 
         /// <summary>Two new main documents, a history document, an author and the info row of the Codex collection.</summary>

@@ -1,36 +1,68 @@
 using Npgsql;
-using VELROVIK.Codex.Codex365;
+using VELROVIK.Codex.Codex365.Configuration;
 
 namespace LanbeTra.Tests
 {
     /// <summary>
-    /// A fresh database on the test cluster (127.0.0.1:$CODEX_TEST_PGPORT, user postgres) with the
-    /// shipped schema loaded, and the service's codex365db_workstation.json pointing at it.
+    /// A fresh database on the test cluster (127.0.0.1:$CODEX_TEST_PGPORT, user postgres, trust),
+    /// created from the schema file the data service ships (007_LanbeTra/Database/codex365_schema.sql).
     /// </summary>
     public sealed class TestDatabase
     {
-        public string ConnectionString { get; }
+        public static int Port => int.Parse(Environment.GetEnvironmentVariable("CODEX_TEST_PGPORT") ?? "55432");
 
-        public TestDatabase(string name)
+        public string Name { get; }
+
+        public string ConnectionString => ConnectionStringFor(Name);
+
+        private TestDatabase(string name) => Name = name;
+
+        public static string ConnectionStringFor(string database) =>
+            $"Host=127.0.0.1;Port={Port};Database={database};Username=postgres;Pooling=false";
+
+        /// <summary>Creates the database (a unique name when none is given) and loads the schema file into it.</summary>
+        public static TestDatabase Create(string name = null)
         {
-            string server = $"Host=127.0.0.1;Port={Environment.GetEnvironmentVariable("CODEX_TEST_PGPORT") ?? "55432"};Username=postgres";
-            using (var admin = new NpgsqlConnection(server + ";Database=postgres;Pooling=false"))
+            name ??= "codex_test_" + Guid.NewGuid().ToString("N")[..12];
+            using (var cn = new NpgsqlConnection(ConnectionStringFor("postgres")))
             {
-                admin.Open();
-                new NpgsqlCommand($"DROP DATABASE IF EXISTS {name} WITH (FORCE)", admin).ExecuteNonQuery();
-                new NpgsqlCommand($"CREATE DATABASE {name}", admin).ExecuteNonQuery();
+                cn.Open();
+                new NpgsqlCommand($"DROP DATABASE IF EXISTS \"{name}\" WITH (FORCE)", cn).ExecuteNonQuery();
+                new NpgsqlCommand($"CREATE DATABASE \"{name}\"", cn).ExecuteNonQuery();
             }
-            ConnectionString = $"{server};Database={name}";
+            var db = new TestDatabase(name);
             string dir = AppContext.BaseDirectory;
             while (!File.Exists(Path.Combine(dir, "007_LanbeTra/Database/codex365_schema.sql")))
                 dir = Path.GetDirectoryName(dir);
-            using (var connection = new NpgsqlConnection(ConnectionString))
+            using (var cn = new NpgsqlConnection(db.ConnectionString))
             {
-                connection.Open();
-                new NpgsqlCommand(File.ReadAllText(Path.Combine(dir, "007_LanbeTra/Database/codex365_schema.sql")), connection).ExecuteNonQuery();
+                cn.Open();
+                new NpgsqlCommand(File.ReadAllText(Path.Combine(dir, "007_LanbeTra/Database/codex365_schema.sql")), cn).ExecuteNonQuery();
             }
-            File.WriteAllText(Path.Combine(DirectoryConfiguration.Instance.Codex365PrivateSettingsDir, "codex365db_workstation.json"),
-                System.Text.Json.JsonSerializer.Serialize(new { connectionString_ReadOnly = ConnectionString, connectionString_ReadWrite = ConnectionString, host = "127.0.0.1" }));
+            return db;
+        }
+
+        /// <summary>
+        /// Points the data service at this database: writes its DbConfigurationFile
+        /// (codex365db_{edition}.json in DirectoryConfiguration.Instance.Codex365PrivateSettingsDir).
+        /// </summary>
+        public void WriteServiceConfiguration()
+        {
+            var file = new DbConfigurationFile();
+            file.ReadInfo();
+            file.content.ConnectionString_ReadOnly = ConnectionString;
+            file.content.ConnectionString_ReadWrite = ConnectionString;
+            file.content.Host = "127.0.0.1";
+            file.content.PostgresServicePort = Port.ToString();
+            file.SaveInfo();
+        }
+
+        /// <summary>Writes the configuration and has the running host re-read it (configuration/db/postgres/refreshconfiguration).</summary>
+        public async Task UseIn(DataServiceHost host)
+        {
+            WriteServiceConfiguration();
+            var response = await host.Client.GetAsync("configuration/db/postgres/refreshconfiguration");
+            response.EnsureSuccessStatusCode();
         }
     }
 }
