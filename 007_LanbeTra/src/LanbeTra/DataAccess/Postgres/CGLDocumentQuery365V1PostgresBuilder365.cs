@@ -40,7 +40,7 @@ namespace LanbeTra.DataAccess.Postgres
         public override ICodexDocumentFindBuilder HigherFields(bool internalmode = false)
         {
             string higherFields = "d_id, caption, document_author_id, document_subject_id, document_type_id, key_words, document_number, document_date, codex_document_modification_date, codex_document_creatione_date, document_status, encoding_id, plain_text, codex_r4links, totalrows   , in_caption_occurance,has_pdf, has_iso, has_attachmenet, codex_cds_status " + updatefieds();
-            string showhistoryExternal = ", (CASE     WHEN( " + $"{main_documents_table()}.documentstatus) = 0 THEN 0 " + $"    WHEN( {main_documents_table()}.documentstatus) = 1 THEN " + $" (SELECT COUNT (*) FROM {history_documents_table()} WHERE {history_documents_table()}.motherdocument_id = d_id and {history_documents_table()}.archive_type = 0)" + "   ELSE 0 END) as  c_showhistory ";
+            string showhistoryExternal = ", (CASE     WHEN( " + $"document_status) = 0 THEN 0 " + $"    WHEN( document_status) = 1 THEN " + $" (SELECT COUNT (*) FROM {history_documents_table()} WHERE {history_documents_table()}.motherdocument_id = d_id and {history_documents_table()}.archive_type = 0)" + "   ELSE 0 END) as  c_showhistory ";
             string showHistoryInternal = ",   ( ";
                 showHistoryInternal += $" (SELECT COUNT(*) FROM {history_documents_table()} WHERE {history_documents_table()}.motherdocument_id = d_id and {history_documents_table()}.archive_type = 0) + ";
                 showHistoryInternal += $" (SELECT COUNT(*) FROM {history_documents_table()} WHERE {history_documents_table()}.motherdocument_id = d_id and {history_documents_table()}.archive_type = 1)  ";

@@ -63,8 +63,8 @@ namespace LanbeTra.DataAccess.Postgres
                 $"totalrows   , in_caption_occurance,has_pdf, has_iso, has_attachmenet, codex_cds_status "+ updatefieds();
 
             string showhistory = ", (CASE " +
-                               $"    WHEN( {main_documents_table()}.documentstatus) = 0 THEN 0 " +
-                               $"    WHEN( {main_documents_table()}.documentstatus) = 1 THEN " +
+                               $"    WHEN( document_status) = 0 THEN 0 " +
+                               $"    WHEN( document_status) = 1 THEN " +
                                " (SELECT COUNT (*) FROM main.int_history_documents WHERE main.int_history_documents.motherdocument_id = d_id and main.int_history_documents.archive_type = 0) " +
                                "  ELSE 0 END) as  c_showhistory ";
 
