@@ -1,5 +1,10 @@
 using System.Net;
 using System.Text.Json;
+using CodexDataServices.Services.Internal;
+using LanbeTra.Models;
+using LanbeTra.Services.DBConfiguration;
+using Microsoft.Extensions.Configuration;
+using Microsoft.Extensions.Logging.Abstractions;
 using Xunit;
 
 namespace LanbeTra.Tests
@@ -77,6 +82,43 @@ namespace LanbeTra.Tests
             Assert.Empty(none.GetProperty("items").EnumerateArray());
             Assert.Equal(JsonValueKind.Null, none.GetProperty("totals").ValueKind);
             await Get($"api/Codex365/V1/Client/{app}/documentsearch", HttpStatusCode.BadRequest);
+        }
+
+        /// <summary>Each filter adds its own condition; the text search switches from the title to the text.</summary>
+        [Fact]
+        public async Task EachFilterNarrowsTheSearch()
+        {
+            Assert.Empty(await SearchIds("codex", "Search=relief"));
+            Assert.Equal(new[] { 2 }, await SearchIds("codex", "Search=relief&InText=true"));
+            Assert.Equal(new[] { 1, 3 }, await SearchIds("codex", "Number=10, 25-35"));
+            Assert.Equal(new[] { 2, 3 }, await SearchIds("codex", "Status=1"));
+            Assert.Equal(new[] { 1 }, await SearchIds("codex", "Status=2"));
+            Assert.Equal(new[] { 3 }, await SearchIds("codex", "Words.SelectedItems=traffic"));
+            Assert.Equal(new[] { 1 }, await SearchIds("codex", "Authors.SelectedItems=2&Authors.IsInverseMode=true"));
+            Assert.Equal(new[] { 3 }, await SearchIds("codex", "Search=Order&Types.SelectedItems=2&Subjects.SelectedItems=1"));
+        }
+
+        /// <summary>
+        /// ServerBehaviour:InternalMode decides whether archive rows (archive access 1) are listed
+        /// and counted in the DRADEVO search.
+        /// </summary>
+        [Theory]
+        [InlineData(false, 1)]
+        [InlineData(true, 2)]
+        public async Task InternalModeShowsArchiveRows(bool internalMode, int rows)
+        {
+            var config = new ConfigurationBuilder().AddInMemoryCollection(new Dictionary<string, string>
+            {
+                ["ServerBehaviour:InternalMode"] = internalMode.ToString(),
+            }).Build();
+            var api = new Codex365ClientDataAccessV1APIPostgress(
+                new DBCongifurationState(NullLogger<DBCongifurationState>.Instance), new InternalModeService(config));
+
+            Assert.Equal(rows, (await api.Codex365DocumentHistoryListAsync(2)).Count);
+            Assert.Equal(rows, (await api.CGL365DocumentHistoryListAsync(102)).Count);
+            Assert.Equal(rows, (await api.DRADEVO365DocumentHistoryListAsync(202)).Count);
+            var found = await api.DRADEVOSearchResult(new Codex365DocumentSearchModel { Id = 202 });
+            Assert.Equal(rows, found.Items.Single().History);
         }
 
         [Theory]
