@@ -19,7 +19,7 @@ namespace CodexLocalUpdateServices.Controllers
 		public GenertalController(IDBConfiguration config)
 		{
 			_config = config;
-			this._dbConfiguration = new Codex365MainDBSettings(this._config.GetCodex365_ConnectionString_ReadWrite(), CodexDBServers.PGSQL, 1200);
+			this._dbConfiguration = new Codex365MainDBSettings(this._config.GetCodex365_ConnectionString_ReadWrite(), CodexDBServers.PostgreSQL, 1200);
 		}
 
 
