@@ -2,6 +2,7 @@ using ConsoleApp6Test.CodexCrypto;
 using Codex365UpdateFile.Models;
 using CodexUpdateFilesShared.MelFile;
 using CodexUpdateFilesShared.RelFile.Model;
+using CodexUpdateFilesShared.SelFile.Model;
 using Ionic.Zip;
 using System.Text.Json;
 using VELROVIK.Codex.Cryptography;

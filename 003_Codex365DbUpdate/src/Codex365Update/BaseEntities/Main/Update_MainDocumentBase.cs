@@ -9,6 +9,11 @@ namespace Codex365Update.BaseEntities.Main
 		{
         }
 
+		/// <summary>
+		/// The TODO values of a staged document: 0 changes (and archives) the live one, 1 adds it, -1 deletes it.
+		/// </summary>
+		public enum UpdateType { Archiv = 0, Automatic = 1, Delete = -1 }
+
 		#region Konstruktori
 		/// <summary>
 		/// Full copy from a live document. Byte-array content and most hashes are cloned so edits

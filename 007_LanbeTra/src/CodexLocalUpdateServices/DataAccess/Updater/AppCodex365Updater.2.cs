@@ -1,10 +1,5 @@
-using Codex.Microsoft.WindowsAPI.Shell;
 using Calnero.Database;
-using Codex365DBContext;
-using Codex365Domain.Codex365BaseEntities.Codex.CodexBase;
 using Codex365Domain.Codex365BaseEntities.Update._BaseEntities;
-using Codex365GPA.Structures;
-using CodexLocalUpdateServices.Structures.MemoryClasses;
 using Microsoft.AspNetCore.Mvc;
 using Microsoft.EntityFrameworkCore;
 using System.Text.Json;
@@ -143,7 +138,7 @@ namespace CodexLocalUpdateServices.DataAccess.Updater
                     if (_item is null) { return -1; }
                     // Fields are copied and saved only when the stored Data_Id text differs from
                     // the update's. The comparison ignores case.
-                    if (_item.Data_Id.ToString().ToLower() != attribute.Data_Id.ToString().ToLower()) { UpdateMainAttributes(_item, attribute, false); await db.SaveChangesAsync(); }
+                    if (_item.Data_Id.ToString().ToLower() != attribute.Data_Id.ToString().ToLower()) { _item.AssignUpdateDataMainDocumentAttributeBase(attribute, false); await db.SaveChangesAsync(); }
                     continue;
                 }
 
@@ -153,7 +148,7 @@ namespace CodexLocalUpdateServices.DataAccess.Updater
                     // stops processing with -2, and the rows before it stay committed.
                     var _old_count = await db.Set<MainAttribute>().Where(w => w.Data_Id == attribute.Data_Id).CountAsync();
                     if (_old_count != 0) { return -2; }
-                    MainAttribute _entry_new = new(); UpdateMainAttributes(_entry_new, attribute, true);
+                    MainAttribute _entry_new = new(); _entry_new.AssignUpdateDataMainDocumentAttributeBase(attribute, true);
                     // RowCreationDate is set after the mapping call, so this local timestamp wins
                     // over anything the mapping assigned.
                     _entry_new.RowCreationDate = DateTime.Now; await db.Set<MainAttribute>().AddAsync(_entry_new); await db.SaveChangesAsync();
@@ -269,7 +264,7 @@ namespace CodexLocalUpdateServices.DataAccess.Updater
                     //
                     //1b. Видаляємо рядки з основної таблиці
                     //
-                    if (await WhitherAttributeUsedIn_HistoryTables<MainAttribute>(db, (int)attribute.Data_Id) == false)
+                    if (await WhitherAttributeUsedIn_HistoryTables<MainAttribute>(db, attribute.Id) == false)
                     {
                         if (typeof(MainAttribute) == typeof(Codex365Db.Codex.Main.CodexDocumentAttributeAuthor))
                         {
@@ -388,6 +383,9 @@ namespace CodexLocalUpdateServices.DataAccess.Updater
 
 
         /// ***************************************************************************************************************
+        // Out of the build: written for entities with CodexId, DocAuthorID, Title... that this data model lacks;
+        // the Process methods use UpdateBinding (same type parameters) instead.
+#if CODEX_DOCUMENT_MODEL_V1
         /// <summary>
         /// Оновлення основної таблиці документів 
         /// </summary>
@@ -513,6 +511,7 @@ namespace CodexLocalUpdateServices.DataAccess.Updater
             }
             return 0;
         }
+#endif
         /// ***************************************************************************************************************
 
 
@@ -542,11 +541,11 @@ namespace CodexLocalUpdateServices.DataAccess.Updater
                 var newHistoryDoc = new HistoryDocuments();
                 // The mapping has to run before the existence check, because RowId is read from
                 // the newly filled entity.
-                AppCodex365Updater.UpdateHistoryDocuments(newHistoryDoc, item);
+                newHistoryDoc.AssignUpdateHistoryDocument(item, true);
 
                 // A history row is inserted only when its RowId is absent. A repeated RowId within
                 // the update set or already in the table is skipped without error.
-                if (await db.Set<HistoryDocuments>().Where(c => c.RowId == newHistoryDoc.RowId).CountAsync() == 0)
+                if (await db.Set<HistoryDocuments>().Where(c => c.Id == newHistoryDoc.Id).CountAsync() == 0)
                 {
                     newHistoryDoc.RowCreationDate = DateTime.Now;
                     await db.Set<HistoryDocuments>().AddAsync(newHistoryDoc);

@@ -335,13 +335,13 @@ public partial class AppCodex365Updater
 
             // Pre-scripts run before the update id and parameters are read and before any table
             // changes.
-            ret_code = await PreScripts<Codex365DbUpdate.Codex.Update.Update_CodexScripts, Codex365Db.Codex.Main.CodexSummary>(db);
+            ret_code = await CheckPreExecute<Codex365DbUpdate.Codex.Update.Update_CodexScripts, Codex365Db.Codex.Main.CodexSummary>(db);
 
             if (ret_code != 0)
                 return ret_code;
 
 
-            ret_code = await GetUpdateIdAndSetParameters<Codex365DbUpdate.Codex.Update.Update_CodexInfo, Codex365Db.Codex.Main.CodexSummary>(db);
+            ret_code = await CheckDbVersion<Codex365DbUpdate.Codex.Update.Update_CodexInfo, Codex365Db.Codex.Main.CodexSummary>(db);
 
             if (ret_code != 0)
                 return ret_code;
@@ -445,7 +445,7 @@ public partial class AppCodex365Updater
             if (ret_code != 0)
                 return ret_code;
 
-            ret_code = await UpdatMainDocuments<Codex365Db.Codex.Main.CodexMainDocument, Codex365Db.Codex.History.CodexHistoryDocument, Codex365DbUpdate.Codex.Main.Update_CodexMainDocument>(db);
+            ret_code = await UpdateBinding<Codex365Db.Codex.Main.CodexMainDocument, Codex365Db.Codex.History.CodexHistoryDocument, Codex365DbUpdate.Codex.Main.Update_CodexMainDocument>(db);
 
             if (ret_code != 0)
                 return ret_code;
@@ -454,7 +454,7 @@ public partial class AppCodex365Updater
 
 
             // Summary and info tables are refreshed only after all document changes succeed.
-            ret_code = await UpdateSummaryTablesAndInfoTables<Codex365Db.Codex.Main.CodexSummary, Codex365DbUpdate.Codex.Update.Update_CodexInfo, Codex365Db.Codex.Main.CodexMainDocument, Codex365Db.Codex.History.CodexHistoryDocument>(db);
+            ret_code = await UpdateMainDocumentsSummaryAfterSuccessUpdate<Codex365Db.Codex.Main.CodexSummary, Codex365DbUpdate.Codex.Update.Update_CodexInfo, Codex365Db.Codex.Main.CodexMainDocument, Codex365Db.Codex.History.CodexHistoryDocument>(db);
 
             if (ret_code != 0)
                 return ret_code;
@@ -463,13 +463,13 @@ public partial class AppCodex365Updater
 
 
             // Post-scripts run after every data step and before the trace is written.
-            ret_code = await PostScripts<Codex365DbUpdate.Codex.Update.Update_CodexScripts, Codex365Db.Codex.Main.CodexSummary>(db);
+            ret_code = await CheckPostExecute<Codex365DbUpdate.Codex.Update.Update_CodexScripts, Codex365Db.Codex.Main.CodexSummary>(db);
 
             if (ret_code != 0)
                 return ret_code;
 
 
-            ret_code = await UpdateTraceTable<Codex365DbUpdate.Codex.Update.Update_CodexInfo, Codex365Db.Codex.Main.CodexUpdateTrace>(db);
+            ret_code = await InsertUpdateTraceUpdate_Information<Codex365DbUpdate.Codex.Update.Update_CodexInfo, Codex365Db.Codex.Main.CodexUpdateTrace>(db);
 
             // Runs even when UpdateTraceTable returned non-zero, because that result is never
             // checked before the index rebuild and the method still returns 0.

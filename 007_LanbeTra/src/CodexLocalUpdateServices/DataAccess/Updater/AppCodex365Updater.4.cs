@@ -2,84 +2,23 @@ using System;
 using System.Linq;
 using System.Threading.Tasks;
 using Codex.Codex365.ApplicationState;
-using Codex.CodexRulesHelpers;
-using Codex.CV_Rules.Extractor;
-using Codex.CV_Rules.Reports;
-using Codex.CV_Rules.Rules;
-using Codex.CV_Rules.Rules.Cells;
-using Codex.CV_Rules.Rules.Formulars;
-using Codex.CV_Rules.Rules.Paragraphs;
-using Codex.CV_Rules.Rules.Texts;
-using Codex.CV_Rules.Rules.Words;
-using Codex.Helpers;
-using Codex.WindowsAPI.WindowsHelpers;
 using Calnero.Database;
-using Codex365.IDatabaseAccess.Main.AttributeRepositories;
-using Codex365.IDatabaseAccess.Main.DocumentRepositories;
-using Codex365.IDatabaseAccess.Main.History.HistoryAttributeRepositories;
-using Codex365.IDatabaseAccess.Main.HistoryDocumentRepositories;
-using Codex365.IDatabaseAccess.Update.HistoryDocumentRepositories;
-using Codex365.IDatabaseAccess.Update.InfoRepositories;
-using Codex365.IDatabaseAccess.Update.MainDocumentRepositories;
-using Codex365.IDatabaseAccess.Update.SummaryInfoTables;
-using Codex365.IDatabaseAccess.Update.TraceRepositories;
-using Codex365.IRepositoriesDB.UpdateInfoRepositories;
-using Codex365.IRepositoriesDB.UpdateSummaryInfoTable;
-using Codex365.Repository.DatabaseRepositories.Update;
-using Codex365Data.DataAccess.UpdateContext;
 using Codex365Db.BaseEntities.Main;
 using Codex365Db.Codex.Main;
-using Codex365Db.Enums;
-using Codex365DB.Repositories.Main;
-using Codex365DataContext;
 using Codex365Domain.Codex365BaseEntities.Update._BaseEntities;
-using Codex365DomainV2.Repository.Update.Extensions;
-using Codex365DomainV2.Update.BaseEntities.Package;
-using Codex365DomainV2Repositories.Repository.Update;
-using Codex365DomainV2Repositories.UpdateHelpers;
-using Codex365DomainV2Repositories.UpdateHelpers.Interfaces;
 using Codex365Update.BaseEntities.Main;
-using Codex365Update.Codex.Maintable;
-using Codex365Update.Interfaces;
-using CodexDatabaseAccess.Repository.DatabaseRepositories.Main;
 using CodexLocalUpdateServices.DataAccess.Updater;
-using CodexSharedLibrary.CodexMvcWebModelAccess.Repositories.CodexWebModelAccess;
 using Codex365DbUpdate.CGL.History;
 using Codex365DbUpdate.CGL.Main;
 using Codex365DbUpdate.CGL.Main.Main;
 using Codex365DbUpdate.CGL.Update;
 using Codex365DbUpdate.DRADEVO.History;
 using Codex365DbUpdate.DRADEVO.Main;
-using Codex365DbUpdate.DRADEVO.Main.Main;
 using Codex365DbUpdate.DRADEVO.Update;
 using Codex365Db.CGL.History;
 using Codex365Db.CGL.Main;
 using Codex365Db.DRADEVO.History;
 using Codex365Db.DRADEVO.Main;
-using Codex365Db.Interfaces;
-using Codex365Update.BaseEntities.History;
-using Codex365Update.BaseEntities.Update;
-using Codex365Update.CGL.History;
-using Codex365Update.CGL.Main.Main;
-using Codex365Update.Codex365.Application;
-using Codex365Update.DRADEVO.History;
-using Codex365Update.DRADEVO.Main.Main;
-using Codex365Update.IUpdateRepositories;
-using Codex365Update.UpdateRepositories;
-using DataAccessUpdateHubHelper.Hubs.Update.HarvestersClientHeartbeatHub;
-using DBModelAccess.Helpers;
-using DBModelAccess.Repository.Codex;
-using DocxTestAPIHelpers.Codex;
-using DocxTestAPIHelpers.Codex.Rules;
-using DocxTestAPIHelpers.Codex.Rules.Cells;
-using DocxTestAPIHelpers.Codex.Rules.Formulars;
-using DocxTestAPIHelpers.Codex.Rules.Paragraphs;
-using DocxTestAPIHelpers.Codex.Rules.Texts;
-using DocxTestAPIHelpers.Codex.Rules.Words;
-using DocxTestAPIHelpers.Helpers;
-using DocxTestAPIHelpers.Reports;
-using DocxTestAPIHelpers.WindowsApi.Registry;
-using CodexDatabaseAccess.Repository.DatabaseRepositories.Main.AttributeRepositories;
 using Serilog.Events;
 using Codex365Data.Enums;
 using Microsoft.EntityFrameworkCore;
@@ -109,12 +48,12 @@ namespace CodexLocalUpdateServices.DataAccess.Updater
 
                 // Pre-scripts run before the update id and parameters are read, so they operate on
                 // the database before any table in this run is refreshed.
-                res = await PreScripts<Update_CGLScripts, CGLSummary>(db).ConfigureAwait(false);
+                res = await CheckPreExecute<Update_CGLScripts, CGLSummary>(db).ConfigureAwait(false);
                 if (res != 0) return Convert.ToInt32(res ?? -1);
 
                 // Reads the package's update id and sets the parameters the following table steps
                 // depend on. It must stay ahead of the system and attribute tables.
-                res = await GetUpdateIdAndSetParameters<Update_CGLInfo, CGLSummary>(db).ConfigureAwait(false);
+                res = await CheckDbVersion<Update_CGLInfo, CGLSummary>(db).ConfigureAwait(false);
                 if (res != 0) return Convert.ToInt32(res ?? -1);
 
                 // update system tables
@@ -179,16 +118,16 @@ namespace CodexLocalUpdateServices.DataAccess.Updater
                 //updating data finally
 
                 //&& Main Documents all fields
-                res = await UpdatMainDocuments<CGLMainDocument, CGLHistoryDocument, Update_CGLMainDocument>(db).ConfigureAwait(false);
+                res = await UpdateBinding<CGLMainDocument, CGLHistoryDocument, Update_CGLMainDocument>(db).ConfigureAwait(false);
                 if (res != 0) return Convert.ToInt32(res ?? -1);
 
                 // Summaries and info tables are rebuilt from the main and history tables just
                 // written, so this step must come after both of them.
-                res = await UpdateSummaryTablesAndInfoTables<CGLSummary, Update_CGLInfo, CGLMainDocument, CGLHistoryDocument>(db).ConfigureAwait(false);
+                res = await UpdateMainDocumentsSummaryAfterSuccessUpdate<CGLSummary, Update_CGLInfo, CGLMainDocument, CGLHistoryDocument>(db).ConfigureAwait(false);
                 if (res != 0) return Convert.ToInt32(res ?? -1);
 
 
-                res = await PostScripts<Update_CGLScripts, CGLSummary>(db).ConfigureAwait(false);
+                res = await CheckPostExecute<Update_CGLScripts, CGLSummary>(db).ConfigureAwait(false);
                 if (res != 0) return Convert.ToInt32(res ?? -1);
 
 
@@ -197,7 +136,7 @@ namespace CodexLocalUpdateServices.DataAccess.Updater
                 // fails before this point, no trace is written and the package can be applied
                 // again. This result is not checked, and the full-text rebuild runs whatever it
                 // returns.
-                res = await UpdateTraceTable<Update_CGLInfo, CGLUpdateTrace>(db).ConfigureAwait(false);
+                res = await InsertUpdateTraceUpdate_Information<Update_CGLInfo, CGLUpdateTrace>(db).ConfigureAwait(false);
 
                 // Called without ConfigureAwait(false), unlike the other awaits. An exception from
                 // it is caught below and turns a finished update into -2.
@@ -236,10 +175,10 @@ namespace CodexLocalUpdateServices.DataAccess.Updater
                 res = await CheckIfUpdateShouldRun<DRADEVOMainDocument, DRADEVOSummary, Update_DRADEVOInfo, DRADEVOUpdateTrace>(db).ConfigureAwait(false);
                 if (res != 0) { return 1024; } //changes are not available, no need for any changes
 
-                res = await PreScripts<Update_DRADEVOScripts, DRADEVOSummary>(db).ConfigureAwait(false);
+                res = await CheckPreExecute<Update_DRADEVOScripts, DRADEVOSummary>(db).ConfigureAwait(false);
                 if (res != 0) return Convert.ToInt32(res ?? -1);
 
-                res = await GetUpdateIdAndSetParameters<Update_DRADEVOInfo, DRADEVOSummary>(db).ConfigureAwait(false);
+                res = await CheckDbVersion<Update_DRADEVOInfo, DRADEVOSummary>(db).ConfigureAwait(false);
                 if (res != 0) return Convert.ToInt32(res ?? -1);
 
                 // update system tables
@@ -305,18 +244,18 @@ namespace CodexLocalUpdateServices.DataAccess.Updater
                 //updating data finally
 
                 //&& Main Documents all fields
-                res = await UpdatMainDocuments<DRADEVOMainDocument, DRADEVOHistoryDocument, Update_DRADEVOMainDocument>(db).ConfigureAwait(false);
+                res = await UpdateBinding<DRADEVOMainDocument, DRADEVOHistoryDocument, Update_DRADEVOMainDocument>(db).ConfigureAwait(false);
                 if (res != 0) return Convert.ToInt32(res ?? -1);
 
-                res = await UpdateSummaryTablesAndInfoTables<DRADEVOSummary, Update_DRADEVOInfo, DRADEVOMainDocument, DRADEVOHistoryDocument>(db).ConfigureAwait(false);
-                if (res != 0) return Convert.ToInt32(res ?? -1);
-
-
-                res = await PostScripts<Update_DRADEVOScripts, DRADEVOSummary>(db).ConfigureAwait(false);
+                res = await UpdateMainDocumentsSummaryAfterSuccessUpdate<DRADEVOSummary, Update_DRADEVOInfo, DRADEVOMainDocument, DRADEVOHistoryDocument>(db).ConfigureAwait(false);
                 if (res != 0) return Convert.ToInt32(res ?? -1);
 
 
-                res = await UpdateTraceTable<Update_DRADEVOInfo, DRADEVOUpdateTrace>(db).ConfigureAwait(false);
+                res = await CheckPostExecute<Update_DRADEVOScripts, DRADEVOSummary>(db).ConfigureAwait(false);
+                if (res != 0) return Convert.ToInt32(res ?? -1);
+
+
+                res = await InsertUpdateTraceUpdate_Information<Update_DRADEVOInfo, DRADEVOUpdateTrace>(db).ConfigureAwait(false);
 
                 await UpdateFullTextIndexses(db);
             }

@@ -1,13 +1,7 @@
 using Microsoft.EntityFrameworkCore;
 using Serilog;
-using Codex.Updater;
-using Codex.Updater.Shared;
-using Codex.Updater.Shared.ProjectWide.local;
 using System.Collections.Generic;
 using Calnero.Database;
-using Codex365.Scripts;
-using CodexJsonClient;
-using CodexSecretProvider;
 using Codex365Update.BaseEntities.Main;
 using Codex365Db.BaseEntities.Main;
 using Codex365Db.BaseEntities.History;

@@ -1,8 +1,6 @@
 using Codex365Db.BaseEntities.History;
 using Codex365Db.BaseEntities.Main;
-using Codex365Update.BaseEntities.Common;
 using Codex365Update.BaseEntities.Main;
-using CodexLocalUpdateServices.DataAccess.Common;
 using CodexLocalUpdateServices.RunTimePolicy;
 using Microsoft.EntityFrameworkCore;
 using System;
@@ -20,7 +18,7 @@ namespace CodexLocalUpdateServices.DataAccess.Updater
         /// (update target missing), -2 (insert target exists), -3 (delete target missing) or -17
         /// (delete blocked because the attribute is in use).
         /// </summary>
-        public async Task<int> Main_ATTRIBUTE<MainAttribute, Update_MainAttribute>(Codex365Db.Codex365DbContext db)
+        public async Task<int> Main_ATTRIBUTE<MainAttribute, Update_MainAttribute>(Calnero.Database.Codex365DbContext db)
             where MainAttribute : MainDocumentAttributeBase, new()
             where Update_MainAttribute : Update_DocumentAttributeBaseForUpdate
         {
@@ -40,7 +38,7 @@ namespace CodexLocalUpdateServices.DataAccess.Updater
                     {
                         // The next history Id is the current maximum plus one, or 1 when the table
                         // is empty, e.g. a maximum of 41 gives 42.
-                        int Id = await db._AttributeHistory.MaxAsync(m => m.Id) ?? 0;
+                        int Id = await db._AttributeHistory.MaxAsync(m => (int?)m.Id) ?? 0;
                         var attributeHistory = new AttributeHistory();
                         attributeHistory.AssingUpdate(eNT);
                         attributeHistory.ArchivedDate = DateTime.Now;
@@ -82,7 +80,7 @@ namespace CodexLocalUpdateServices.DataAccess.Updater
                         }
                         if (CodexLocalUpdateServices.RunTimePolicy.Codex365UpdaterRunTimePolicyConfiguration.Instance.content.AddAttributeToHistory)
                         {
-                            int Id = await db._AttributeHistory.MaxAsync(m => m.Id) ?? 0;
+                            int Id = await db._AttributeHistory.MaxAsync(m => (int?)m.Id) ?? 0;
                             var history = new AttributeHistory();
                             history.AssingUpdate(eNT);
                             history.CodexUpdateId = _UpdateId;
@@ -142,7 +140,7 @@ namespace CodexLocalUpdateServices.DataAccess.Updater
                     }
                     if (CodexLocalUpdateServices.RunTimePolicy.Codex365UpdaterRunTimePolicyConfiguration.Instance.content.AddAttributeToHistory)
                     {
-                        int Id = await db._AttributeHistory.MaxAsync(m => m.Id) ?? 0;
+                        int Id = await db._AttributeHistory.MaxAsync(m => (int?)m.Id) ?? 0;
                         var history = new AttributeHistory();
                         history.AssingUpdate(eNT);
                         history.CodexUpdateId = _UpdateId;

@@ -14,7 +14,7 @@ namespace CodexLocalUpdateServices.DataAccess.Updater
     /// Refreshes the stored summary and trace rows after an update package is applied; each method
     /// returns 0 on success and a negative code otherwise.
     /// </summary>
-    public class AppCodex365Updater
+    public partial class AppCodex365Updater
     {
         /// <summary>
         /// Updates main document summaries after successful sync.

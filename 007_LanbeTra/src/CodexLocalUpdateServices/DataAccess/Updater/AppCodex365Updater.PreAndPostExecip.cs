@@ -202,6 +202,9 @@ namespace CodexLocalUpdateServices.DataAccess.Updater
         }
 
 
+        // Out of the build: written for entities with CodexCode, CodexInfo, IsDisabled, RowOperation... that this
+        // data model lacks; nothing calls it.
+#if CODEX_DOCUMENT_MODEL_V1
         /// <summary>
         /// Merges every enabled package document into the main table by CodexCode, writing a Create
         /// or Update history row for each, then disables the package row so a rerun skips it.
@@ -351,6 +354,7 @@ namespace CodexLocalUpdateServices.DataAccess.Updater
                 return -1;
             }
         }
+#endif
 
 
     }

@@ -1,7 +1,5 @@
 using Codex;
-using Codex.Codex365.Installation;
 using Codex365Db.Codex.Main;
-using Codex365DBContext;
 using VELROVIK.Codex.Codex365.AppStateManagement;
 using Microsoft.EntityFrameworkCore.Storage;
 using Microsoft.Extensions.Hosting;
@@ -17,7 +15,6 @@ using System.Threading.Tasks;
 using Stream = System.IO.Stream;
 using Calnero.Database;
 using Microsoft.EntityFrameworkCore;
-using Codex365UpdateFile.Interfaces;
 
 namespace CodexLocalUpdateServices.DataAccess.Updater
 {
