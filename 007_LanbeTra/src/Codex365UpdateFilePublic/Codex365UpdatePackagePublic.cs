@@ -535,7 +535,7 @@ public class Codex365UpdatePackagePublic
                     ZipEntry e = zipToOpen["db\\" + item.FileName];
                     e.Extract(ExtractedPath, ExtractExistingFileAction.OverwriteSilently);
 
-                    File.Move(Path.Combine(ExtractedPath, "db\\" + item.FileName), Path.Combine(ExtractedPath, item.FileName ?? ""), true);
+                    File.Move(Path.Combine(ExtractedPath, "db", item.FileName), Path.Combine(ExtractedPath, item.FileName ?? ""), true);
                 }
 
             }

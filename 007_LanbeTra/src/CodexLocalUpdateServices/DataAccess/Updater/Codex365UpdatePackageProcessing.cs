@@ -58,17 +58,10 @@ namespace CodexLocalUpdateServices.DataAccess.Updater
             _key = key;
             _dbConfiguration = new Codex365MainDBSettings();
             _dbConfiguration.PostgreSQLConnectionString = dBConfiguration.GetCodex365_ConnectionString_ReadWrite();
-            // Paths in this class are built with a literal backslash, so the separator is forced
-            // to one even if the temp path lacks it.
-            _TemporaryDirectory = Path.GetTempPath();
-            if (!_TemporaryDirectory.EndsWith("\\"))
-            {
-                _TemporaryDirectory += "\\";
-            }
             // DateTime.Now.Ticks gives each instance its own extraction folder, for example
-            // "...\\Temp\\638400000000000000\\". Dispose deletes this whole folder recursively, so
+            // "<temp>/638400000000000000/". Dispose deletes this whole folder recursively, so
             // nothing else should be placed there.
-            _TemporaryDirectory = _TemporaryDirectory + DateTime.Now.Ticks.ToString() + "\\";
+            _TemporaryDirectory = Path.Combine(Path.GetTempPath(), DateTime.Now.Ticks.ToString()) + Path.DirectorySeparatorChar;
         }
 
         private bool CheckCodex365Package()
@@ -436,7 +429,7 @@ namespace CodexLocalUpdateServices.DataAccess.Updater
                                         if (updates.RunOnDbId.ToLower().Trim() == _last_updateCodex || updates.RunOnDbId.ToLower().Trim() == GUID_0)
                                         {
                                             Codex.Codex365.ApplicationState.CodexLUSApplicationLogger.logger.WriteInLog(" " + updates.FileName + " Processing ...", 0, true);
-                                            AppCodex365Updater cufp = new AppCodex365Updater(Path.Combine(_TemporaryDirectory + "db\\", updates.FileName), 2, db);
+                                            AppCodex365Updater cufp = new AppCodex365Updater(Path.Combine(_TemporaryDirectory, "db", updates.FileName), 2, db);
                                             if (cufp.PickupCUF365(false) != 0)
                                             {
                                                 Codex.Codex365.ApplicationState.CodexLUSApplicationLogger.logger.WriteInLog("Pickup CUF Erorr", 0, true);
@@ -508,7 +501,7 @@ namespace CodexLocalUpdateServices.DataAccess.Updater
                                         {
                                             string msz = " " + updates.FileName + " Processing ...";
                                             Codex.Codex365.ApplicationState.CodexLUSApplicationLogger.logger.WriteInLog(msz, 0, true);
-                                            AppCodex365Updater cufp = new AppCodex365Updater(Path.Combine(_TemporaryDirectory + "db\\", updates.FileName), 1, db);
+                                            AppCodex365Updater cufp = new AppCodex365Updater(Path.Combine(_TemporaryDirectory, "db", updates.FileName), 1, db);
                                             if (cufp.PickupCUF365(false) != 0)
                                             {
                                                 Codex.Codex365.ApplicationState.CodexLUSApplicationLogger.logger.WriteInLog("Pickup CUF Erorr", 0, true);
@@ -572,7 +565,7 @@ namespace CodexLocalUpdateServices.DataAccess.Updater
                                         {
                                             string msz = " " + updates.FileName + " Processing ...";
                                             Codex.Codex365.ApplicationState.CodexLUSApplicationLogger.logger.WriteInLog(msz, 0, true);
-                                            AppCodex365Updater cufp = new AppCodex365Updater(Path.Combine(_TemporaryDirectory + "db\\", updates.FileName), 0, db);
+                                            AppCodex365Updater cufp = new AppCodex365Updater(Path.Combine(_TemporaryDirectory, "db", updates.FileName), 0, db);
                                             if (cufp.PickupCUF365(false) != 0)
                                             {
                                                 Codex.Codex365.ApplicationState.CodexLUSApplicationLogger.logger.WriteInLog("Pickup CUF Erorr", 0, true);
