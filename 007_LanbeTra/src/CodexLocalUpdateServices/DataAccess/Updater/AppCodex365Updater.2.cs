@@ -131,7 +131,7 @@ namespace CodexLocalUpdateServices.DataAccess.Updater
             {
                 if (attribute.TODO == 0)
                 {
-                    var _item = await db.Set<MainAttribute>().Where(w => w.Data_Id == attribute.Data_Id).FirstOrDefaultAsync();
+                    var _item = await db.Set<MainAttribute>().Where(w => w.Id == attribute.Id).FirstOrDefaultAsync();
                     // A missing target aborts the whole table with -1. Rows handled earlier in
                     // this loop are already saved, because each row is saved on its own, so a
                     // failure leaves the table partly updated.
@@ -553,8 +553,8 @@ namespace CodexLocalUpdateServices.DataAccess.Updater
                 }
             }
 
-            // This method always returns 1, even when no rows were inserted.
-            return 1;
+            // This method always returns 0, even when no rows were inserted.
+            return 0;
         }
         /// ***************************************************************************************************************
 

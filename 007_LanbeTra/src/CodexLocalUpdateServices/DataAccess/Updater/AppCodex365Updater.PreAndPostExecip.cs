@@ -113,8 +113,9 @@ namespace CodexLocalUpdateServices.DataAccess.Updater
                 if (table is null)
                     return -100;
 
-                // Compared against the same LastUpdate value as before the update.
-                if (table.LastUpdate.ToString().ToLower() != request_data.RequreUpdateId.ToString().ToLower())
+                // Compared against the same LastUpdate value as before the update (kept by CheckDbVersion,
+                // since the summary row already names this update).
+                if (_LastUpdateBefore.ToString().ToLower() != request_data.RequreUpdateId.ToString().ToLower())
                     return -1;
 
                 if (request_data.IsAfterExecution is true)
@@ -189,6 +190,7 @@ namespace CodexLocalUpdateServices.DataAccess.Updater
                 if (db_table is null)
                     return 0;
 
+                _LastUpdateBefore = db_table.LastUpdate;
                 _UpdateId = request_data.CodexUpdateId;
                 _PackageDate = request_data.DbState;
                 _PackageDate2 = request_data.DbState2;

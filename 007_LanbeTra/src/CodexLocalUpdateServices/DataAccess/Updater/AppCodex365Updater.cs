@@ -165,6 +165,7 @@ namespace CodexLocalUpdateServices.DataAccess.Updater
         private Calnero.Database.Codex365MainDBSettings _dbConfiguration;
         private readonly Calnero.Database.Codex365DbContext codex365DbContext;
         private Guid _UpdateId;
+        private Guid _LastUpdateBefore;
         private DateTime _PackageDate;
         private DateTime _PackageDate2;
         private string _cuf365File;
