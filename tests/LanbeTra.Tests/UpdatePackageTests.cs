@@ -49,6 +49,11 @@ namespace LanbeTra.Tests
                 ("u", updateId), ("runon", Guid.Parse(runOnUpdateId)), ("qty", runOnQuantity));
         }
 
+        private static Guid LastUpdate(TestDatabase db) => db.Scalar<Guid>("SELECT last_update FROM main.codex_summary WHERE id = 0");
+
+        private static string Caption(TestDatabase db, string table, int id) =>
+            db.Scalar<object>($"SELECT caption FROM main.{table} WHERE id = {id}") as string;
+
         private static string Hash(string s) => CodexHashCalculation.ComputeSha512Hash(s);
 
         /// <summary>
@@ -56,7 +61,7 @@ namespace LanbeTra.Tests
         /// builds the package around the file. With tamper, the .mel entry differs from the one the
         /// hashes were computed over.
         /// </summary>
-        private static string BuildPackage(TestDatabase db, Guid updateId, bool tamper = false)
+        private static string BuildPackage(TestDatabase db, Guid updateId, bool tamper = false, string runOnDbId = GUID_0, int updateOnQuantity = 3)
         {
             string dir = Directory.CreateTempSubdirectory("codex-package").FullName;
             string cuf = Path.Combine(dir, "CC[3-4].cuf365");
@@ -72,8 +77,8 @@ namespace LanbeTra.Tests
                 new Codex365UpdateChangeItem
                 {
                     applicationId = 2, DisplayText = "", FileName = Path.GetFileName(cuf), FileSize = new FileInfo(cuf).Length,
-                    UpdateDate = new DateTime(2025, 2, 1), UpdateId = updateId.ToString(), UpdateOnQuantity = 3, EndDocumentQuantity = 4,
-                    RunOnDbId = GUID_0, Order = 1, DefId1 = Guid.NewGuid().ToString(), DefId2 = Guid.NewGuid().ToString(), DefId3 = Guid.NewGuid().ToString(),
+                    UpdateDate = new DateTime(2025, 2, 1), UpdateId = updateId.ToString(), UpdateOnQuantity = updateOnQuantity, EndDocumentQuantity = 4,
+                    RunOnDbId = runOnDbId, Order = 1, DefId1 = Guid.NewGuid().ToString(), DefId2 = Guid.NewGuid().ToString(), DefId3 = Guid.NewGuid().ToString(),
                 },
             };
             string sel = "{\"sels\":[]}", mel = "{\"mels\":[]}", rel = "{\"rels\":[]}";
@@ -191,6 +196,77 @@ namespace LanbeTra.Tests
 
             Assert.Equal(before, State(db));
             Assert.Contains("Not a valid Codex365Update package or file is damaged", await Get("currentlog"));
+        }
+    
+
+        [Theory]
+        [InlineData(true, 0, 0, true)]     // required state, checks pass: both scripts run
+        [InlineData(true, 1, 0, false)]    // required state, checks answer 1: the update runs without the scripts
+        [InlineData(false, 0, -10, false)] // another state: refused, rolled back
+        public async Task Scripts_run_before_and_after_the_merge_on_the_state_they_require(bool requiredState, int check, int expected, bool scriptsRun)
+        {
+            var db = await SeededDatabase();
+            var updateId = Guid.NewGuid();
+            var before = State(db);
+            SeedUpdate(db, updateId);
+            db.RunSql(@"INSERT INTO update.u_codex_update_scripts (data_id, row_creation_date, row_modification_date, row_access, row_status,
+                    row_visible, id, on_codex_update_id, minimal_confitionfor_run, requre_update_id, is_checks_before_execution,
+                    checks_before_execution, is_checks_after_execution, checks_after_execution, is_before_execution, before_execution,
+                    is_after_execution, after_execution)
+                VALUES (gen_random_uuid(), now(), now(), 0, 0, 1, 0, @u, 0, @req, true, @check, true, @check,
+                    true, 'UPDATE main.codex_main_documents SET caption = ''Before'' WHERE id = 1',
+                    true, 'UPDATE main.codex_main_documents SET caption = caption || '' after'' WHERE id IN (1, 4)')",
+                ("u", updateId), ("req", requiredState ? LastUpdate(db) : Guid.NewGuid()), ("check", $"SELECT {check} AS result"));
+
+            Assert.Equal(expected, await Post("processManual", BuildPackage(db, updateId)));
+
+            Assert.Equal(expected == 0 ? (updateId.ToString(), 4, 1L, 1L) : before, State(db));
+            Assert.Equal(scriptsRun ? "Before after" : "Tax code of the republic", Caption(db, "codex_main_documents", 1));
+            if (expected == 0)
+                Assert.Equal(scriptsRun ? "Law on fisheries after" : "Law on fisheries", Caption(db, "codex_main_documents", 4));
+        }
+
+        [Theory]
+        [InlineData("last", 3, 3, 0)]      // built on this database's last update and document count
+        [InlineData("other", 3, 3, 6601)]  // built on another update: order error
+        [InlineData(GUID_0, 4, 3, 1111)]   // earlier updates are missing
+        [InlineData(GUID_0, 3, 5, -10)]    // the update file expects another document count: rolled back
+        public async Task A_package_runs_only_on_the_database_state_it_was_built_for(string runOn, int onQuantity, int documents, int expected)
+        {
+            var db = await SeededDatabase();
+            var updateId = Guid.NewGuid();
+            var before = State(db);
+            string runOnId = runOn == "last" ? LastUpdate(db).ToString() : runOn == "other" ? Guid.NewGuid().ToString() : runOn;
+            SeedUpdate(db, updateId, GUID_0, documents);
+
+            Assert.Equal(expected, await Post("processManual", BuildPackage(db, updateId, runOnDbId: runOnId, updateOnQuantity: onQuantity)));
+
+            Assert.Equal(expected == 0 ? (updateId.ToString(), 4, 1L, 1L) : before, State(db));
+        }
+
+        [Theory]
+        [InlineData(1, 0)]    // author 1 changed, author 3 added, author 2 deleted although documents 2 and 3 name it
+        [InlineData(99, -10)] // a change of an author that does not exist refuses the whole package
+        public async Task Attribute_rows_are_changed_added_and_deleted(int changedAuthor, int expected)
+        {
+            var db = await SeededDatabase();
+            var updateId = Guid.NewGuid();
+            SeedUpdate(db, updateId);
+            db.RunSql(@"INSERT INTO update.u_codex_main_document_attribute_authors (data_id, row_creation_date, row_modification_date,
+                    row_access, row_status, row_visible, id, caption, type, level, parent, linked, update_data_id, todo)
+                SELECT gen_random_uuid(), now(), now(), 0, 0, 1, v.id, v.caption, 0, 0, 0, 0, gen_random_uuid(), v.todo
+                FROM (VALUES (@changed, 'Parliament of the republic', 0), (3, 'Ministry of fisheries', 1), (2, 'Ministry of health', -1))
+                    AS v(id, caption, todo);
+                -- A deletion names the row by the data id it has in the main table.
+                UPDATE update.u_codex_main_document_attribute_authors SET data_id =
+                    (SELECT data_id FROM main.codex_main_document_attribute_authors WHERE id = 2) WHERE id = 2", ("changed", changedAuthor));
+
+            Assert.Equal(expected, await Post("processManual", BuildPackage(db, updateId)));
+
+            string[] authors = expected == 0
+                ? new[] { "Parliament of the republic", null, "Ministry of fisheries" }
+                : new[] { "Parliament", "Ministry of health", null };
+            Assert.Equal(authors, new[] { 1, 2, 3 }.Select(id => Caption(db, "codex_main_document_attribute_authors", id)));
         }
     }
 }
