@@ -153,7 +153,7 @@ namespace LanbeTra.Tests
         }
 
         [Fact]
-        public async Task ProcessSingleUpdate_queues_a_package_from_the_update_directory()
+        public async Task ProcessSingleUpdate_queues_a_package_from_the_update_directory_until_it_is_applied()
         {
             var db = await SeededDatabase();
             var updateId = Guid.NewGuid();
@@ -171,6 +171,10 @@ namespace LanbeTra.Tests
                 Assert.Equal(package, queued.updatePackageFileName);
                 Assert.Equal(Password, queued.updatePackagePassword);
                 Assert.True(Codex.Codex365.ApplicationState.CodexLUSApplicationState.state.isSpecialRequest);
+
+                // Applied, the package leaves the queue (the queue holds it by its full path).
+                Assert.Equal(0, await Post("processManual", package));
+                Assert.Empty(Codex365UpdatesQue.state.GetUpdateQue());
             }
             finally
             {

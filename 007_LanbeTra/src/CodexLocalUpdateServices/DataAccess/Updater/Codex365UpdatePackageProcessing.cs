@@ -613,7 +613,7 @@ namespace CodexLocalUpdateServices.DataAccess.Updater
                         Codex.Codex365.ApplicationState.CodexLUSApplicationLogger.logger.WriteInLog(" " + Path.GetFileName(_packagefile) + " Processing Done", 1, true);
 				        // The package leaves the queue only after a commit. Every other outcome
 				        // leaves it queued.
-				        CodexLocalUpdateServices.ApplicationState.Codex365UpdatesQue.state.Remove(Path.GetFileName(_packagefile));
+				        CodexLocalUpdateServices.ApplicationState.Codex365UpdatesQue.state.Remove(_packagefile);
 			        }
                     else
                     {
