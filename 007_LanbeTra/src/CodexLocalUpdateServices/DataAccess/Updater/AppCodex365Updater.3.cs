@@ -350,7 +350,7 @@ public partial class AppCodex365Updater
 
             // The order matters. System lookup tables come first, then attribute tables, then
             // history documents, then main documents. Main documents are applied after history,
-            // and UpdatMainDocuments is also given the history document type.
+            // and UpdateBinding is also given the history document type.
             ret_code = await UpdateSystemTable_Applications(db);
 
             if (ret_code != 0)
@@ -471,7 +471,7 @@ public partial class AppCodex365Updater
 
             ret_code = await InsertUpdateTraceUpdate_Information<Codex365DbUpdate.Codex.Update.Update_CodexInfo, Codex365Db.Codex.Main.CodexUpdateTrace>(db);
 
-            // Runs even when UpdateTraceTable returned non-zero, because that result is never
+            // Runs even when InsertUpdateTraceUpdate_Information returned non-zero, because that result is never
             // checked before the index rebuild and the method still returns 0.
             await UpdateFullTextIndexses(db);
         }
