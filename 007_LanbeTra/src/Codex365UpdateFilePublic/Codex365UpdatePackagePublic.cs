@@ -2,6 +2,7 @@ using ConsoleApp6Test.CodexCrypto;
 using Codex365UpdateFile.Models;
 using CodexUpdateFilesShared.MelFile;
 using CodexUpdateFilesShared.RelFile.Model;
+using CodexUpdateFilesShared.SelFile.Model;
 using Ionic.Zip;
 using System.Text.Json;
 using VELROVIK.Codex.Cryptography;
@@ -534,7 +535,7 @@ public class Codex365UpdatePackagePublic
                     ZipEntry e = zipToOpen["db\\" + item.FileName];
                     e.Extract(ExtractedPath, ExtractExistingFileAction.OverwriteSilently);
 
-                    File.Move(Path.Combine(ExtractedPath, "db\\" + item.FileName), Path.Combine(ExtractedPath, item.FileName ?? ""), true);
+                    File.Move(Path.Combine(ExtractedPath, "db", item.FileName), Path.Combine(ExtractedPath, item.FileName ?? ""), true);
                 }
 
             }

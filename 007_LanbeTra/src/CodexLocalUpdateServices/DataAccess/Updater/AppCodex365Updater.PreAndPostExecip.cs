@@ -113,8 +113,9 @@ namespace CodexLocalUpdateServices.DataAccess.Updater
                 if (table is null)
                     return -100;
 
-                // Compared against the same LastUpdate value as before the update.
-                if (table.LastUpdate.ToString().ToLower() != request_data.RequreUpdateId.ToString().ToLower())
+                // Compared against the same LastUpdate value as before the update (kept by CheckDbVersion,
+                // since the summary row already names this update).
+                if (_LastUpdateBefore.ToString().ToLower() != request_data.RequreUpdateId.ToString().ToLower())
                     return -1;
 
                 if (request_data.IsAfterExecution is true)
@@ -189,6 +190,7 @@ namespace CodexLocalUpdateServices.DataAccess.Updater
                 if (db_table is null)
                     return 0;
 
+                _LastUpdateBefore = db_table.LastUpdate;
                 _UpdateId = request_data.CodexUpdateId;
                 _PackageDate = request_data.DbState;
                 _PackageDate2 = request_data.DbState2;
@@ -202,6 +204,9 @@ namespace CodexLocalUpdateServices.DataAccess.Updater
         }
 
 
+        // Out of the build: written for entities with CodexCode, CodexInfo, IsDisabled, RowOperation... that this
+        // data model lacks; nothing calls it.
+#if CODEX_DOCUMENT_MODEL_V1
         /// <summary>
         /// Merges every enabled package document into the main table by CodexCode, writing a Create
         /// or Update history row for each, then disables the package row so a rerun skips it.
@@ -351,6 +356,7 @@ namespace CodexLocalUpdateServices.DataAccess.Updater
                 return -1;
             }
         }
+#endif
 
 
     }

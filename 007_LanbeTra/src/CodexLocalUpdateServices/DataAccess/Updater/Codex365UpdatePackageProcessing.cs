@@ -1,7 +1,5 @@
 using Codex;
-using Codex.Codex365.Installation;
 using Codex365Db.Codex.Main;
-using Codex365DBContext;
 using VELROVIK.Codex.Codex365.AppStateManagement;
 using Microsoft.EntityFrameworkCore.Storage;
 using Microsoft.Extensions.Hosting;
@@ -17,7 +15,6 @@ using System.Threading.Tasks;
 using Stream = System.IO.Stream;
 using Calnero.Database;
 using Microsoft.EntityFrameworkCore;
-using Codex365UpdateFile.Interfaces;
 
 namespace CodexLocalUpdateServices.DataAccess.Updater
 {
@@ -61,17 +58,10 @@ namespace CodexLocalUpdateServices.DataAccess.Updater
             _key = key;
             _dbConfiguration = new Codex365MainDBSettings();
             _dbConfiguration.PostgreSQLConnectionString = dBConfiguration.GetCodex365_ConnectionString_ReadWrite();
-            // Paths in this class are built with a literal backslash, so the separator is forced
-            // to one even if the temp path lacks it.
-            _TemporaryDirectory = Path.GetTempPath();
-            if (!_TemporaryDirectory.EndsWith("\\"))
-            {
-                _TemporaryDirectory += "\\";
-            }
             // DateTime.Now.Ticks gives each instance its own extraction folder, for example
-            // "...\\Temp\\638400000000000000\\". Dispose deletes this whole folder recursively, so
+            // "<temp>/638400000000000000/". Dispose deletes this whole folder recursively, so
             // nothing else should be placed there.
-            _TemporaryDirectory = _TemporaryDirectory + DateTime.Now.Ticks.ToString() + "\\";
+            _TemporaryDirectory = Path.Combine(Path.GetTempPath(), DateTime.Now.Ticks.ToString()) + Path.DirectorySeparatorChar;
         }
 
         private bool CheckCodex365Package()
@@ -439,7 +429,7 @@ namespace CodexLocalUpdateServices.DataAccess.Updater
                                         if (updates.RunOnDbId.ToLower().Trim() == _last_updateCodex || updates.RunOnDbId.ToLower().Trim() == GUID_0)
                                         {
                                             Codex.Codex365.ApplicationState.CodexLUSApplicationLogger.logger.WriteInLog(" " + updates.FileName + " Processing ...", 0, true);
-                                            AppCodex365Updater cufp = new AppCodex365Updater(Path.Combine(_TemporaryDirectory + "db\\", updates.FileName), 2, db);
+                                            AppCodex365Updater cufp = new AppCodex365Updater(Path.Combine(_TemporaryDirectory, "db", updates.FileName), 2, db);
                                             if (cufp.PickupCUF365(false) != 0)
                                             {
                                                 Codex.Codex365.ApplicationState.CodexLUSApplicationLogger.logger.WriteInLog("Pickup CUF Erorr", 0, true);
@@ -511,7 +501,7 @@ namespace CodexLocalUpdateServices.DataAccess.Updater
                                         {
                                             string msz = " " + updates.FileName + " Processing ...";
                                             Codex.Codex365.ApplicationState.CodexLUSApplicationLogger.logger.WriteInLog(msz, 0, true);
-                                            AppCodex365Updater cufp = new AppCodex365Updater(Path.Combine(_TemporaryDirectory + "db\\", updates.FileName), 1, db);
+                                            AppCodex365Updater cufp = new AppCodex365Updater(Path.Combine(_TemporaryDirectory, "db", updates.FileName), 1, db);
                                             if (cufp.PickupCUF365(false) != 0)
                                             {
                                                 Codex.Codex365.ApplicationState.CodexLUSApplicationLogger.logger.WriteInLog("Pickup CUF Erorr", 0, true);
@@ -575,7 +565,7 @@ namespace CodexLocalUpdateServices.DataAccess.Updater
                                         {
                                             string msz = " " + updates.FileName + " Processing ...";
                                             Codex.Codex365.ApplicationState.CodexLUSApplicationLogger.logger.WriteInLog(msz, 0, true);
-                                            AppCodex365Updater cufp = new AppCodex365Updater(Path.Combine(_TemporaryDirectory + "db\\", updates.FileName), 0, db);
+                                            AppCodex365Updater cufp = new AppCodex365Updater(Path.Combine(_TemporaryDirectory, "db", updates.FileName), 0, db);
                                             if (cufp.PickupCUF365(false) != 0)
                                             {
                                                 Codex.Codex365.ApplicationState.CodexLUSApplicationLogger.logger.WriteInLog("Pickup CUF Erorr", 0, true);
@@ -623,7 +613,7 @@ namespace CodexLocalUpdateServices.DataAccess.Updater
                         Codex.Codex365.ApplicationState.CodexLUSApplicationLogger.logger.WriteInLog(" " + Path.GetFileName(_packagefile) + " Processing Done", 1, true);
 				        // The package leaves the queue only after a commit. Every other outcome
 				        // leaves it queued.
-				        CodexLocalUpdateServices.ApplicationState.Codex365UpdatesQue.state.Remove(Path.GetFileName(_packagefile));
+				        CodexLocalUpdateServices.ApplicationState.Codex365UpdatesQue.state.Remove(_packagefile);
 			        }
                     else
                     {
