@@ -163,6 +163,11 @@ namespace LanbeTra
             return "Codex Release 365";
         }
 
+        public Version GetVersion()
+        {
+            return new Version(10, 2);
+        }
+
 
         /// <summary>
         /// Wraps the full package cleanup in a status code: 1 when the cleanup reports it ran, 200

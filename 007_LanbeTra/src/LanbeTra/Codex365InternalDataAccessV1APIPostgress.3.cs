@@ -1,19 +1,7 @@
 using Codex.Codex365.CodexR4DataInterface;
 using Calnero.Database;
-using Calnero.Database.Appications;
-using Calnero.Database.Codex365Data;
-using Calnero.Database.UpdateMode;
-using Codex365.Db.Codex365DataE.Base;
-using Codex365.Domain.Codex365V2Models;
-using Codex365Base.Database;
 using CodexDataServices.DataAccess.C365V1.Internals;
-using Codex365DBContext;
 using Codex365Db.BaseEntities.Main;
-using Codex365DbUpdate.Base;
-using CodexMicrosoftHelpers.OOP;
-using CodexV2.Domain.CValidation;
-using CodexV4R4.Domain.C365ValidationPayload;
-using Microsoft.Data.Sqlite;
 using Microsoft.EntityFrameworkCore;
 using Npgsql;
 using System;
@@ -23,7 +11,6 @@ using System.Data.Common;
 using System.Linq;
 using System.Text.Json;
 using System.Threading.Tasks;
-using static Calnero.Database.UpdateMode.UpdateDatabaseContext;
 using static Npgsql.PostgresTypes.PostgresCompositeType;
 
 namespace LanbeTra
@@ -148,42 +135,6 @@ namespace LanbeTra
 
         }
 
-        private async Task CodexUpdateConvertedDocuments(CodexConvertedDocumentModels codex365DocumentModel)
-        {
-
-
-            using (var db = Calnero.Database.Codex365DbContextFactory.GetCodex365DbContext(_dbConfiguration))
-            {
-                // Same mapping as the CGL update, applied to the Codex current-record table.
-                var cdoc = await db._CodexMainDocuments.Where(d => d.Id == codex365DocumentModel.DocumentID).FirstOrDefaultAsync();
-
-                cdoc.ISODocument = codex365DocumentModel.ISODocument;
-                cdoc.ISODocument_Size = codex365DocumentModel.ISODocument_Size;
-                cdoc.ISODocument_Hash = codex365DocumentModel.ISODocument_Hash;
-                cdoc.ISODocumentFormatId = codex365DocumentModel.ISODocumentFormatId;
-                cdoc.ISODocumentValidationStatus = codex365DocumentModel.ISODocumentValidationStatus;
-                cdoc.ISODocumentByApplicationId = codex365DocumentModel.ISODocumentByApplicationId;
-
-                cdoc.PDFDocument = codex365DocumentModel.PDFDocument;
-                cdoc.PDFDocument_Size = codex365DocumentModel.PDFDocument_Size;
-                cdoc.PDFDocument_Hash = codex365DocumentModel.PDFDocument_Hash;
-                cdoc.PDFDocumentFormatId = codex365DocumentModel.PDFDocumentFormatId;
-                cdoc.PDFDocumentByApplicationId = codex365DocumentModel.PDFDocumentByApplicationId;
-
-                cdoc.PrimarySource = codex365DocumentModel.PrimarySource;
-                cdoc.CodexCDSStatus = codex365DocumentModel.CodexCDSStatus;
-
-                cdoc.Codex365Links = codex365DocumentModel.Codex365Links;
-                cdoc.Codex365Links_Size = codex365DocumentModel.Codex365Links_Size;
-                cdoc.Codex365Links_Hash = codex365DocumentModel.Codex365Links_Hash;
-
-                cdoc.Data_Id = Guid.NewGuid();
-                cdoc.ModificationDate = DateTime.Now;
-
-                await db.SaveChangesAsync();
-            }
-
-        }
 
 
 

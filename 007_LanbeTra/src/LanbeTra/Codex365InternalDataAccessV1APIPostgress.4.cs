@@ -5,24 +5,13 @@ using Codex365Domain.Codex365BaseEntities.Update._BaseEntities;
 
 using Codex365Db.BaseEntities.History;
 using Codex365Db.BaseEntities.Main;
-using Codex365Db.BaseEntities.Display;
 
-using Codex365Db.CGL.Display;
-using CGL365Domain.CGLBaseEntities.Update;
-using Codex365Domain.Codex365BaseEntities.Update.CGL;
-using CGL365Domain.CGLBaseEntities.Main;
 
-using Codex365Domain.Codex365BaseEntities.Update.Codex;
-using Codex365Domain.Codex365BaseEntities.Update._UpdateEntities;
 
 using LanbeTra.DataAccess.Postgres;
 
 
-using Codex.Codex365.DistributionCore;
-using Codex365Domain.DRADEVO;
 using System.Text.Json;
-using Codex365Domain.Codex365BaseEntities.Update.DRADEVO;
-using Codex365Domain.Codex365BaseEntities.DRADEVO;
 
 using LanbeTra.Models;
 
@@ -240,10 +229,10 @@ namespace LanbeTra
         /// read by name, so the SQL builder must return every column named here. Apart from the
         /// columns that are checked for null, a null value makes the cast throw.
         /// </summary>
-        public async Task<Codex.Codex365.DataServices.Models.DocumentSearchResult365> CodexUpdateDBSearchResult(Codex365DocumentSearchModel model)
+        public async Task<VELROVIK.Codex.Codex365.DataServiceLayer.Models.DocumentSearchResult365> CodexUpdateDBSearchResult(Codex365DocumentSearchModel model)
         {
             
-            Codex.Codex365.DataServices.Models.DocumentSearchResult365 result = new Codex.Codex365.DataServices.Models.DocumentSearchResult365();
+            VELROVIK.Codex.Codex365.DataServiceLayer.Models.DocumentSearchResult365 result = new VELROVIK.Codex.Codex365.DataServiceLayer.Models.DocumentSearchResult365();
 
             // The Codex search is built with both flags fixed at true, while the CGL and DRADEVO
             // searches take the first flag from _internalMode.
@@ -277,7 +266,7 @@ namespace LanbeTra
                             // integer and narrowed to int.
                             result.Totals = (int)(long)dr["totalrows"];
 
-                            Codex.Codex365.DataServices.Models.Codex365DocumentListViewItem item = new Codex.Codex365.DataServices.Models.Codex365DocumentListViewItem();
+                            VELROVIK.Codex.Codex365.DataServiceLayer.Models.Codex365DocumentListViewItem item = new VELROVIK.Codex.Codex365.DataServiceLayer.Models.Codex365DocumentListViewItem();
 
                             item.Id = (int)dr["d_id"];
                             item.AuthorId = (int)dr["document_author_id"];
@@ -338,10 +327,10 @@ namespace LanbeTra
         /// Same row mapping as the Codex search, applied to staged CGL documents. Here too a blank
         /// SQL statement returns null.
         /// </summary>
-        public async Task<Codex.Codex365.DataServices.Models.DocumentSearchResult365> CGLUpdateDBSearchResult(Codex365DocumentSearchModel model)
+        public async Task<VELROVIK.Codex.Codex365.DataServiceLayer.Models.DocumentSearchResult365> CGLUpdateDBSearchResult(Codex365DocumentSearchModel model)
         {
 
-            Codex.Codex365.DataServices.Models.DocumentSearchResult365 result = new Codex.Codex365.DataServices.Models.DocumentSearchResult365();
+            VELROVIK.Codex.Codex365.DataServiceLayer.Models.DocumentSearchResult365 result = new VELROVIK.Codex.Codex365.DataServiceLayer.Models.DocumentSearchResult365();
 
             CGL365V1DocumentFindPostgres codex365V1DocumentFindPostgres = new CGL365V1DocumentFindPostgres(_internalMode, true);
             string sql = codex365V1DocumentFindPostgres.GetUpdateFindSQL(model);
@@ -366,7 +355,7 @@ namespace LanbeTra
                         {
                             result.Totals = (int)(long)dr["totalrows"];
 
-                            Codex.Codex365.DataServices.Models.Codex365DocumentListViewItem item = new Codex.Codex365.DataServices.Models.Codex365DocumentListViewItem();
+                            VELROVIK.Codex.Codex365.DataServiceLayer.Models.Codex365DocumentListViewItem item = new VELROVIK.Codex.Codex365.DataServiceLayer.Models.Codex365DocumentListViewItem();
 
                             item.Id = (int)dr["d_id"];
                             item.AuthorId = (int)dr["document_author_id"];
@@ -412,10 +401,10 @@ namespace LanbeTra
         /// Same as the other searches, except that a null document status becomes -1 here, where
         /// the other two searches would throw.
         /// </summary>
-        public async Task<Codex.Codex365.DataServices.Models.DocumentSearchResult365> DRADEVOUpdateDBSearchResult(Codex365DocumentSearchModel model)
+        public async Task<VELROVIK.Codex.Codex365.DataServiceLayer.Models.DocumentSearchResult365> DRADEVOUpdateDBSearchResult(Codex365DocumentSearchModel model)
         {
 
-            Codex.Codex365.DataServices.Models.DocumentSearchResult365 result = new Codex.Codex365.DataServices.Models.DocumentSearchResult365();
+            VELROVIK.Codex.Codex365.DataServiceLayer.Models.DocumentSearchResult365 result = new VELROVIK.Codex.Codex365.DataServiceLayer.Models.DocumentSearchResult365();
 
             DRADEVO365V1DocumentFindPostgres codex365V1DocumentFindPostgres = new DRADEVO365V1DocumentFindPostgres(_internalMode, true);
             string sql = codex365V1DocumentFindPostgres.GetUpdateFindSQL(model);
@@ -440,7 +429,7 @@ namespace LanbeTra
                         {
                             result.Totals = (int)(long)dr["totalrows"];
 
-                            Codex.Codex365.DataServices.Models.Codex365DocumentListViewItem item = new Codex.Codex365.DataServices.Models.Codex365DocumentListViewItem();
+                            VELROVIK.Codex.Codex365.DataServiceLayer.Models.Codex365DocumentListViewItem item = new VELROVIK.Codex.Codex365.DataServiceLayer.Models.Codex365DocumentListViewItem();
 
                             item.Id = (int)dr["d_id"];
                             item.AuthorId = (int)dr["document_author_id"];

@@ -8,12 +8,10 @@ using System.Threading.Tasks;
 using System.Text.Json;
 using Calnero.Database;
 using Codex.Codex365.CodexR4DataInterface;
-using Calnero.Database.Extenstions;
 using Calnero.Models;
 using Codex365Domain;
 using Npgsql;
 using Microsoft.EntityFrameworkCore;
-using Calnero.Database.Models.Main;
 using Serilog;
 using Codex365Db.Codex.Main;
 using LanbeTra.DataAccess.Postgres;
@@ -389,8 +387,8 @@ namespace LanbeTra
                     try
                     {
                         // this is a bit shonky, using a manual primary key, but it is easier to have a number relating to the origina key, for updating and comparison purposes.
-                        var Max1 = await db._Update_CodexMainDocuments.AsNoTracking().MaxAsync(w => w.Id) ?? 0;
-                        var Max2 = await db._CodexMainDocuments.AsNoTracking().MaxAsync(w => w.Id) ?? 0;
+                        var Max1 = await db._Update_CodexMainDocuments.AsNoTracking().MaxAsync(w => (int?)w.Id) ?? 0;
+                        var Max2 = await db._CodexMainDocuments.AsNoTracking().MaxAsync(w => (int?)w.Id) ?? 0;
 
                         // Two concurrent saves can both read the same maxima and pick the same id.
                         // In that case the second SaveChangesAsync fails and the method returns

@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using Microsoft.EntityFrameworkCore;
-using Codex.Codex365.CodexR4.Data;
-using Codex.Codex365.DataBaseBase;
 using Serilog;
 
 namespace LanbeTra

@@ -8,11 +8,8 @@ using Calnero.Database; // Upewnij się, że ten namespace zawiera Codex365DbCon
 using Calnero.Models;
 using Codex365Db.BaseEntities.Main;
 using Codex365Domain;
-using Codex365Domain.Codex365BaseEntities.Files;
 using Codex365Domain.Codex365BaseEntities.Update;
-using Codex365Domain.Codex365Converters.DB_C_Converters;
 using Microsoft.EntityFrameworkCore;
-using Models;
 using Serilog;
 using Codex.Codex365.Models;
 
@@ -144,7 +141,7 @@ namespace LanbeTra
 
                         // The converter argument 0 is used for DRADEVO rows here and in the DRADEVO
                         // modification, while the CGL modification passes 1.
-                        db._Update_DRADEVOHistoryDocuments.Add(model.To_UpdateHistoryDocumentBase(0));
+                        db._Update_DRADEVOHistoryDocuments.Add((Codex365DbUpdate.DRADEVO.History.Update_DRADEVOHistoryDocument)model.To_UpdateHistoryDocumentBase(0));
                         await db.SaveChangesAsync();
 
 

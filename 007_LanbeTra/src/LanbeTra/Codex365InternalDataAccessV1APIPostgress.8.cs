@@ -1,58 +1,19 @@
 using System;
 using System.Linq;
 using System.Threading.Tasks;
-using ABI.System;
-using ABI.System.Collections.Generic;
 using Codex.Codex365.CodexR4DataInterface;
-using Codex.Codex365.DataServices;
-using Codex.Codex365.DatabaseItem;
 using Codex.Codex365.Models;
-using Codex.Codex365.Models.Org.LinkML;
-using Codex.Codex365.Models.Ort;
-using Codex.Codex365.Models.Orz;
-using Codex.Codex365.Models.Sys;
-using Codex.Codex365.Models.Usrs;
-using Codex.Codex365.Models.Usrs.LogonDT;
-using Codex.Codex365.Models.Usrs.Profiles;
-using Codex.Codex365.ModelsR4.BackboneElement;
-using Codex.Codex365.ModelsR4.BackboneElements;
-using Codex.Codex365.ModelsR4.Components;
-using Codex.Codex365.ModelsR4.DataType;
-using Codex.Codex365.ModelsR4.DataTypes;
-using Codex.Codex365.ModelsR4.Elements;
-using Codex.Codex365.ModelsR4.Enums;
-using Codex.Codex365.ModelsR4.Headers;
-using Codex.Codex365.ModelsR4.Models;
-using Codex.Codex365.ModelsR4.Models.Datatypes;
-using Codex.Codex365.ModelsR4.Operational;
-using Codex.DataServices.Codex365;
-using Calnero.Database.DBContext;
-using Calnero.Database.GIODBInterface.Documents;
-using Calnero.Database.GIODBInterface.Entities;
-using Calnero.Database.GIODBInterface.Orz;
-using Calnero.Database.GIODBInterface.Sys.Administrative;
-using Calnero.Database.GIODBInterface.Sys.Codes;
-using Calnero.Database.GIODBInterface.Usrs.Credentials;
-using Calnero.Database.GIODBInterface.Usrs.Events.LogonDT;
-using Calnero.Database.GIODBInterface.Usrs.Profiles;
-using Calnero.Database.Interfaces;
-using Codex365.DatabaseData.Models.CGL.Entities;
-using LanbeTra.Database.GDMS;
-using LanbeTra.Methods.EF.UpdateCodexIssues;
-using CUF365;
 using Microsoft.AspNetCore.SignalR;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.Extensions.Configuration;
 using Microsoft.Win32;
-using Methods365 = Codex.Codex365.DataServices.Methods365;
-using Org.LinkML.Remote.Instance;
 
 namespace LanbeTra
 {
     public partial class Codex365InternalDataAccessV1APIPostgress : ICodex365InternalV1DataAccessAPI
     {
 
-        public async Task<Codex365UpdateDatabaseState> Codex365UpdateDBState()
+        public async Task<Codex365UpdateDatabaseState> GetUpdateDB365StateAsync()
         {
             Codex365UpdateDatabaseState codex365UpdateDatabaseState = new Codex365UpdateDatabaseState();
 

@@ -1,14 +1,9 @@
 using Codex.Codex365;
 using Codex.Codex365.CodexR4DataInterface;
 using Codex.Codex365.Models;
-using Codex.Codex365.PartialDocuments;
-using Codex365.Codex365.Models;
 using Calnero.Database;
-using Calnero.DataAccess.C365V1;
 using Calnero.Models; 
-using Codex365DataAccess.Codex365;
 using LanbeTra.Services;
-using DocumentFormat.OpenXml.InkML;
 using Microsoft.AspNetCore.Mvc;
 using Microsoft.CodeAnalysis.CSharp.Syntax;
 using Microsoft.EntityFrameworkCore;
@@ -22,29 +17,12 @@ using System.Threading.Tasks;
 using static System.Runtime.InteropServices.JavaScript.JSType;
 
 using c365Main = Codex365Db.BaseEntities.Main;
-using c365MainAnnotation = Codex365Db.BaseEntities.Annotation;
-using c365MainCaseFile = Codex365Db.BaseEntities.CaseFile;
-using c365MainProcessing = Codex365Db.BaseEntities.Processing;
-using c365MainUpdate = Codex365Db.BaseEntities.Update;
-using VallaTraDataMigration;
-using VallaTraDataMigration.PostGreSQLService;
-using Calnero.DataAccess.C365V1.CreateNewUpdate;
-using Calnero.DataAccess.C365V1.AttributeManagement;
-using Codex.Codex365.User;
-using Codex365.Codex365.Parsers;
 using static System.Net.Mime.MediaTypeNames;
 using static Microsoft.EntityFrameworkCore.DbLoggerCategory;
-using DocumentFormat.OpenXml.Spreadsheet;
-using Codex.Codex365.Authorization;
-using DocumentFormat.OpenXml.Presentation;
-using Calnero.Database.Seed;
-using Codex365DBContext;
 using CodexDataServices.Services.Internal;
 using CodexDataServices.Services;
-using CodexOTAPdfReverse;
 using Codex365Db.BaseEntities;
 using System.Diagnostics.Contracts;
-using Codex.Codex365.ViewModels;
 
 
 namespace LanbeTra

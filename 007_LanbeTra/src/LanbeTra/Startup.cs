@@ -57,7 +57,7 @@ namespace LanbeTra
                 => new Codex365FirewallLocalAccessOnlyActionFilter());
 
             services.AddScoped<Codex.Codex365.CodexR365DataInterface.ICodex365V1ClientDataAccessAPI, Codex365ClientDataAccessV1APIPostgress>();
-            // (later issue) services.AddScoped<Codex.Codex365.CodexR4DataInterface.ICodex365InternalV1DataAccessAPI, Codex365InternalDataAccessV1APIPostgress>();
+            services.AddScoped<Codex.Codex365.CodexR4DataInterface.ICodex365InternalV1DataAccessAPI, Codex365InternalDataAccessV1APIPostgress>();
 
             // (later issue) services.AddHostedService<LongCodexUpdateDownloadProcess>();
             services.AddSignalR();

@@ -554,7 +554,7 @@ namespace LanbeTra.Controllers
  
     [Route("codexupdate/documentsearch/{documentSearchModel?}")]
     [HttpGet("[controller]/codexupdate/documentsearch/{documentSearchModel?}")]
-    public async Task<ActionResult<Codex.Codex365.DataServices.Models.DocumentSearchResult365>> CodexDocumentSearch([FromQuery] Codex365DocumentSearchModel documentSearchModel)
+    public async Task<ActionResult<VELROVIK.Codex.Codex365.DataServiceLayer.Models.DocumentSearchResult365>> CodexDocumentSearch([FromQuery] Codex365DocumentSearchModel documentSearchModel)
     {
       if (!ModelState.IsValid)
         return BadRequest();
@@ -564,7 +564,7 @@ namespace LanbeTra.Controllers
 
       try
       {
-        Codex.Codex365.DataServices.Models.DocumentSearchResult365? items = null;
+        VELROVIK.Codex.Codex365.DataServiceLayer.Models.DocumentSearchResult365? items = null;
         items = await _dataAccess.CodexUpdateDBSearchResult(documentSearchModel);
 
 
@@ -582,7 +582,7 @@ namespace LanbeTra.Controllers
 
     [Route("cglupdate/documentsearch/{documentSearchModel?}")]
     [HttpGet("[controller]/cglupdate/documentsearch/{documentSearchModel?}")]
-    public async Task<ActionResult<Codex.Codex365.DataServices.Models.DocumentSearchResult365>> CGLDocumentSearch([FromQuery] Codex365DocumentSearchModel documentSearchModel)
+    public async Task<ActionResult<VELROVIK.Codex.Codex365.DataServiceLayer.Models.DocumentSearchResult365>> CGLDocumentSearch([FromQuery] Codex365DocumentSearchModel documentSearchModel)
     {
       if (!ModelState.IsValid)
         return BadRequest();
@@ -592,7 +592,7 @@ namespace LanbeTra.Controllers
 
       try
       {
-        Codex.Codex365.DataServices.Models.DocumentSearchResult365? items = null;
+        VELROVIK.Codex.Codex365.DataServiceLayer.Models.DocumentSearchResult365? items = null;
         items = await _dataAccess.CGLUpdateDBSearchResult(documentSearchModel);
 
 
@@ -610,7 +610,7 @@ namespace LanbeTra.Controllers
 
     [Route("icgupdate/documentsearch/{documentSearchModel?}")]
     [HttpGet("[controller]/icgupdate/documentsearch/{documentSearchModel?}")]
-    public async Task<ActionResult<Codex.Codex365.DataServices.Models.DocumentSearchResult365>> DRADEVODocumentSearch([FromQuery] Codex365DocumentSearchModel documentSearchModel)
+    public async Task<ActionResult<VELROVIK.Codex.Codex365.DataServiceLayer.Models.DocumentSearchResult365>> DRADEVODocumentSearch([FromQuery] Codex365DocumentSearchModel documentSearchModel)
     {
       if (!ModelState.IsValid)
         return BadRequest();
@@ -620,7 +620,7 @@ namespace LanbeTra.Controllers
 
       try
       {
-        Codex.Codex365.DataServices.Models.DocumentSearchResult365? items = null;
+        VELROVIK.Codex.Codex365.DataServiceLayer.Models.DocumentSearchResult365? items = null;
         items = await _dataAccess.DRADEVOUpdateDBSearchResult(documentSearchModel);
 
 

@@ -1,9 +1,9 @@
 using Codex.Codex365.Models;
-using Codex.Codex365.DataServices.Models;
 using CodexDataServices.DataAccess.C365V1.Internals;
 using Codex365Domain;
 using Calnero.Models;
 using LanbeTra.Models;
+using DocumentSearchResult365 = VELROVIK.Codex.Codex365.DataServiceLayer.Models.DocumentSearchResult365;
 
 namespace Codex.Codex365.CodexR4DataInterface
 {

@@ -1,7 +1,6 @@
 using Microsoft.AspNetCore.Mvc;
 
 using Codex.Codex365.CodexR4DataInterface;
-using CodexDataServices.ServiceHelper;
 using VELROVIK.Codex.Codex365;
 using Microsoft.Extensions.Caching.Memory;
 

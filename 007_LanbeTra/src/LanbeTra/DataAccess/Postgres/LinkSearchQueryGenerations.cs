@@ -1,6 +1,4 @@
 using Calnero.Models;
-using CUF365PGIO.Models;
-using CUF365PGIO.ModelsCommandArgument;
 using System;
 using System.Security.AccessControl;
 

@@ -1,22 +1,14 @@
 using Codex.Codex365.Models;
 using Calnero.Database;
 using Codex365DbUpdate.CGL.Main.Main;
-using Codex365DbUpdate.CGL.Main.Main.BaseEntities.Main;
 using Codex365Update.BaseEntities.Main;
-using Codex365Update.Codex.Main;
 using Codex365DbUpdate.Codex.Main;
-using Codex365DbUpdate.Codex.Main.BaseEntities.Main;
 using Microsoft.EntityFrameworkCore;
 using Serilog;
 using System;
 using System.Linq;
 using System.Threading.Tasks;
-using static Codex365.Helpers.Helper.ErrorHandlingHelper;
-using static LanbeTra.DataAccess.C365V1.Extensions.Convertors;
-using static LanbeTra.DataAccess.C365V1.Extensions.Mappers;
-using Codex365DbUpdate.Codex.Main.BaseEntities.Main.UpdateViews;
 using Codex365DbUpdate.DRADEVO.Main;
-using Codex365DbUpdate.DRADEVO.Main.Main.BaseEntities.Main;
 
 namespace LanbeTra.DataAccess.C365V1.AttributeManagement
 {

@@ -17,13 +17,7 @@ using Codex365Db.CGL.History;
 using Codex365DbUpdate.CGL.History;
 using Codex365Db.Codex.Main;
 using Codex365DbUpdate.Codex.Main;
-using Codex365Db.PIX.Main;
-using Codex365DbUpdate.PIX.Main;
-using Codex365Db.PIX.History;
-using Codex365DbUpdate.PIX.History;
 using Codex365Update.BaseEntities.Main;
-using Codex365Update.BaseEntities.History;
-using Codex365DbUpdate.PIX.Main.Main;
 
 namespace LanbeTra.DataAccess.C365V1.AttributeManagement
 {
