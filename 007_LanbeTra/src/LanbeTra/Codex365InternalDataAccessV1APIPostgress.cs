@@ -88,7 +88,7 @@ namespace LanbeTra
                 "SELECT count(id) as quantity, " +
                 "sum(pg_column_size(codex_cds)) as cdsdocsize, " +
                 " sum(pg_column_size(codex_r4links)) as cdslinls, " +
-                " sum(pg_column_size(codex_365links)) as c365linkize, " +
+                " sum(pg_column_size(codex365links)) as c365linkize, " +
                 " sum(pg_column_size(iso_document)) as isodocsize, " +
                 " sum(pg_column_size(pdf_document)) as pdfdocsize, " +
                 " sum(pg_column_size(codex_xml_document)) as xmldocsize, " +

@@ -32,7 +32,7 @@ namespace LanbeTra.DataAccess.C365V1.AttributeManagement
         /// </summary>
         public async Task<int> DeleteExistingAttribute(int app, int attribute, Codex365UpdateAttribureItemModel model)
         {
-            // Every failure inside this block, whether in a query, the cast or the save, is logged
+            // Every failure inside this block, whether in a query or the save, is logged
             // and turned into 700. Callers therefore never see the exception itself.
             try
             {
@@ -77,10 +77,9 @@ namespace LanbeTra.DataAccess.C365V1.AttributeManagement
 
                                 if (updateAuthorCodexMainDocumentCount > 0)
                                 {
-                                    // This cast assumes the shared converter returns the Update_
-                                    // type for this attribute. If it returns any other type, the
-                                    // cast throws, and the catch turns that into 700.
-                                    Update_CodexDocumentAttributeAuthor updateDataCodexMainDocument = (Update_CodexDocumentAttributeAuthor)FromCodex365UpdateAttribureItemModel(model);
+                                    // The shared converter's fields are copied into the Update_
+                                    // entity of this attribute table.
+                                    Update_CodexDocumentAttributeAuthor updateDataCodexMainDocument = new Update_CodexDocumentAttributeAuthor(); updateDataCodexMainDocument.Assign(FromCodex365UpdateAttribureItemModel(model));
                                     updateDataCodexMainDocument.TODO = -1;
                                     db._Update_CodexDocumentAttributeAuthor.Update(updateDataCodexMainDocument);
                                 }
@@ -110,7 +109,7 @@ namespace LanbeTra.DataAccess.C365V1.AttributeManagement
 
                                 if (updateDocumentTypeCodexMainDocumentCount > 0)
                                 {
-                                    Update_CodexDocumentAttributeType updateDataCodexMainDocument = (Update_CodexDocumentAttributeType)FromCodex365UpdateAttribureItemModel(model);
+                                    Update_CodexDocumentAttributeType updateDataCodexMainDocument = new Update_CodexDocumentAttributeType(); updateDataCodexMainDocument.Assign(FromCodex365UpdateAttribureItemModel(model));
                                     updateDataCodexMainDocument.TODO = -1;
                                     db._Update_CodexDocumentAttributeType.Update(updateDataCodexMainDocument);
                                 }
@@ -144,7 +143,7 @@ namespace LanbeTra.DataAccess.C365V1.AttributeManagement
 
                                 if (updateDocumentKeyWordsCodexMainDocumentCount > 0)
                                 {
-                                    Update_CodexDocumentAttributeWords updateDataCodexMainDocument = (Update_CodexDocumentAttributeWords)FromCodex365UpdateAttribureItemModel(model);
+                                    Update_CodexDocumentAttributeWords updateDataCodexMainDocument = new Update_CodexDocumentAttributeWords(); updateDataCodexMainDocument.Assign(FromCodex365UpdateAttribureItemModel(model));
                                     updateDataCodexMainDocument.TODO = -1;
                                     db._Update_CodexDocumentAttributeWords.Update(updateDataCodexMainDocument);
                                 }
@@ -169,7 +168,7 @@ namespace LanbeTra.DataAccess.C365V1.AttributeManagement
 
                                 if (updateDocumentSubjectCodexMainDocumentCount > 0)
                                 {
-                                    Update_CodexDocumentAttributeSubject updateDataCodexMainDocument = (Update_CodexDocumentAttributeSubject)FromCodex365UpdateAttribureItemModel(model);
+                                    Update_CodexDocumentAttributeSubject updateDataCodexMainDocument = new Update_CodexDocumentAttributeSubject(); updateDataCodexMainDocument.Assign(FromCodex365UpdateAttribureItemModel(model));
                                     updateDataCodexMainDocument.TODO = -1;
                                     db._Update_CodexDocumentAttributeSubject.Update(updateDataCodexMainDocument);
                                 }
@@ -194,7 +193,7 @@ namespace LanbeTra.DataAccess.C365V1.AttributeManagement
 
                                 if (updateDocumentCategoryCodexMainDocumentCount > 0)
                                 {
-                                    Update_CodexDocumentAttributeCategory updateDataCodexMainDocument = (Update_CodexDocumentAttributeCategory)FromCodex365UpdateAttribureItemModel(model);
+                                    Update_CodexDocumentAttributeCategory updateDataCodexMainDocument = new Update_CodexDocumentAttributeCategory(); updateDataCodexMainDocument.Assign(FromCodex365UpdateAttribureItemModel(model));
                                     updateDataCodexMainDocument.TODO = -1;
                                     db._Update_CodexDocumentAttributeCategory.Update(updateDataCodexMainDocument);
                                 }
@@ -219,7 +218,7 @@ namespace LanbeTra.DataAccess.C365V1.AttributeManagement
 
                                 if (updateDocumentStatusCodexMainDocumentCount > 0)
                                 {
-                                    Update_CodexDocumentAttributeStatus updateDataCodexMainDocument = (Update_CodexDocumentAttributeStatus)FromCodex365UpdateAttribureItemModel(model);
+                                    Update_CodexDocumentAttributeStatus updateDataCodexMainDocument = new Update_CodexDocumentAttributeStatus(); updateDataCodexMainDocument.Assign(FromCodex365UpdateAttribureItemModel(model));
                                     updateDataCodexMainDocument.TODO = -1;
                                     db._Update_CodexDocumentAttributeStatus.Update(updateDataCodexMainDocument);
                                 }
@@ -244,7 +243,7 @@ namespace LanbeTra.DataAccess.C365V1.AttributeManagement
 
                                 if (updateDocumentReseveCodexMainDocumentCount > 0)
                                 {
-                                    Update_CodexDocumentAttributeReserved updateDataCodexMainDocument = (Update_CodexDocumentAttributeReserved)FromCodex365UpdateAttribureItemModel(model);
+                                    Update_CodexDocumentAttributeReserved updateDataCodexMainDocument = new Update_CodexDocumentAttributeReserved(); updateDataCodexMainDocument.Assign(FromCodex365UpdateAttribureItemModel(model));
                                     updateDataCodexMainDocument.TODO = -1;
                                     db._Update_CodexDocumentAttributeReserved.Update(updateDataCodexMainDocument);
                                 }
@@ -287,10 +286,9 @@ namespace LanbeTra.DataAccess.C365V1.AttributeManagement
                                 int updateCGLAuthorAttributeCount = await db._CGLDocumentAttributeAuthor.Where(w => w.Id == model.Id).CountAsync();
                                 if (updateCGLAuthorAttributeCount > 0)
                                 {
-                                    // This cast relies on the converter producing
-                                    // Update_CGLDocumentAttributeAuthor. Any other type throws,
-                                    // and the method returns 700.
-                                    Update_CGLDocumentAttributeAuthor updateDataCGLAuthorAttribute = (Update_CGLDocumentAttributeAuthor)FromCodex365UpdateAttribureItemModel(model);
+                                    // The converter's fields are copied into an
+                                    // Update_CGLDocumentAttributeAuthor.
+                                    Update_CGLDocumentAttributeAuthor updateDataCGLAuthorAttribute = new Update_CGLDocumentAttributeAuthor(); updateDataCGLAuthorAttribute.Assign(FromCodex365UpdateAttribureItemModel(model));
                                     updateDataCGLAuthorAttribute.TODO = -1;
                                     db._Update_CGLDocumentAttributeAuthor.Update(updateDataCGLAuthorAttribute);
                                 }
@@ -314,7 +312,7 @@ namespace LanbeTra.DataAccess.C365V1.AttributeManagement
                                 int updateDocumentTypeCGLCount = await db._CGLDocumentAttributeType.Where(w => w.Id == model.Id).CountAsync();
                                 if (updateDocumentTypeCGLCount > 0)
                                 {
-                                    Update_CGLDocumentAttributeType updateDataCGL = (Update_CGLDocumentAttributeType)FromCodex365UpdateAttribureItemModel(model);
+                                    Update_CGLDocumentAttributeType updateDataCGL = new Update_CGLDocumentAttributeType(); updateDataCGL.Assign(FromCodex365UpdateAttribureItemModel(model));
                                     updateDataCGL.TODO = -1;
                                     db._Update_CGLDocumentAttributeType.Update(updateDataCGL);
                                 }
@@ -340,7 +338,7 @@ namespace LanbeTra.DataAccess.C365V1.AttributeManagement
                                 int updateDocumentKeyWordsCGLCount = await db._CGLDocumentAttributeWords.Where(w => w.Id == model.Id).CountAsync();
                                 if (updateDocumentKeyWordsCGLCount > 0)
                                 {
-                                    Update_CGLDocumentAttributeWords updateDataCGL = (Update_CGLDocumentAttributeWords)FromCodex365UpdateAttribureItemModel(model);
+                                    Update_CGLDocumentAttributeWords updateDataCGL = new Update_CGLDocumentAttributeWords(); updateDataCGL.Assign(FromCodex365UpdateAttribureItemModel(model));
                                     updateDataCGL.TODO = -1;
                                     db._Update_CGLDocumentAttributeWords.Update(updateDataCGL);
                                 }
@@ -364,7 +362,7 @@ namespace LanbeTra.DataAccess.C365V1.AttributeManagement
                                 int updateDocumentSubjectCGLCount = await db._CGLDocumentAttributeSubject.Where(w => w.Id == model.Id).CountAsync();
                                 if (updateDocumentSubjectCGLCount > 0)
                                 {
-                                    Update_CGLDocumentAttributeSubject updateDataCGL = (Update_CGLDocumentAttributeSubject)FromCodex365UpdateAttribureItemModel(model);
+                                    Update_CGLDocumentAttributeSubject updateDataCGL = new Update_CGLDocumentAttributeSubject(); updateDataCGL.Assign(FromCodex365UpdateAttribureItemModel(model));
                                     updateDataCGL.TODO = -1;
                                     db._Update_CGLDocumentAttributeSubject.Update(updateDataCGL);
                                 }
@@ -388,7 +386,7 @@ namespace LanbeTra.DataAccess.C365V1.AttributeManagement
                                 int updateDocumentCategoryCGLCount = await db._CGLDocumentAttributeCategory.Where(w => w.Id == model.Id).CountAsync();
                                 if (updateDocumentCategoryCGLCount > 0)
                                 {
-                                    Update_CGLDocumentAttributeCategory updateDataCGL = (Update_CGLDocumentAttributeCategory)FromCodex365UpdateAttribureItemModel(model);
+                                    Update_CGLDocumentAttributeCategory updateDataCGL = new Update_CGLDocumentAttributeCategory(); updateDataCGL.Assign(FromCodex365UpdateAttribureItemModel(model));
                                     updateDataCGL.TODO = -1;
                                     db._Update_CGLDocumentAttributeCategory.Update(updateDataCGL);
                                 }
@@ -413,7 +411,7 @@ namespace LanbeTra.DataAccess.C365V1.AttributeManagement
 
                                 if (updateDocumentStatusCGLCount > 0)
                                 {
-                                    Update_CGLDocumentAttributeStatus updateDataCodexMainDocument = (Update_CGLDocumentAttributeStatus)FromCodex365UpdateAttribureItemModel(model);
+                                    Update_CGLDocumentAttributeStatus updateDataCodexMainDocument = new Update_CGLDocumentAttributeStatus(); updateDataCodexMainDocument.Assign(FromCodex365UpdateAttribureItemModel(model));
                                     updateDataCodexMainDocument.TODO = -1;
                                     db._Update_CGLDocumentAttributeStatus.Update(updateDataCodexMainDocument);
                                 }
@@ -438,7 +436,7 @@ namespace LanbeTra.DataAccess.C365V1.AttributeManagement
 
                                 if (updateDocumentReseveCGLCount > 0)
                                 {
-                                    Update_CGLDocumentAttributeReserved updateDataCGLDocument = (Update_CGLDocumentAttributeReserved)FromCodex365UpdateAttribureItemModel(model);
+                                    Update_CGLDocumentAttributeReserved updateDataCGLDocument = new Update_CGLDocumentAttributeReserved(); updateDataCGLDocument.Assign(FromCodex365UpdateAttribureItemModel(model));
                                     updateDataCGLDocument.TODO = -1;
                                     db._Update_CGLDocumentAttributeReserved.Update(updateDataCGLDocument);
                                 }
@@ -482,7 +480,7 @@ namespace LanbeTra.DataAccess.C365V1.AttributeManagement
 
                                 if (updateDRADEVOAuthorAttributeCount > 0)
                                 {
-                                    Update_DRADEVODocumentAttributeAuthor updateDataICGDAuthorAttribute = (Update_DRADEVODocumentAttributeAuthor)FromCodex365UpdateAttribureItemModel(model);
+                                    Update_DRADEVODocumentAttributeAuthor updateDataICGDAuthorAttribute = new Update_DRADEVODocumentAttributeAuthor(); updateDataICGDAuthorAttribute.Assign(FromCodex365UpdateAttribureItemModel(model));
                                     updateDataICGDAuthorAttribute.TODO = -1;
                                     db._Update_DRADEVODocumentAttributeAuthor.Update(updateDataICGDAuthorAttribute);
                                 }
@@ -506,7 +504,7 @@ namespace LanbeTra.DataAccess.C365V1.AttributeManagement
                                 int updateDocumentTypeDRADEVOCount = await db._DRADEVODocumentAttributeType.Where(w => w.Id == model.Id).CountAsync();
                                 if (updateDocumentTypeDRADEVOCount > 0)
                                 {
-                                    Update_DRADEVODocumentAttributeType updateDataDRADEVO = (Update_DRADEVODocumentAttributeType)FromCodex365UpdateAttribureItemModel(model);
+                                    Update_DRADEVODocumentAttributeType updateDataDRADEVO = new Update_DRADEVODocumentAttributeType(); updateDataDRADEVO.Assign(FromCodex365UpdateAttribureItemModel(model));
                                     updateDataDRADEVO.TODO = -1;
                                     db._Update_DRADEVODocumentAttributeType.Update(updateDataDRADEVO);
                                 }
@@ -533,7 +531,7 @@ namespace LanbeTra.DataAccess.C365V1.AttributeManagement
                                 int updateDocumentKeyWordsDRADEVOCount = await db._DRADEVODocumentAttributeWords.Where(w => w.Id == model.Id).CountAsync();
                                 if (updateDocumentKeyWordsDRADEVOCount > 0)
                                 {
-                                    Update_DRADEVODocumentAttributeWords updateDataDRADEVO = (Update_DRADEVODocumentAttributeWords)FromCodex365UpdateAttribureItemModel(model);
+                                    Update_DRADEVODocumentAttributeWords updateDataDRADEVO = new Update_DRADEVODocumentAttributeWords(); updateDataDRADEVO.Assign(FromCodex365UpdateAttribureItemModel(model));
                                     updateDataDRADEVO.TODO = -1;
                                     db._Update_DRADEVODocumentAttributeWords.Update(updateDataDRADEVO);
                                 }
@@ -557,7 +555,7 @@ namespace LanbeTra.DataAccess.C365V1.AttributeManagement
                                 int updateDocumentSubjectDRADEVOCount = await db._DRADEVODocumentAttributeSubject.Where(w => w.Id == model.Id).CountAsync();
                                 if (updateDocumentSubjectDRADEVOCount > 0)
                                 {
-                                    Update_DRADEVODocumentAttributeSubject updateDataDRADEVO = (Update_DRADEVODocumentAttributeSubject)FromCodex365UpdateAttribureItemModel(model);
+                                    Update_DRADEVODocumentAttributeSubject updateDataDRADEVO = new Update_DRADEVODocumentAttributeSubject(); updateDataDRADEVO.Assign(FromCodex365UpdateAttribureItemModel(model));
                                     updateDataDRADEVO.TODO = -1;
                                     db._Update_DRADEVODocumentAttributeSubject.Update(updateDataDRADEVO);
                                 }
@@ -581,7 +579,7 @@ namespace LanbeTra.DataAccess.C365V1.AttributeManagement
                                 int updateDocumentCategoryDRADEVOCount = await db._DRADEVODocumentAttributeCategory.Where(w => w.Id == model.Id).CountAsync();
                                 if (updateDocumentCategoryDRADEVOCount > 0)
                                 {
-                                    Update_DRADEVODocumentAttributeCategory updateDataDRADEVO = (Update_DRADEVODocumentAttributeCategory)FromCodex365UpdateAttribureItemModel(model);
+                                    Update_DRADEVODocumentAttributeCategory updateDataDRADEVO = new Update_DRADEVODocumentAttributeCategory(); updateDataDRADEVO.Assign(FromCodex365UpdateAttribureItemModel(model));
                                     updateDataDRADEVO.TODO = -1;
                                     db._Update_DRADEVODocumentAttributeCategory.Update(updateDataDRADEVO);
                                 }
@@ -606,7 +604,7 @@ namespace LanbeTra.DataAccess.C365V1.AttributeManagement
 
                                 if (updateDocumentStatusDRADEVOCount > 0)
                                 {
-                                    Update_DRADEVODocumentAttributeStatus updateDataDRADEVODocument = (Update_DRADEVODocumentAttributeStatus)FromCodex365UpdateAttribureItemModel(model);
+                                    Update_DRADEVODocumentAttributeStatus updateDataDRADEVODocument = new Update_DRADEVODocumentAttributeStatus(); updateDataDRADEVODocument.Assign(FromCodex365UpdateAttribureItemModel(model));
                                     updateDataDRADEVODocument.TODO = -1;
                                     db._Update_DRADEVODocumentAttributeStatus.Update(updateDataDRADEVODocument);
                                 }
@@ -631,7 +629,7 @@ namespace LanbeTra.DataAccess.C365V1.AttributeManagement
 
                                 if (updateDocumentReseveDRADEVOCount > 0)
                                 {
-                                    Update_DRADEVODocumentAttributeReserved updateDataDRADEVODocument = (Update_DRADEVODocumentAttributeReserved)FromCodex365UpdateAttribureItemModel(model);
+                                    Update_DRADEVODocumentAttributeReserved updateDataDRADEVODocument = new Update_DRADEVODocumentAttributeReserved(); updateDataDRADEVODocument.Assign(FromCodex365UpdateAttribureItemModel(model));
                                     updateDataDRADEVODocument.TODO = -1;
                                     db._Update_DRADEVODocumentAttributeReserved.Update(updateDataDRADEVODocument);
                                 }
