@@ -66,6 +66,14 @@ namespace LanbeTra.Tests
             string page = await _host.Client.GetStringAsync("sizeinformation/db");
             Assert.Contains("api/Codex365/V1/Internal/db/info/size/dradevo", page);
         }
+
+        [Fact]
+        public async Task ConfigurationManualPagesShowTheSettingsFolder()
+        {
+            string settings = System.Text.Encodings.Web.HtmlEncoder.Default.Encode(VELROVIK.Codex.Codex365.DirectoryConfiguration.Instance.Codex365PrivateSettingsDir);
+            Assert.Contains($"<dd id=\"configurationpath\">{settings}</dd>", await _host.Client.GetStringAsync("information/configs/Index"));
+            Assert.Contains("codex365_dns_update_policy.json", await _host.Client.GetStringAsync("information/configs/dns"));
+        }
         [Fact]
         public async Task UpdateDatabaseStateAndAttributeListsPerCollection()
         {
@@ -137,6 +145,27 @@ namespace LanbeTra.Tests
             Assert.Equal(0, (await Get("attributes/update/rescueattributetable/codex/author")).GetInt32());
             Assert.Equal(2, Count(subjects, "todo = 255"));
             Assert.Equal("Parliament", Text($"SELECT caption FROM {authors} WHERE id = 1 AND todo = 255"));
+        }
+
+        [Fact]
+        public async Task DeletingAnAttributeInUseNamesTheFirstTableThatUsesIt()
+        {
+            // Author 2 is used by main documents 2-3 and by history row 1 of document 2.
+            await Get("cleanup/update/app/codex/valid");
+            await Get("operation/maintoupdate/codex/2/0");
+            await Get("operation/historytoupdate/codex/1/0");
+            var author = new { id = 2, caption = "Ministry of health" };
+            Assert.Equal(1, await Post("attributes/update/delete/codex/author", author));
+            _db.RunSql("UPDATE main.codex_main_documents SET document_author_id = 1");
+            Assert.Equal(2, await Post("attributes/update/delete/codex/author", author));
+            _db.RunSql("UPDATE main.codex_history_documents SET document_author_id = 1");
+            Assert.Equal(16, await Post("attributes/update/delete/codex/author", author));
+            _db.RunSql("UPDATE update.u_codex_main_documents SET document_author_id = 1");
+            Assert.Equal(18, await Post("attributes/update/delete/codex/author", author));
+            Assert.Equal(1, Count("update.u_codex_main_document_attribute_authors", "id = 2 AND todo = 255"));
+            _db.RunSql("UPDATE update.u_codex_history_documents SET document_author_id = 1");
+            Assert.Equal(0, await Post("attributes/update/delete/codex/author", author));
+            Assert.Equal(1, Count("update.u_codex_main_document_attribute_authors", "id = 2 AND todo = -1"));
         }
 
         [Fact]
