@@ -74,6 +74,7 @@ namespace LanbeTra.Tests
             Assert.Contains($"<dd id=\"configurationpath\">{settings}</dd>", await _host.Client.GetStringAsync("information/configs/Index"));
             Assert.Contains("codex365_dns_update_policy.json", await _host.Client.GetStringAsync("information/configs/dns"));
         }
+
         [Fact]
         public async Task UpdateDatabaseStateAndAttributeListsPerCollection()
         {
