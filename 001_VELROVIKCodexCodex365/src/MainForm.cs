@@ -38,7 +38,7 @@ namespace VELROVIK.Codex.Codex365
             InitializeComponent();
             // The port shown here is the same one DashboardLink_LinkClicked opens, so both read it
             // from Codex365DataServerCallers.instance.
-            DashboardLink.Text = $"Codex 365 Data Service Dashboard ( http://localhost:{Codex365DataServerCallers.instance.DataServicePort})";
+            DashboardLink.Text = $"Codex 365 Data Service Dashboard ( http://localhost:{Codex365DataServerCallers.instance.get_DataServicePort()})";
             DataService_Icon.Text = Icon_Refresh;
             PostgresService_Icon.Text = Icon_Refresh;
             AdjustDPI();
@@ -176,10 +176,10 @@ namespace VELROVIK.Codex.Codex365
         string GenerationConnectionString()
         {
             string basePartCS =
-               $"Username = {PGConfiguration.Instance.PostgresUser.Trim()}; "
-               + $"Password = {PGConfiguration.Instance.PostgresPassword.Trim()} ; "
-               + $"Host = {PGConfiguration.Instance.PostgresHost.Trim()}; "
-               + $"Port = {PGConfiguration.Instance.PostgresPort.ToString()}; "
+               $"Username = {PGConfiguration.Instance.get_PostgresUser().Trim()}; "
+               + $"Password = {PGConfiguration.Instance.get_PostgresPassword().Trim()} ; "
+               + $"Host = {PGConfiguration.Instance.get_PostgresHost().Trim()}; "
+               + $"Port = {PGConfiguration.Instance.get_PostgresPort().ToString()}; "
                ;
 
             // Database "postgres" is used because only server-wide information is read here.
@@ -258,7 +258,7 @@ namespace VELROVIK.Codex.Codex365
         {
             PostgresService postgresService = new PostgresService("");
             bool installed = false;
-            string pgServiceName = CodexStaticDataConfiguration.Instance.PostgreSQLWindowsServiceName;
+            string pgServiceName = CodexStaticDataConfiguration.Instance.get_PostgreSQLWindowsServiceName();
             if (postgresService.isInstalled() == true)
             {
                 installed = true;
@@ -296,7 +296,7 @@ namespace VELROVIK.Codex.Codex365
         {
             LanbeTraService codexService = new LanbeTraService();
             bool installed = false;
-            string cdsServiceName = CodexStaticDataConfiguration.Instance.DataServiceWindowsServiceName;
+            string cdsServiceName = CodexStaticDataConfiguration.Instance.get_DataServiceWindowsServiceName();
             if (codexService.isInstalled() == true)
             {
 
@@ -583,7 +583,7 @@ namespace VELROVIK.Codex.Codex365
 
         private void DashboardLink_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
-            int port = Codex365DataServerCallers.instance.DataServicePort;
+            int port = Codex365DataServerCallers.instance.get_DataServicePort();
 
             // UseShellExecute must be true on .NET for a URL to open in the default browser;
             // without it Process.Start tries to run the URL as a file.

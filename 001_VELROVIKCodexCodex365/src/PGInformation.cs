@@ -5,8 +5,6 @@ using System.Windows.Forms;
 using System;
 using VELROVIK.Codex.Codex365.WindowsServices;
 using System.Xml.Schema;
-using VELROVIK.Codex.Codex365.InstallerUtils;
-using VELROVIK.Codex.Codex365.AppUtils;
 using VELROVIK.Codex.Codex365.AppStateManagement;
 using System.Web;
 using Encoding = System.Text.Encoding;

@@ -1,10 +1,8 @@
 using VELROVIK.Codex.Codex365.License;
-using VELROVIK.Codex.Codex365.Security;
 using VELROVIK.Windows.Forms;
 using System.Globalization;
 using System.Windows.Forms;
 using VELROVIK.Codex.Codex365.Configurations;
-using VELROVIK.Codex.Codex365.AppUtils;
 using System.Security.Principal;
 
 using VELROVIK.Codex.Codex365.AppStateManagement;
@@ -22,12 +20,15 @@ namespace VELROVIK.Codex.Codex365
            // Read before the crash handlers are hooked, because both handlers take BugTraqMail
            // from this configuration when they build the error report.
            CodexStaticDataConfiguration.Instance.ReadConfiguraiton();
+           CodexDbInstallerRunTimePolicyConfiguration.Instance.ReadConfiguraiton();
 
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
+#if !NETFRAMEWORK // .NET 6+ only; net48 keeps its own DPI mode and default font
             Application.SetHighDpiMode(HighDpiMode.PerMonitor);
             Application.SetHighDpiMode(HighDpiMode.SystemAware);
             Application.SetDefaultFont(new Font(new FontFamily("Microsoft Sans Serif"), 8.25f));
+#endif
             // Forces culture LCID 1033 whenever the current culture differs, so number and date
             // formatting does not follow the user's regional settings.
             if (System.Windows.Forms.Application.CurrentCulture.LCID != 1033)

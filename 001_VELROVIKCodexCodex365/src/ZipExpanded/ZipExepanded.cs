@@ -26,7 +26,7 @@ namespace VELROVIK.Codex.Codex365.ZipExpanded
 
             // The trailing separator keeps the prefix check below from accepting a sibling folder.
             // For example, with destination C:\data, a target under C:\data2 would otherwise pass.
-            if (!destinationDirectoryFullPath.EndsWith(Path.DirectorySeparatorChar))
+            if (!destinationDirectoryFullPath.EndsWith(Path.DirectorySeparatorChar.ToString()))
                 destinationDirectoryFullPath += Path.DirectorySeparatorChar;
 
             // GetFullPath resolves ".." segments so the check below compares the real target path.
