@@ -12,3 +12,9 @@ runuser -u postgres -- "$CODEX_TEST_PGBIN/pg_ctl" -D "$PGROOT/data" -l "$PGROOT/
     -o "-p $CODEX_TEST_PGPORT -k /tmp -c listen_addresses=127.0.0.1" start >/dev/null
 trap 'runuser -u postgres -- "$CODEX_TEST_PGBIN/pg_ctl" -D "$PGROOT/data" -m fast stop >/dev/null; rm -rf "$PGROOT"' EXIT
 dotnet test tests/LanbeTra.Tests
+
+# The database installer (part 001): built for net48, its tests run under Mono inside Xvfb.
+# They start their own PostgreSQL clusters (as user postgres) through the service-manager stand-in.
+dotnet build tests/DbInstaller.Tests
+xvfb-run -a mono "${NUGET_PACKAGES:-$HOME/.nuget/packages}/xunit.runner.console/2.9.3/tools/net472/xunit.console.exe" \
+    tests/DbInstaller.Tests/bin/Debug/net48/DbInstaller.Tests.dll -parallel none -noshadow

@@ -8,7 +8,8 @@
 //       "<data service name>": { "command": "dotnet run --project 007_LanbeTra/LanbeTra.csproj",
 //                                "workingDirectory": "../../../.." } } }
 // A PostgreSQL service is pg_ctl start/stop on its data directory (port and options passed with -o,
-// run through runuser when runAs names another user); its state is read from postmaster.pid.
+// run through runuser when runAs names another user, who is given the folder first); its state
+// is read from postmaster.pid.
 // Any other service is a process started in its own session; its pid is kept in "<name>.pid"
 // beside the settings file, and stop sends SIGTERM to its process group.
 // A name not in the file is a service that is not installed.
@@ -74,6 +75,11 @@ namespace System.ServiceProcess
                 throw new InvalidOperationException($"Cannot start service {ServiceName}: an instance is already running.");
             if (entry.IsPostgres)
             {
+                // What the service account's rights are on Windows: PostgreSQL starts only on a data
+                // folder its user owns and no one else may read.
+                if (!string.IsNullOrEmpty(entry.RunAs) && entry.RunAs != Environment.UserName)
+                    Run("chown", $"-R {entry.RunAs} {Quote(entry.DataDirectory)}");
+                Run("chmod", "700 " + Quote(entry.DataDirectory));
                 var options = ((entry.Port > 0 ? $"-p {entry.Port} " : "") + (entry.Options ?? "")).Trim();
                 RunPgCtl(entry, "start -W -D " + Quote(entry.DataDirectory)
                     + (options.Length > 0 ? " -o " + Quote(options) : "")
