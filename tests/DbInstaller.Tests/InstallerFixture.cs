@@ -164,18 +164,48 @@ namespace DbInstaller.Tests
             while (!condition())
             {
                 Assert.True(DateTime.UtcNow < deadline, "Timed out waiting for " + what);
-                Application.DoEvents();
+                if (Thread.CurrentThread == _uiThread)
+                    Application.DoEvents();
                 Thread.Sleep(50);
             }
         }
 
-        /// <summary>Runs the test body with a Windows Forms synchronization context, so awaits in the forms come back to this thread.</summary>
+        static Thread _uiThread;
+        static readonly System.Collections.Concurrent.BlockingCollection<Action> _work = new System.Collections.Concurrent.BlockingCollection<Action>();
+
+        /// <summary>
+        /// Runs the test body on the one UI thread of the run, with a Windows Forms synchronization
+        /// context, so awaits in the forms come back to the thread that pumps their messages.
+        /// </summary>
         public static void OnUiThread(Action body)
         {
-            var previous = SynchronizationContext.Current;
-            SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
-            try { body(); }
-            finally { SynchronizationContext.SetSynchronizationContext(previous); }
+            lock (_work)
+            {
+                if (_uiThread == null)
+                {
+                    _uiThread = new Thread(() =>
+                    {
+                        SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+                        foreach (var work in _work.GetConsumingEnumerable())
+                            work();
+                    }) { IsBackground = true };
+                    _uiThread.SetApartmentState(ApartmentState.STA);
+                    _uiThread.Start();
+                }
+            }
+            Exception failure = null;
+            using (var done = new ManualResetEventSlim())
+            {
+                _work.Add(() =>
+                {
+                    try { body(); }
+                    catch (Exception ex) { failure = ex; }
+                    finally { done.Set(); }
+                });
+                done.Wait();
+            }
+            if (failure != null)
+                System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(failure).Throw();
         }
 
         public static MainForm OpenMainForm()
