@@ -16,5 +16,10 @@ dotnet test tests/LanbeTra.Tests
 # The database installer (part 001): built for net48, its tests run under Mono inside Xvfb.
 # They start their own PostgreSQL clusters (as user postgres) through the service-manager stand-in.
 dotnet build tests/DbInstaller.Tests
-xvfb-run -a mono "${NUGET_PACKAGES:-$HOME/.nuget/packages}/xunit.runner.console/2.9.3/tools/net472/xunit.console.exe" \
+DISPLAY_NUMBER=${CODEX_TEST_DISPLAY:-199}
+Xvfb ":$DISPLAY_NUMBER" -screen 0 1280x1024x24 -nolisten tcp >/dev/null 2>&1 &
+XVFB_PID=$!
+trap 'kill $XVFB_PID; runuser -u postgres -- "$CODEX_TEST_PGBIN/pg_ctl" -D "$PGROOT/data" -m fast stop >/dev/null; rm -rf "$PGROOT"' EXIT
+while [ ! -e "/tmp/.X11-unix/X$DISPLAY_NUMBER" ]; do kill -0 $XVFB_PID; sleep 0.2; done
+DISPLAY=":$DISPLAY_NUMBER" mono "${NUGET_PACKAGES:-$HOME/.nuget/packages}/xunit.runner.console/2.9.3/tools/net472/xunit.console.exe" \
     tests/DbInstaller.Tests/bin/Debug/net48/DbInstaller.Tests.dll -parallel none -noshadow
