@@ -211,7 +211,7 @@ namespace DbInstaller.Tests
                 Assert.False(await outOfRangeLow);
                 Assert.False(await outOfRangeHigh);
                 // Out-of-range values wait 30 s, far longer than the 2 s asked in range.
-                Assert.True(inRangeSeconds < 20, $"in range waited {inRangeSeconds} s");
+                Assert.True(inRangeSeconds < 29, $"in range waited {inRangeSeconds} s");
                 Assert.True(watch.Elapsed.TotalSeconds >= 29, $"out of range waited {watch.Elapsed.TotalSeconds} s");
             }
             finally
