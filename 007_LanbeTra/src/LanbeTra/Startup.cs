@@ -59,7 +59,7 @@ namespace LanbeTra
             services.AddScoped<Codex.Codex365.CodexR365DataInterface.ICodex365V1ClientDataAccessAPI, Codex365ClientDataAccessV1APIPostgress>();
             // (later issue) services.AddScoped<Codex.Codex365.CodexR4DataInterface.ICodex365InternalV1DataAccessAPI, Codex365InternalDataAccessV1APIPostgress>();
 
-            // (later issue) services.AddHostedService<LongCodexUpdateDownloadProcess>();
+            services.AddHostedService<LongCodexUpdateDownloadProcess>();
             services.AddSignalR();
 
             // This switch must be set before Npgsql is first used, so that timestamp columns keep

@@ -1,7 +1,6 @@
 using CodexLocalUpdateServices.ApplicationState;
 using CodexLocalUpdateServices.DataAccess.Updater;
 using Codex.Codex365.ApplicationState;
-using Codex365Db.ModellingIn.Codex365.MetaData;
 using VELROVIK.Codex.Codex365.AppStateManagement;
 using VELROVIK.Codex.Codex365.CodexServer.WebClient;
 using Microsoft.AspNetCore.SignalR;
