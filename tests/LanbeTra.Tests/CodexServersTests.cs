@@ -26,12 +26,16 @@ namespace LanbeTra.Tests
         public string Folder { get; }
         private readonly WebApplication _app;
 
-        public CodexServersStandIn()
+        public CodexServersStandIn() : this(Package, Password, null) { }
+
+        /// <summary>With configure, the test adds its own middleware in front of the stand-in's routes.</summary>
+        internal CodexServersStandIn(string package, string password, Action<WebApplication> configure)
         {
             Folder = Directory.CreateTempSubdirectory("codexservers").FullName;
             BaseUrl = $"http://127.0.0.1:{DataServiceHost.FreePort()}/";
             _app = CodexServers.CodexServersStub.Build(new[] { $"--CodexServers:Url={BaseUrl}",
-                $"--CodexServers:PackagesFolder={Folder}", $"--CodexServers:PackagePasswords:{Package}={Password}" });
+                $"--CodexServers:PackagesFolder={Folder}", $"--CodexServers:PackagePasswords:{package}={password}" });
+            configure?.Invoke(_app);
             _app.Start();
         }
 

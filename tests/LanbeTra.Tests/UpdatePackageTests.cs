@@ -21,7 +21,7 @@ namespace LanbeTra.Tests
     public class UpdatePackageTests
     {
         private const string GUID_0 = "00000000-0000-0000-0000-000000000000";
-        private const string Password = "package-password";
+        internal const string Password = "package-password";
         private readonly DataServiceHost _host;
 
         public UpdatePackageTests(DataServiceHost host) => _host = host;
@@ -35,7 +35,7 @@ namespace LanbeTra.Tests
         }
 
         /// <summary>The update information row and a new Codex document (id 4) of an update.</summary>
-        private static void SeedUpdate(TestDatabase db, Guid updateId, string runOnUpdateId = GUID_0, int runOnQuantity = 3)
+        internal static void SeedUpdate(TestDatabase db, Guid updateId, string runOnUpdateId = GUID_0, int runOnQuantity = 3)
         {
             db.RunSql(@"INSERT INTO update.u_codex_update_information (data_id, row_creation_date, row_modification_date, row_access,
                     row_status, row_visible, id, codex_update_id, run_on_codex_update_id, run_on_db_document_quantity, db_state, db_state2)
@@ -61,7 +61,7 @@ namespace LanbeTra.Tests
         /// builds the package around the file. With tamper, the .mel entry differs from the one the
         /// hashes were computed over.
         /// </summary>
-        private static string BuildPackage(TestDatabase db, Guid updateId, bool tamper = false, string runOnDbId = GUID_0, int updateOnQuantity = 3)
+        internal static string BuildPackage(TestDatabase db, Guid updateId, bool tamper = false, string runOnDbId = GUID_0, int updateOnQuantity = 3)
         {
             string dir = Directory.CreateTempSubdirectory("codex-package").FullName;
             string cuf = Path.Combine(dir, "CC[3-4].cuf365");
@@ -121,7 +121,7 @@ namespace LanbeTra.Tests
             await _host.Client.GetStringAsync("api/codex365/v1/update/commands/" + command);
 
         /// <summary>LastUpdate and MainQuantity of the Codex summary, trace rows, document 4.</summary>
-        private static (string LastUpdate, int Quantity, long Traces, long NewDocs) State(TestDatabase db) =>
+        internal static (string LastUpdate, int Quantity, long Traces, long NewDocs) State(TestDatabase db) =>
             (db.Scalar<Guid>("SELECT last_update FROM main.codex_summary WHERE id = 0").ToString(),
              db.Scalar<int>("SELECT main_quantity FROM main.codex_summary WHERE id = 0"),
              db.Scalar<long>("SELECT count(*) FROM main.codex_update_trace"),
