@@ -1,6 +1,7 @@
 using System.Net;
 using System.Net.Sockets;
 using Microsoft.Extensions.Configuration;
+using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Extensions.Hosting;
 using VELROVIK.Codex.Codex365;
 using Xunit;
@@ -40,6 +41,8 @@ namespace LanbeTra.Tests
                 {
                     ["Kestrel:Endpoints:Http:Url"] = BaseUrl,
                 }))
+                // The background download's waits do not end on the host's stop: stop without them.
+                .ConfigureServices(s => s.Configure<HostOptions>(o => o.ShutdownTimeout = TimeSpan.FromSeconds(2)))
                 .Build();
             _host.Start();
             Client = new HttpClient { BaseAddress = new Uri(BaseUrl), Timeout = TimeSpan.FromMinutes(5) };

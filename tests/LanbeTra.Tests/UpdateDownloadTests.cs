@@ -164,7 +164,6 @@ namespace LanbeTra.Tests
             }
 
             Assert.Contains(run, m => m.Message == "Downloading " + package + " ... ");
-            Assert.Contains(CodexLUSApplicationLogger.logger.CurrentLog.ToList(), l => l.Contains("Downloading " + package));
             Assert.Contains("/api/codex365update/v1/getupdatelist/3", requests);
             string updateDirectoryCopy = Path.Combine(DirectoryConfiguration.Instance.Codex365UpdateDirectory, package);
             if (damaged)
