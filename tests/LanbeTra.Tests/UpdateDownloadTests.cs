@@ -79,16 +79,17 @@ namespace LanbeTra.Tests
             return hub;
         }
 
-        /// <summary>Polls the hub messages (bounded, generous) until one matches.</summary>
-        private static async Task<CodexSignalRMessage> WaitFor(ConcurrentQueue<CodexSignalRMessage> messages, Func<CodexSignalRMessage, bool> match)
+        /// <summary>Polls the hub messages (bounded, generous) until count of them match; returns the last.</summary>
+        private static async Task<CodexSignalRMessage> WaitFor(ConcurrentQueue<CodexSignalRMessage> messages, Func<CodexSignalRMessage, bool> match, int count = 1)
         {
             for (var until = DateTime.UtcNow.AddMinutes(3); DateTime.UtcNow < until; await Task.Delay(100))
             {
-                var found = messages.FirstOrDefault(match);
-                if (found != null)
-                    return found;
+                var found = messages.Where(match).Take(count).ToList();
+                if (found.Count == count)
+                    return found[^1];
             }
-            throw new Xunit.Sdk.XunitException("No such hub message; got: " + string.Join(" | ", messages.Select(m => $"{m.code}:{m.Message}")));
+            throw new Xunit.Sdk.XunitException($"No such hub message; got {messages.Count}: "
+                + string.Join(" | ", messages.Take(30).Select(m => $"{m.code}:{m.Message}")));
         }
 
         private async Task Force() =>
@@ -203,7 +204,7 @@ namespace LanbeTra.Tests
                 await Force();
                 // /force cancels the service's wait token, and its activation wait then goes round
                 // without waiting: three rounds have seen the key missing.
-                await WaitFor(messages, _ => messages.Count(m => m.Message == NotActivated) >= 3);
+                await WaitFor(messages, m => m.Message == NotActivated, 3);
             }
             finally
             {
