@@ -5,8 +5,8 @@
 //   { "services": {
 //       "<PostgreSQL service name>": { "pgCtl": ".../pg_ctl", "dataDirectory": "...", "port": 7474,
 //                                      "runAs": "postgres", "options": "-k /tmp", "logFile": "..." },
-//       "<data service name>": { "command": "dotnet run --project 007_LanbeTra/LanbeTra.csproj",
-//                                "workingDirectory": "../../../.." } } }
+//       "<data service name>": { "command": "dotnet run",
+//                                "workingDirectory": "../../../../007_LanbeTra" } } }
 // A PostgreSQL service is pg_ctl start/stop on its data directory (port and options passed with -o,
 // run through runuser when runAs names another user, who is given the folder first); its state
 // is read from postmaster.pid.
