@@ -1,6 +1,8 @@
 using System.Collections.Concurrent;
 using Codex.Codex365.ApplicationState;
 using CodexLocalUpdateServices.LongRuningServices.Hub;
+using System.Net.Http.Json;
+using CodexLocalUpdateServices.ApplicationState;
 using Microsoft.AspNetCore.Builder;
 using Microsoft.AspNetCore.SignalR.Client;
 using VELROVIK.Codex.Codex365;
@@ -185,6 +187,48 @@ namespace LanbeTra.Tests
                 Assert.False(File.Exists(updateDirectoryCopy));
                 Assert.True(File.Exists(Path.Combine(DirectoryConfiguration.Instance.Codex365UpdateBinDirectory, package)));
             }
+        }
+
+        /// <summary>
+        /// Licensed, a package that processSingleUpdate put in the queue is applied by the service's
+        /// next run, with no download.
+        /// </summary>
+        [Fact]
+        public async Task Licensed_the_service_applies_the_package_queued_by_processSingleUpdate()
+        {
+            var db = TestDatabase.Create();
+            db.RunSqlFile("seed_documents.sql");
+            await db.UseIn(_host);
+            var updateId = Guid.NewGuid();
+            UpdatePackageTests.SeedUpdate(db, updateId);
+            string built = UpdatePackageTests.BuildPackage(db, updateId);
+            string package = Path.Combine(DirectoryConfiguration.Instance.Codex365UpdateDirectory, Path.GetFileName(built));
+            File.Move(built, package, true);
+            var messages = new ConcurrentQueue<CodexSignalRMessage>();
+            await using var hub = await ListenToHub(messages);
+            int delay = CodexLUSApplicationState.state.DELAY_NextTry;
+            try
+            {
+                CodexLUSApplicationState.state.DELAY_NextTry = 500;
+                var queued = await _host.Client.PostAsJsonAsync("api/codex365/v1/update/commands/processSingleUpdate",
+                    new { updateFile = package, usekey = 0, password = UpdatePackageTests.Password });
+                Assert.Equal("0", await queued.Content.ReadAsStringAsync());
+                using (new ActivatedState())
+                {
+                    await Force();
+                    await WaitFor(messages, m => m.code != 0 || m.Message.Contains(" is done"));
+                }
+                messages.Clear();
+                await WaitFor(messages, m => m.Message == NotActivated);
+            }
+            finally
+            {
+                CodexLUSApplicationState.state.DELAY_NextTry = delay;
+                Codex365UpdatesQue.state.ClearUpdateQue();
+                CodexLUSApplicationState.state.isSpecialRequest = false;
+            }
+
+            Assert.Equal((updateId.ToString(), 4, 1L, 1L), UpdatePackageTests.State(db));
         }
 
         /// <summary>
