@@ -35,25 +35,14 @@ namespace VELROVIK.Codex.Cryptography
         }
 
         /// <summary>
-        /// Fills the 52 sub-keys from the 128-bit key, rotating it left by 25 bits after every
-        /// eight sub-keys.
+        /// Fills the 52 sub-keys from the eight words of the 128-bit key, in turn.
         /// </summary>
         public void GenerateKeys(ref UTkeyArray keyarray, UTkey128 userkey)
         {
             if (keyarray.Item == null)
                 keyarray.Item = new ushort[_UTkeyArray_Size];
-            ushort[] k = (ushort[])userkey.Item.Clone();
             for (int i = 0; i < _UTkeyArray_Size; i++)
-            {
-                keyarray.Item[i] = k[i % 8];
-                if (i % 8 == 7)
-                {
-                    ushort[] r = new ushort[8];
-                    for (int j = 0; j < 8; j++)
-                        r[j] = (ushort)((k[(j + 1) % 8] << 9) | (k[(j + 2) % 8] >> 7));
-                    k = r;
-                }
-            }
+                keyarray.Item[i] = userkey.Item[i % _UTBlock128_Size];
         }
 
         /// <summary>
