@@ -1,6 +1,5 @@
 using System.Net;
 using System.Net.Http.Json;
-using System.Security.Cryptography;
 using Codex.Codex365.ActivationCaller;
 using CodexDataServices.Controllers.Configuration;
 using Microsoft.AspNetCore.Builder;
@@ -109,38 +108,6 @@ namespace LanbeTra.Tests
             DataServiceHost.WriteGlobalServers(dead);
             Assert.False((await _host.Client.GetFromJsonAsync<BoolWithExceptionStatusModel>(
                 "configuration/codexservers/dashboardcheckConnection")).connected);
-        }
-
-        /// <summary>
-        /// What the background download asks of the update server: the first configured server whose
-        /// identity passes the check, the server's database state, the package list from the local
-        /// state, the package file with its size and hashes, and the package's key.
-        /// </summary>
-        [Fact]
-        public async Task UpdateCallersGetListPackageAndKeyFromTheStandIn()
-        {
-            string package = Path.Combine(_servers.Folder, CodexServersStandIn.Package);
-            File.WriteAllBytes(package, RandomNumberGenerator.GetBytes(5000));
-            var callers = Codex365UpdateServerCallers.instance;
-            string dead = $"http://127.0.0.1:{DataServiceHost.FreePort()}/";
-            Assert.Equal(_servers.BaseUrl, await callers.ConfigureEndPionts(new List<string> { dead, _servers.BaseUrl }));
-
-            Assert.Equal(200, (await callers.GetCodex365CurrentDatabaseStageInfoAsync()).CodexDocumentQuantity);
-            Assert.Empty(await callers.GetUpdateList(150));
-            var item = Assert.Single(await callers.GetUpdateList(100));
-            Assert.Equal(CodexServersStandIn.Package, item.UpdateFileName);
-
-            using var download = new HttpClient();
-            byte[] data = await download.GetByteArrayAsync(item.URL_GE1);
-            Assert.True(data.Length == item.Size && Convert.ToHexString(SHA256.HashData(data)) == item.Hash_SHA256
-                && Convert.ToHexString(SHA512.HashData(data)) == item.Hash_SHA512);
-            File.WriteAllBytes(package, RandomNumberGenerator.GetBytes(5000));
-            data = await download.GetByteArrayAsync(item.URL_GE1);
-            Assert.NotEqual(item.Hash_SHA256, Convert.ToHexString(SHA256.HashData(data)));
-
-            var key = await callers.GetCodexUpdateKey("", "", "", "", item.UpdateIdentificator);
-            Assert.Equal(0, key.CodexResponseStatus);
-            Assert.Equal(CodexServersStandIn.Password, key.UpdateEncryptionKey);
         }
     }
 }

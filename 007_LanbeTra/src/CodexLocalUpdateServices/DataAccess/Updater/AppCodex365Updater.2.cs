@@ -539,11 +539,11 @@ namespace CodexLocalUpdateServices.DataAccess.Updater
             foreach (var item in updateHistoryDocumentsList)
             {
                 var newHistoryDoc = new HistoryDocuments();
-                // The mapping has to run before the existence check, because RowId is read from
+                // The mapping has to run before the existence check, because Id is read from
                 // the newly filled entity.
                 newHistoryDoc.AssignUpdateHistoryDocument(item, true);
 
-                // A history row is inserted only when its RowId is absent. A repeated RowId within
+                // A history row is inserted only when its Id is absent. A repeated Id within
                 // the update set or already in the table is skipped without error.
                 if (await db.Set<HistoryDocuments>().Where(c => c.Id == newHistoryDoc.Id).CountAsync() == 0)
                 {

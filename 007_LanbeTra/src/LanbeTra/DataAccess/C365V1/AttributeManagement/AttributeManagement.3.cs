@@ -79,7 +79,8 @@ namespace LanbeTra.DataAccess.C365V1.AttributeManagement
                                 {
                                     // The shared converter's fields are copied into the Update_
                                     // entity of this attribute table.
-                                    Update_CodexDocumentAttributeAuthor updateDataCodexMainDocument = new Update_CodexDocumentAttributeAuthor(); updateDataCodexMainDocument.Assign(FromCodex365UpdateAttribureItemModel(model));
+                                    Update_CodexDocumentAttributeAuthor updateDataCodexMainDocument = new Update_CodexDocumentAttributeAuthor();
+                                    updateDataCodexMainDocument.Assign(FromCodex365UpdateAttribureItemModel(model));
                                     updateDataCodexMainDocument.TODO = -1;
                                     db._Update_CodexDocumentAttributeAuthor.Update(updateDataCodexMainDocument);
                                 }
@@ -109,7 +110,8 @@ namespace LanbeTra.DataAccess.C365V1.AttributeManagement
 
                                 if (updateDocumentTypeCodexMainDocumentCount > 0)
                                 {
-                                    Update_CodexDocumentAttributeType updateDataCodexMainDocument = new Update_CodexDocumentAttributeType(); updateDataCodexMainDocument.Assign(FromCodex365UpdateAttribureItemModel(model));
+                                    Update_CodexDocumentAttributeType updateDataCodexMainDocument = new Update_CodexDocumentAttributeType();
+                                    updateDataCodexMainDocument.Assign(FromCodex365UpdateAttribureItemModel(model));
                                     updateDataCodexMainDocument.TODO = -1;
                                     db._Update_CodexDocumentAttributeType.Update(updateDataCodexMainDocument);
                                 }
@@ -143,7 +145,8 @@ namespace LanbeTra.DataAccess.C365V1.AttributeManagement
 
                                 if (updateDocumentKeyWordsCodexMainDocumentCount > 0)
                                 {
-                                    Update_CodexDocumentAttributeWords updateDataCodexMainDocument = new Update_CodexDocumentAttributeWords(); updateDataCodexMainDocument.Assign(FromCodex365UpdateAttribureItemModel(model));
+                                    Update_CodexDocumentAttributeWords updateDataCodexMainDocument = new Update_CodexDocumentAttributeWords();
+                                    updateDataCodexMainDocument.Assign(FromCodex365UpdateAttribureItemModel(model));
                                     updateDataCodexMainDocument.TODO = -1;
                                     db._Update_CodexDocumentAttributeWords.Update(updateDataCodexMainDocument);
                                 }
@@ -168,7 +171,8 @@ namespace LanbeTra.DataAccess.C365V1.AttributeManagement
 
                                 if (updateDocumentSubjectCodexMainDocumentCount > 0)
                                 {
-                                    Update_CodexDocumentAttributeSubject updateDataCodexMainDocument = new Update_CodexDocumentAttributeSubject(); updateDataCodexMainDocument.Assign(FromCodex365UpdateAttribureItemModel(model));
+                                    Update_CodexDocumentAttributeSubject updateDataCodexMainDocument = new Update_CodexDocumentAttributeSubject();
+                                    updateDataCodexMainDocument.Assign(FromCodex365UpdateAttribureItemModel(model));
                                     updateDataCodexMainDocument.TODO = -1;
                                     db._Update_CodexDocumentAttributeSubject.Update(updateDataCodexMainDocument);
                                 }
@@ -193,7 +197,8 @@ namespace LanbeTra.DataAccess.C365V1.AttributeManagement
 
                                 if (updateDocumentCategoryCodexMainDocumentCount > 0)
                                 {
-                                    Update_CodexDocumentAttributeCategory updateDataCodexMainDocument = new Update_CodexDocumentAttributeCategory(); updateDataCodexMainDocument.Assign(FromCodex365UpdateAttribureItemModel(model));
+                                    Update_CodexDocumentAttributeCategory updateDataCodexMainDocument = new Update_CodexDocumentAttributeCategory();
+                                    updateDataCodexMainDocument.Assign(FromCodex365UpdateAttribureItemModel(model));
                                     updateDataCodexMainDocument.TODO = -1;
                                     db._Update_CodexDocumentAttributeCategory.Update(updateDataCodexMainDocument);
                                 }
@@ -218,7 +223,8 @@ namespace LanbeTra.DataAccess.C365V1.AttributeManagement
 
                                 if (updateDocumentStatusCodexMainDocumentCount > 0)
                                 {
-                                    Update_CodexDocumentAttributeStatus updateDataCodexMainDocument = new Update_CodexDocumentAttributeStatus(); updateDataCodexMainDocument.Assign(FromCodex365UpdateAttribureItemModel(model));
+                                    Update_CodexDocumentAttributeStatus updateDataCodexMainDocument = new Update_CodexDocumentAttributeStatus();
+                                    updateDataCodexMainDocument.Assign(FromCodex365UpdateAttribureItemModel(model));
                                     updateDataCodexMainDocument.TODO = -1;
                                     db._Update_CodexDocumentAttributeStatus.Update(updateDataCodexMainDocument);
                                 }
@@ -243,7 +249,8 @@ namespace LanbeTra.DataAccess.C365V1.AttributeManagement
 
                                 if (updateDocumentReseveCodexMainDocumentCount > 0)
                                 {
-                                    Update_CodexDocumentAttributeReserved updateDataCodexMainDocument = new Update_CodexDocumentAttributeReserved(); updateDataCodexMainDocument.Assign(FromCodex365UpdateAttribureItemModel(model));
+                                    Update_CodexDocumentAttributeReserved updateDataCodexMainDocument = new Update_CodexDocumentAttributeReserved();
+                                    updateDataCodexMainDocument.Assign(FromCodex365UpdateAttribureItemModel(model));
                                     updateDataCodexMainDocument.TODO = -1;
                                     db._Update_CodexDocumentAttributeReserved.Update(updateDataCodexMainDocument);
                                 }
@@ -288,7 +295,8 @@ namespace LanbeTra.DataAccess.C365V1.AttributeManagement
                                 {
                                     // The converter's fields are copied into an
                                     // Update_CGLDocumentAttributeAuthor.
-                                    Update_CGLDocumentAttributeAuthor updateDataCGLAuthorAttribute = new Update_CGLDocumentAttributeAuthor(); updateDataCGLAuthorAttribute.Assign(FromCodex365UpdateAttribureItemModel(model));
+                                    Update_CGLDocumentAttributeAuthor updateDataCGLAuthorAttribute = new Update_CGLDocumentAttributeAuthor();
+                                    updateDataCGLAuthorAttribute.Assign(FromCodex365UpdateAttribureItemModel(model));
                                     updateDataCGLAuthorAttribute.TODO = -1;
                                     db._Update_CGLDocumentAttributeAuthor.Update(updateDataCGLAuthorAttribute);
                                 }
@@ -312,7 +320,8 @@ namespace LanbeTra.DataAccess.C365V1.AttributeManagement
                                 int updateDocumentTypeCGLCount = await db._CGLDocumentAttributeType.Where(w => w.Id == model.Id).CountAsync();
                                 if (updateDocumentTypeCGLCount > 0)
                                 {
-                                    Update_CGLDocumentAttributeType updateDataCGL = new Update_CGLDocumentAttributeType(); updateDataCGL.Assign(FromCodex365UpdateAttribureItemModel(model));
+                                    Update_CGLDocumentAttributeType updateDataCGL = new Update_CGLDocumentAttributeType();
+                                    updateDataCGL.Assign(FromCodex365UpdateAttribureItemModel(model));
                                     updateDataCGL.TODO = -1;
                                     db._Update_CGLDocumentAttributeType.Update(updateDataCGL);
                                 }
@@ -338,7 +347,8 @@ namespace LanbeTra.DataAccess.C365V1.AttributeManagement
                                 int updateDocumentKeyWordsCGLCount = await db._CGLDocumentAttributeWords.Where(w => w.Id == model.Id).CountAsync();
                                 if (updateDocumentKeyWordsCGLCount > 0)
                                 {
-                                    Update_CGLDocumentAttributeWords updateDataCGL = new Update_CGLDocumentAttributeWords(); updateDataCGL.Assign(FromCodex365UpdateAttribureItemModel(model));
+                                    Update_CGLDocumentAttributeWords updateDataCGL = new Update_CGLDocumentAttributeWords();
+                                    updateDataCGL.Assign(FromCodex365UpdateAttribureItemModel(model));
                                     updateDataCGL.TODO = -1;
                                     db._Update_CGLDocumentAttributeWords.Update(updateDataCGL);
                                 }
@@ -362,7 +372,8 @@ namespace LanbeTra.DataAccess.C365V1.AttributeManagement
                                 int updateDocumentSubjectCGLCount = await db._CGLDocumentAttributeSubject.Where(w => w.Id == model.Id).CountAsync();
                                 if (updateDocumentSubjectCGLCount > 0)
                                 {
-                                    Update_CGLDocumentAttributeSubject updateDataCGL = new Update_CGLDocumentAttributeSubject(); updateDataCGL.Assign(FromCodex365UpdateAttribureItemModel(model));
+                                    Update_CGLDocumentAttributeSubject updateDataCGL = new Update_CGLDocumentAttributeSubject();
+                                    updateDataCGL.Assign(FromCodex365UpdateAttribureItemModel(model));
                                     updateDataCGL.TODO = -1;
                                     db._Update_CGLDocumentAttributeSubject.Update(updateDataCGL);
                                 }
@@ -386,7 +397,8 @@ namespace LanbeTra.DataAccess.C365V1.AttributeManagement
                                 int updateDocumentCategoryCGLCount = await db._CGLDocumentAttributeCategory.Where(w => w.Id == model.Id).CountAsync();
                                 if (updateDocumentCategoryCGLCount > 0)
                                 {
-                                    Update_CGLDocumentAttributeCategory updateDataCGL = new Update_CGLDocumentAttributeCategory(); updateDataCGL.Assign(FromCodex365UpdateAttribureItemModel(model));
+                                    Update_CGLDocumentAttributeCategory updateDataCGL = new Update_CGLDocumentAttributeCategory();
+                                    updateDataCGL.Assign(FromCodex365UpdateAttribureItemModel(model));
                                     updateDataCGL.TODO = -1;
                                     db._Update_CGLDocumentAttributeCategory.Update(updateDataCGL);
                                 }
@@ -411,7 +423,8 @@ namespace LanbeTra.DataAccess.C365V1.AttributeManagement
 
                                 if (updateDocumentStatusCGLCount > 0)
                                 {
-                                    Update_CGLDocumentAttributeStatus updateDataCodexMainDocument = new Update_CGLDocumentAttributeStatus(); updateDataCodexMainDocument.Assign(FromCodex365UpdateAttribureItemModel(model));
+                                    Update_CGLDocumentAttributeStatus updateDataCodexMainDocument = new Update_CGLDocumentAttributeStatus();
+                                    updateDataCodexMainDocument.Assign(FromCodex365UpdateAttribureItemModel(model));
                                     updateDataCodexMainDocument.TODO = -1;
                                     db._Update_CGLDocumentAttributeStatus.Update(updateDataCodexMainDocument);
                                 }
@@ -436,7 +449,8 @@ namespace LanbeTra.DataAccess.C365V1.AttributeManagement
 
                                 if (updateDocumentReseveCGLCount > 0)
                                 {
-                                    Update_CGLDocumentAttributeReserved updateDataCGLDocument = new Update_CGLDocumentAttributeReserved(); updateDataCGLDocument.Assign(FromCodex365UpdateAttribureItemModel(model));
+                                    Update_CGLDocumentAttributeReserved updateDataCGLDocument = new Update_CGLDocumentAttributeReserved();
+                                    updateDataCGLDocument.Assign(FromCodex365UpdateAttribureItemModel(model));
                                     updateDataCGLDocument.TODO = -1;
                                     db._Update_CGLDocumentAttributeReserved.Update(updateDataCGLDocument);
                                 }
@@ -480,7 +494,8 @@ namespace LanbeTra.DataAccess.C365V1.AttributeManagement
 
                                 if (updateDRADEVOAuthorAttributeCount > 0)
                                 {
-                                    Update_DRADEVODocumentAttributeAuthor updateDataICGDAuthorAttribute = new Update_DRADEVODocumentAttributeAuthor(); updateDataICGDAuthorAttribute.Assign(FromCodex365UpdateAttribureItemModel(model));
+                                    Update_DRADEVODocumentAttributeAuthor updateDataICGDAuthorAttribute = new Update_DRADEVODocumentAttributeAuthor();
+                                    updateDataICGDAuthorAttribute.Assign(FromCodex365UpdateAttribureItemModel(model));
                                     updateDataICGDAuthorAttribute.TODO = -1;
                                     db._Update_DRADEVODocumentAttributeAuthor.Update(updateDataICGDAuthorAttribute);
                                 }
@@ -504,7 +519,8 @@ namespace LanbeTra.DataAccess.C365V1.AttributeManagement
                                 int updateDocumentTypeDRADEVOCount = await db._DRADEVODocumentAttributeType.Where(w => w.Id == model.Id).CountAsync();
                                 if (updateDocumentTypeDRADEVOCount > 0)
                                 {
-                                    Update_DRADEVODocumentAttributeType updateDataDRADEVO = new Update_DRADEVODocumentAttributeType(); updateDataDRADEVO.Assign(FromCodex365UpdateAttribureItemModel(model));
+                                    Update_DRADEVODocumentAttributeType updateDataDRADEVO = new Update_DRADEVODocumentAttributeType();
+                                    updateDataDRADEVO.Assign(FromCodex365UpdateAttribureItemModel(model));
                                     updateDataDRADEVO.TODO = -1;
                                     db._Update_DRADEVODocumentAttributeType.Update(updateDataDRADEVO);
                                 }
@@ -531,7 +547,8 @@ namespace LanbeTra.DataAccess.C365V1.AttributeManagement
                                 int updateDocumentKeyWordsDRADEVOCount = await db._DRADEVODocumentAttributeWords.Where(w => w.Id == model.Id).CountAsync();
                                 if (updateDocumentKeyWordsDRADEVOCount > 0)
                                 {
-                                    Update_DRADEVODocumentAttributeWords updateDataDRADEVO = new Update_DRADEVODocumentAttributeWords(); updateDataDRADEVO.Assign(FromCodex365UpdateAttribureItemModel(model));
+                                    Update_DRADEVODocumentAttributeWords updateDataDRADEVO = new Update_DRADEVODocumentAttributeWords();
+                                    updateDataDRADEVO.Assign(FromCodex365UpdateAttribureItemModel(model));
                                     updateDataDRADEVO.TODO = -1;
                                     db._Update_DRADEVODocumentAttributeWords.Update(updateDataDRADEVO);
                                 }
@@ -555,7 +572,8 @@ namespace LanbeTra.DataAccess.C365V1.AttributeManagement
                                 int updateDocumentSubjectDRADEVOCount = await db._DRADEVODocumentAttributeSubject.Where(w => w.Id == model.Id).CountAsync();
                                 if (updateDocumentSubjectDRADEVOCount > 0)
                                 {
-                                    Update_DRADEVODocumentAttributeSubject updateDataDRADEVO = new Update_DRADEVODocumentAttributeSubject(); updateDataDRADEVO.Assign(FromCodex365UpdateAttribureItemModel(model));
+                                    Update_DRADEVODocumentAttributeSubject updateDataDRADEVO = new Update_DRADEVODocumentAttributeSubject();
+                                    updateDataDRADEVO.Assign(FromCodex365UpdateAttribureItemModel(model));
                                     updateDataDRADEVO.TODO = -1;
                                     db._Update_DRADEVODocumentAttributeSubject.Update(updateDataDRADEVO);
                                 }
@@ -579,7 +597,8 @@ namespace LanbeTra.DataAccess.C365V1.AttributeManagement
                                 int updateDocumentCategoryDRADEVOCount = await db._DRADEVODocumentAttributeCategory.Where(w => w.Id == model.Id).CountAsync();
                                 if (updateDocumentCategoryDRADEVOCount > 0)
                                 {
-                                    Update_DRADEVODocumentAttributeCategory updateDataDRADEVO = new Update_DRADEVODocumentAttributeCategory(); updateDataDRADEVO.Assign(FromCodex365UpdateAttribureItemModel(model));
+                                    Update_DRADEVODocumentAttributeCategory updateDataDRADEVO = new Update_DRADEVODocumentAttributeCategory();
+                                    updateDataDRADEVO.Assign(FromCodex365UpdateAttribureItemModel(model));
                                     updateDataDRADEVO.TODO = -1;
                                     db._Update_DRADEVODocumentAttributeCategory.Update(updateDataDRADEVO);
                                 }
@@ -604,7 +623,8 @@ namespace LanbeTra.DataAccess.C365V1.AttributeManagement
 
                                 if (updateDocumentStatusDRADEVOCount > 0)
                                 {
-                                    Update_DRADEVODocumentAttributeStatus updateDataDRADEVODocument = new Update_DRADEVODocumentAttributeStatus(); updateDataDRADEVODocument.Assign(FromCodex365UpdateAttribureItemModel(model));
+                                    Update_DRADEVODocumentAttributeStatus updateDataDRADEVODocument = new Update_DRADEVODocumentAttributeStatus();
+                                    updateDataDRADEVODocument.Assign(FromCodex365UpdateAttribureItemModel(model));
                                     updateDataDRADEVODocument.TODO = -1;
                                     db._Update_DRADEVODocumentAttributeStatus.Update(updateDataDRADEVODocument);
                                 }
@@ -629,7 +649,8 @@ namespace LanbeTra.DataAccess.C365V1.AttributeManagement
 
                                 if (updateDocumentReseveDRADEVOCount > 0)
                                 {
-                                    Update_DRADEVODocumentAttributeReserved updateDataDRADEVODocument = new Update_DRADEVODocumentAttributeReserved(); updateDataDRADEVODocument.Assign(FromCodex365UpdateAttribureItemModel(model));
+                                    Update_DRADEVODocumentAttributeReserved updateDataDRADEVODocument = new Update_DRADEVODocumentAttributeReserved();
+                                    updateDataDRADEVODocument.Assign(FromCodex365UpdateAttribureItemModel(model));
                                     updateDataDRADEVODocument.TODO = -1;
                                     db._Update_DRADEVODocumentAttributeReserved.Update(updateDataDRADEVODocument);
                                 }
