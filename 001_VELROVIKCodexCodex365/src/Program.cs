@@ -62,7 +62,7 @@ namespace VELROVIK.Codex.Codex365
             Codex365LicenseValidator v= new Codex365LicenseValidator();
             // The licence is looked up in the current working directory, which depends on how the
             // process was started rather than where the executable lives.
-            var liceseFileName=System.Environment.CurrentDirectory + @"\365.CodexLicense";
+            var liceseFileName=System.IO.Path.Combine(System.Environment.CurrentDirectory, "365.CodexLicense");
             if(!File.Exists(liceseFileName))
             {
                 VELROVIK.Windows.Forms.VELROVIKMessageBox.Show((IWin32Window)null,

@@ -31,6 +31,8 @@ namespace DbInstaller.Tests
             Directory.CreateDirectory(Root);
             Run("chmod", "777 " + Root);
             Environment.CurrentDirectory = Root;
+            // The installer makes its temporary folder under TEMP, which the README's start sets.
+            Environment.SetEnvironmentVariable("TEMP", Root);
             db_installer_app.state.isValidProductIdentificator = true;
             db_installer_app.state.ProductSKUString = "Workstation";
             db_installer_app.state.ProductSKU = 1;

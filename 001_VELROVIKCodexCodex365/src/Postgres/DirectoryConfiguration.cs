@@ -49,7 +49,7 @@ namespace VELROVIK.Codex.Codex365.Postgres
            _currentDirectory = Environment.CurrentDirectory;
             var tdir = Environment.GetEnvironmentVariable("TEMP");
             // Tick count makes the folder name unique per run, e.g. TEMP\638000000000000000.
-            tdir = tdir + "\\" + DateTime.Now.Ticks.ToString();
+            tdir = System.IO.Path.Combine(tdir, DateTime.Now.Ticks.ToString());
             if (!System.IO.Directory.Exists(tdir))
             {
                 System.IO.Directory.CreateDirectory(tdir);
