@@ -157,7 +157,7 @@ namespace VELROVIK.Codex.Codex365
             this.CopyrightLabel.Margin = CodexDPIPading(12,0,2,3);
             #endregion
 
-            this.DashboardLink.Margin = CodexDPIPading(14, 6, 14, 6);
+            this.DashboardLink.Margin = CodexDPIPading(14, 0, 14, 0);
             #region Low Corrections
             // This overrides the height set in region 3 and must stay after it, or the extra row
             // is cut off.

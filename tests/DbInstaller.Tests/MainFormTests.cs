@@ -113,6 +113,9 @@ namespace DbInstaller.Tests
                 using (var form = Ui.OpenMainForm())
                 {
                     Ui.WaitForRefresh(form);
+                    // The link is seen whole: as high as its text, inside the panel that holds it.
+                    var link = Ui.Control<LinkLabel>(form, "DashboardLink");
+                    Assert.True(link.Height >= link.PreferredHeight && link.Bottom <= link.Parent.Height, link.Bounds.ToString());
                     var opened = Path.Combine(_fx.Root, "opened.txt");
                     File.Delete(opened);
                     Ui.Click(form, "DashboardLink_LinkClicked");
