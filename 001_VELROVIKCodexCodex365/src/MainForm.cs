@@ -588,12 +588,18 @@ namespace VELROVIK.Codex.Codex365
             // UseShellExecute must be true on .NET for a URL to open in the default browser;
             // without it Process.Start tries to run the URL as a file. Mono 6.8's shell execute finds
             // xdg-open but never runs it, so under Mono the URL goes to xdg-open directly.
-            if (Type.GetType("Mono.Runtime") != null) Process.Start(new ProcessStartInfo("xdg-open", $"http://localhost:{port}") { UseShellExecute = false }); else
-            Process.Start(new ProcessStartInfo
+            if (Type.GetType("Mono.Runtime") != null)
             {
-                FileName = $"http://localhost:{port}",
-                UseShellExecute = true
-            });
+                Process.Start(new ProcessStartInfo("xdg-open", $"http://localhost:{port}") { UseShellExecute = false });
+            }
+            else
+            {
+                Process.Start(new ProcessStartInfo
+                {
+                    FileName = $"http://localhost:{port}",
+                    UseShellExecute = true
+                });
+            }
         }
 
 
