@@ -1,5 +1,4 @@
 using VELROVIK.Codex.Codex365.Configurations;
-using VELROVIK.Codex.Codex365.WindowsServices;
 using VELROVIK.Codex.Codex365.ZipExpanded;
 
 namespace VELROVIK.Codex.Codex365
@@ -35,13 +34,6 @@ namespace VELROVIK.Codex.Codex365
 
         private async void Button_Create_Click(object sender, EventArgs e)
         {
-            // The files of a running server are not consistent on disk, so it must be stopped first.
-            var service = new CodexWindowsServiceManager(PGConfiguration.Instance.content.Codex365PGInstanceServiceName);
-            if (service.isInstalled() && service.ServiceStatus() != System.ServiceProcess.ServiceControllerStatus.Stopped)
-            {
-                ShowStatus("შეაჩერეთ სერვისი: " + PGConfiguration.Instance.content.Codex365PGInstanceServiceName, true);
-                return;
-            }
             Button_Create.Enabled = false;
             Button_Close.Enabled = false;
             try

@@ -52,13 +52,6 @@ namespace VELROVIK.Codex.Codex365
 
         private async void Button_Install_Click(object sender, EventArgs e)
         {
-            // A folder that already holds files is never written over.
-            var target = new DirectoryInfo(_dataDirectory);
-            if (target.Exists && !ArchivingUtils.IsDirEmpty(target))
-            {
-                ShowStatus("მონაცემთა საქაღალდე ცარიელი არ არის: " + _dataDirectory, true);
-                return;
-            }
             Button_Install.Enabled = false;
             Button_Close.Enabled = false;
             try

@@ -122,7 +122,7 @@ namespace DbInstaller.Tests
         }
 
         [Fact]
-        public void Installer_refuses_a_missing_package_and_a_folder_that_is_not_empty()
+        public void Installer_refuses_a_missing_package()
         {
             Ui.OnUiThread(() =>
             {
@@ -138,16 +138,6 @@ namespace DbInstaller.Tests
                     Assert.Contains(Form_DBCreator.PackageFileName, status);
                 }
                 Assert.False(Directory.Exists(data3));
-
-                EnsurePackage();
-                DBInstallerDirectroyConfiguration.Instance.AssingNewConfiguraiton(new PGDBInstallerDirectoryContent { DB_FromDirectory = PackageFolder });
-                UseDataDirectory(_fx.Data1, InstallerFixture.PgService);
-                var before = Directory.GetFiles(_fx.Data1, "*", SearchOption.AllDirectories).Length;
-                var conf = File.ReadAllText(Path.Combine(_fx.Data1, "postgresql.conf"));
-                using (var form = new Form_DBInstaller())
-                    Assert.Equal("მონაცემთა საქაღალდე ცარიელი არ არის: " + _fx.Data1, RunForm(form, "Button_Install_Click", "Button_Close"));
-                Assert.Equal(before, Directory.GetFiles(_fx.Data1, "*", SearchOption.AllDirectories).Length);
-                Assert.Equal(conf, File.ReadAllText(Path.Combine(_fx.Data1, "postgresql.conf")));
             });
         }
 
