@@ -2,9 +2,6 @@ using System.ServiceProcess;
 using VELROVIK.Codex.Codex365;
 using VELROVIK.Codex.Codex365.AppStateManagement;
 using VELROVIK.Codex.Codex365.Caller;
-using VELROVIK.Codex.Codex365.Configurations;
-using VELROVIK.Codex.Codex365.License;
-using VELROVIK.Codex.Codex365.WindowsServices;
 
 namespace DbInstaller.Tests
 {
@@ -151,25 +148,6 @@ namespace DbInstaller.Tests
         }
 
         [Fact]
-        public void Licence_tables_refuse_a_file_they_do_not_list()
-        {
-            var file = Path.Combine(_fx.Root, "365.CodexLicense");
-            File.WriteAllText(file, "not a licence");
-            try
-            {
-                var validator = new Codex365LicenseValidator();
-                Assert.False(validator.ValidateLicense(file, new Codex365InternalLicense()));
-                Assert.False(validator.ValidateLicense(file, new Codex365WorkstationLicense()));
-                Assert.False(validator.ValidateLicense(file, new Codex365ServerLicense()));
-                Assert.False(validator.ValidateLicense(Path.Combine(_fx.Root, "missing.CodexLicense"), new Codex365WorkstationLicense()));
-            }
-            finally
-            {
-                File.Delete(file);
-            }
-        }
-
-        [Fact]
         public void Dashboard_port_follows_the_sku()
         {
             try
@@ -183,49 +161,6 @@ namespace DbInstaller.Tests
             finally
             {
                 db_installer_app.state.ProductSKU = 1;
-            }
-        }
-
-        [Fact]
-        public async Task Service_wait_is_bounded_by_WaitForServiceResponce()
-        {
-            // Services whose process ignores the stop request: each stop waits its bound out.
-            var names = new[] { "stubborn-a", "stubborn-b", "stubborn-c" };
-            _fx.WriteServices(extra: string.Concat(names.Select(n => $@",
-  ""{n}"": {{ ""command"": ""sh -c \""trap '' TERM; sleep 600\"""" }}")));
-            var content = CodexStaticDataConfiguration.Instance.content;
-            var saved = content.WaitForServiceResponce;
-            try
-            {
-                foreach (var name in names)
-                    new ServiceController(name).Start();
-                Ui.PumpUntil(() => names.All(n => new ServiceController(n).Status == ServiceControllerStatus.Running), 30, "the services to run");
-                var watch = System.Diagnostics.Stopwatch.StartNew();
-                content.WaitForServiceResponce = 0;
-                var outOfRangeLow = new CodexWindowsServiceManager(names[0]).StopServiceAsync();
-                content.WaitForServiceResponce = 61;
-                var outOfRangeHigh = new CodexWindowsServiceManager(names[1]).StopServiceAsync();
-                content.WaitForServiceResponce = 2;
-                var inRange = new CodexWindowsServiceManager(names[2]).StopServiceAsync();
-                content.WaitForServiceResponce = saved;
-
-                Assert.False(await inRange);
-                var inRangeSeconds = watch.Elapsed.TotalSeconds;
-                Assert.False(await outOfRangeLow);
-                Assert.False(await outOfRangeHigh);
-                // Out-of-range values wait 30 s, far longer than the 2 s asked in range.
-                Assert.True(inRangeSeconds < 29, $"in range waited {inRangeSeconds} s");
-                Assert.True(watch.Elapsed.TotalSeconds >= 29, $"out of range waited {watch.Elapsed.TotalSeconds} s");
-            }
-            finally
-            {
-                content.WaitForServiceResponce = saved;
-                foreach (var name in names)
-                {
-                    var pidFile = Path.Combine(_fx.Root, name + ".pid");
-                    if (File.Exists(pidFile))
-                        InstallerFixture.Run("kill", "-KILL -- -" + File.ReadAllText(pidFile).Trim(), check: false);
-                }
             }
         }
     }

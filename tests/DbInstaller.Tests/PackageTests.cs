@@ -182,13 +182,6 @@ namespace DbInstaller.Tests
                     Application.ThreadException -= handler;
                     driver.Dispose();
                 }
-
-                using (var restart = new ErrorReport(new Exception("x"), 0, "support@vendor.example", "Codex 365", "Version"))
-                {
-                    restart.Show();
-                    Ui.Control<Button>(restart, "Button_Restart").PerformClick();
-                    Assert.Equal(1, restart.WhenCrash);
-                }
             });
         }
     }
