@@ -157,7 +157,7 @@ namespace VELROVIK.Codex.Codex365
             this.CopyrightLabel.Margin = CodexDPIPading(12,0,2,3);
             #endregion
 
-            this.DashboardLink.Margin = CodexDPIPading(14, 6, 14, 6);
+            this.DashboardLink.Margin = CodexDPIPading(14, 0, 14, 0);
             #region Low Corrections
             // This overrides the height set in region 3 and must stay after it, or the extra row
             // is cut off.
@@ -588,12 +588,18 @@ namespace VELROVIK.Codex.Codex365
             // UseShellExecute must be true on .NET for a URL to open in the default browser;
             // without it Process.Start tries to run the URL as a file. Mono 6.8's shell execute finds
             // xdg-open but never runs it, so under Mono the URL goes to xdg-open directly.
-            if (Type.GetType("Mono.Runtime") != null) Process.Start(new ProcessStartInfo("xdg-open", $"http://localhost:{port}") { UseShellExecute = false }); else
-            Process.Start(new ProcessStartInfo
+            if (Type.GetType("Mono.Runtime") != null)
             {
-                FileName = $"http://localhost:{port}",
-                UseShellExecute = true
-            });
+                Process.Start(new ProcessStartInfo("xdg-open", $"http://localhost:{port}") { UseShellExecute = false });
+            }
+            else
+            {
+                Process.Start(new ProcessStartInfo
+                {
+                    FileName = $"http://localhost:{port}",
+                    UseShellExecute = true
+                });
+            }
         }
 
 
