@@ -191,7 +191,7 @@ namespace LanbeTra.Tests
 
         /// <summary>
         /// Licensed, a package that processSingleUpdate put in the queue is applied by the service's
-        /// next run, with no download.
+        /// next run, with no download; the next item of the queue is tried in the same pass.
         /// </summary>
         [Fact]
         public async Task Licensed_the_service_applies_the_package_queued_by_processSingleUpdate()
@@ -204,6 +204,7 @@ namespace LanbeTra.Tests
             string built = UpdatePackageTests.BuildPackage(db, updateId);
             string package = Path.Combine(DirectoryConfiguration.Instance.Codex365UpdateDirectory, Path.GetFileName(built));
             File.Move(built, package, true);
+            string missing = package + ".missing";
             var messages = new ConcurrentQueue<CodexSignalRMessage>();
             await using var hub = await ListenToHub(messages);
             int delay = CodexLUSApplicationState.state.DELAY_NextTry;
@@ -213,12 +214,12 @@ namespace LanbeTra.Tests
                 var queued = await _host.Client.PostAsJsonAsync("api/codex365/v1/update/commands/processSingleUpdate",
                     new { updateFile = package, usekey = 0, password = UpdatePackageTests.Password });
                 Assert.Equal("0", await queued.Content.ReadAsStringAsync());
+                Codex365UpdatesQue.state.AddUpdateTo(new UpdateQueItem { updatePackageFileName = missing });
                 using (new ActivatedState())
                 {
                     await Force();
                     await WaitFor(messages, m => m.code != 0 || m.Message.Contains(" is done"));
                 }
-                messages.Clear();
                 await WaitFor(messages, m => m.Message == NotActivated);
             }
             finally
@@ -229,6 +230,7 @@ namespace LanbeTra.Tests
             }
 
             Assert.Equal((updateId.ToString(), 4, 1L, 1L), UpdatePackageTests.State(db));
+            Assert.Contains(messages, m => m.Message == missing + " File not found");
         }
 
         /// <summary>

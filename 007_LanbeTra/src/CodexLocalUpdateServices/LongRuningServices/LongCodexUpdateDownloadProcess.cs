@@ -888,7 +888,7 @@ namespace CodexLocalUpdateServices.LongRuningServices
             {
                 try
                 {
-                    foreach (UpdateQueItem update in updateQue)
+                    foreach (UpdateQueItem update in updateQue.ToList())
                     {
                         CodexLUSApplicationState.state.isUpdateProcessRunning = true;
                         if (!File.Exists(update.updatePackageFileName))
