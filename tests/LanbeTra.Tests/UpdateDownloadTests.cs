@@ -248,13 +248,13 @@ namespace LanbeTra.Tests
             try
             {
                 await Force();
-                // /force cancels the service's wait token, and its activation wait then goes round
-                // without waiting: three rounds have seen the key missing.
-                await WaitFor(messages, m => m.Message == NotActivated, 3);
+                // /force cancels the service's wait token; its activation wait takes a new one
+                // before it sees the key missing again, so it waits again.
+                await WaitFor(messages, m => m.Message == NotActivated);
+                Assert.False(CodexLUSApplicationState.state.DELAY_NextTry_Cancelation_Source.IsCancellationRequested);
             }
             finally
             {
-                CodexLUSApplicationState.state.New_DELAY_NextTry_Cancelation_Token();
                 await Restore(servers);
             }
 

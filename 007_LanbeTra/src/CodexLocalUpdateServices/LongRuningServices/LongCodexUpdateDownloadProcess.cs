@@ -1092,7 +1092,7 @@ namespace CodexLocalUpdateServices.LongRuningServices
                             }
                             catch (TaskCanceledException)
                             {
-
+                                CodexLUSApplicationState.state.New_DELAY_NextTry_Cancelation_Token();
                             }
                         }
                     }
