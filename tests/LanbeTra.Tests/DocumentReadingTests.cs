@@ -174,6 +174,9 @@ namespace LanbeTra.Tests
             string page = await _host.Client.GetStringAsync("/");
             Assert.Contains("<strong>Codex Local: </strong> 3 |", page);
             Assert.Contains("2024", page);
+            // "Get full update log" answers the update log file, which the service starts with "Update Log".
+            var log = await _host.Client.PostAsync("CodexDashboardHome/Download", new FormUrlEncodedContent(new Dictionary<string, string>()));
+            Assert.StartsWith("Update Log", await log.Content.ReadAsStringAsync());
         }
 
         [Fact]

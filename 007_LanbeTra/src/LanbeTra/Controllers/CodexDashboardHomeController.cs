@@ -273,7 +273,7 @@ public class CodexDashboardHomeController : Controller
 
       // Scans the logs directory and compares names case-insensitively after trimming, so a log
       // file whose name differs only in case is still served.
-      PhysicalFileProvider ph = new PhysicalFileProvider(dir);
+      PhysicalFileProvider ph = new PhysicalFileProvider(Path.GetFullPath(dir));
 
       IDirectoryContents contents = ph.GetDirectoryContents("");
       foreach (IFileInfo fi in contents)
