@@ -1,6 +1,7 @@
 using System.Net;
 using System.Net.Http.Json;
 using System.Text.Json;
+using System.Text.RegularExpressions;
 using Xunit;
 
 namespace LanbeTra.Tests
@@ -47,6 +48,10 @@ namespace LanbeTra.Tests
 
         private string Text(string sql) => _db.Scalar<string>(sql);
 
+        /// <summary>The names a page's script reads from its API's answers (result.name), commented lines left out.</summary>
+        internal static IEnumerable<string> PageReads(string page) => page.Split('\n').Where(l => !l.TrimStart().StartsWith("//"))
+            .SelectMany(l => Regex.Matches(l, @"\bresult\.(\w+)").Select(m => m.Groups[1].Value)).Distinct();
+
         public static TheoryData<string, string, int> Collections => new()
         {
             { "codex", "codex", 0 }, { "cgl", "laws", 100 }, { "dradevo", "int", 200 }
@@ -55,6 +60,9 @@ namespace LanbeTra.Tests
         [Fact]
         public async Task DatabaseSizePerCollectionAndSizePage()
         {
+            _db.RunSql("UPDATE main.codex_main_documents SET codex_attachments_links = '\\x01' WHERE id = 1");
+            string page = await _host.Client.GetStringAsync("sizeinformation/db");
+            Assert.Contains("api/Codex365/V1/Internal/db/info/size/dradevo", page);
             foreach (string app in new[] { "codex", "cgl", "dradevo" })
             {
                 var size = await Get("db/info/size/" + app);
@@ -62,9 +70,9 @@ namespace LanbeTra.Tests
                 Assert.Equal(2, P(size, "HistoryDBDocumentQuantity").GetInt32());
                 Assert.True(P(size, "Document365LinksSize").GetInt64() > 0, app);
                 Assert.Equal(0, P(size, "DocumentPDFSize").GetInt64());
+                Assert.Equal(app == "codex" ? 1 : 0, P(size, "AtachmentsDBDocumentQuantity").GetInt32());
+                Assert.All(PageReads(page), name => Assert.True(size.TryGetProperty(name, out _), name));
             }
-            string page = await _host.Client.GetStringAsync("sizeinformation/db");
-            Assert.Contains("api/Codex365/V1/Internal/db/info/size/dradevo", page);
         }
 
         [Fact]

@@ -93,6 +93,7 @@ namespace LanbeTra
                 " sum(pg_column_size(pdf_document)) as pdfdocsize, " +
                 " sum(pg_column_size(codex_xml_document)) as xmldocsize, " +
                 " sum(pg_column_size(codex_attachments_links)) as attachementssize, " +
+                " count(codex_attachments_links) as attachementsquantity, " +
                 " sum(pg_column_size(plain_text)) as plaintextsize " +
                 " FROM " + appMainTable + ";";
 
@@ -144,6 +145,7 @@ namespace LanbeTra
                             returnValue.DocumentPlainTextSize = reader.IsDBNull(reader.GetOrdinal("plaintextsize")) ? 0 : (long)reader["plaintextsize"];
                             returnValue.Document365LinksSize = reader.IsDBNull(reader.GetOrdinal("c365linkize")) ? 0 : (long)reader["c365linkize"];
                             returnValue.DocumentAtachmentsSize = reader.IsDBNull(reader.GetOrdinal("attachementssize")) ? 0 : (long)reader["attachementssize"];
+                            returnValue.AtachmentsDBDocumentQuantity = (int)((long)reader["attachementsquantity"]);
                         }
                     }
 
@@ -163,7 +165,8 @@ namespace LanbeTra
                             returnValue.HistoryDocumentXMLSize = reader.IsDBNull(reader.GetOrdinal("xmldocsize")) ? 0 : (long)reader["xmldocsize"];
                             returnValue.HistoryLinksSize = reader.IsDBNull(reader.GetOrdinal("cdslinls")) ? 0 : (long)reader["cdslinls"];
                             returnValue.HistoryLinks365Size = reader.IsDBNull(reader.GetOrdinal("c365linkize")) ? 0 : (long)reader["c365linkize"];
-                            returnValue.HistoryDocumentAtachmentsSize = reader.IsDBNull(reader.GetOrdinal("attachementssize")) ? 0 : (long)reader["attachementssize"];
+                            returnValue.DocumentAtachmentsHistorySize = reader.IsDBNull(reader.GetOrdinal("attachementssize")) ? 0 : (long)reader["attachementssize"];
+                            returnValue.AtachmentsHistoryDBDocumentQuantity = (int)((long)reader["attachementsquantity"]);
                         }
                     }
                 }

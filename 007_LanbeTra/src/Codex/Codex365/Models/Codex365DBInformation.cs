@@ -26,6 +26,7 @@ namespace Codex.Codex365.Models
         public long DocumentXMLSize { get; set; }
 
         public long DocumentAtachmentsSize { get; set; }
+        public int AtachmentsDBDocumentQuantity { get; set; }
 
 
         public long DocumentPlainTextSize { get; set; }
@@ -40,7 +41,8 @@ namespace Codex.Codex365.Models
         public long HistoryDocumentPDFSize { get; set; }
 
         public long HistoryDocumentISOSize { get; set; }
-        public long HistoryDocumentAtachmentsSize { get; set; }
+        public long DocumentAtachmentsHistorySize { get; set; }
+        public int AtachmentsHistoryDBDocumentQuantity { get; set; }
 
         public long HistoryDocumentXMLSize { get; set; }
 
