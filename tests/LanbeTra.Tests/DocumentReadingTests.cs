@@ -186,11 +186,14 @@ namespace LanbeTra.Tests
             Assert.StartsWith("PostgreSQL ", await GetText("information/db/pg/version"));
             Assert.Equal(_seeded.Db.Scalar<string>("SHOW data_directory"), await GetText("information/db/pg/datadir"));
             Assert.Matches(@"^\d+ [kMG]?B\(\d+ Bytes\)$", await GetText("information/db/size"));
-            Assert.Equal(3, P(await Get("information/db/querymaindbstate"), "Codex_Main_DocumentCount").GetInt32());
+            var state = await Get("information/db/querymaindbstate");
+            Assert.Equal(3, P(state, "Codex_Main_DocumentCount").GetInt32());
 
             var response = await _host.Client.GetAsync("information/db");
             Assert.Equal(HttpStatusCode.OK, response.StatusCode);
-            Assert.Contains("id=\"PostgresVersion\"", await response.Content.ReadAsStringAsync());
+            string page = await response.Content.ReadAsStringAsync();
+            Assert.Contains("id=\"PostgresVersion\"", page);
+            Assert.All(EditorialTests.PageReads(page), name => Assert.True(state.TryGetProperty(name, out _), name));
         }
     }
 }

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Text.Json.Serialization;
 
 namespace Codex.Codex365.Models
 {
@@ -127,10 +128,12 @@ namespace Codex.Codex365.Models
 
         public int? Codex_Main_DocumentCount { get; set; }
         public int? CGL_Main_DocumentCount { get; set; }
+        [JsonPropertyName("dradeVo_Main_DocumentCount")]
         public int? DRADEVO_Main_DocumentCount { get; set; }
 
         public int? Codex_History_DocumentCount { get; set; }
         public int? CGL_History_DocumentCount { get; set; }
+        [JsonPropertyName("dradeVo_History_DocumentCount")]
         public int? DRADEVO_History_DocumentCount { get; set; }
 
         public DateTime? CDataBaseState { get; set; }
