@@ -81,7 +81,7 @@ namespace LanbeTra.Tests
             var none = await Get($"api/Codex365/V1/Client/{app}/documentsearch?Search=Nowhere");
             Assert.Empty(none.GetProperty("items").EnumerateArray());
             Assert.Equal(JsonValueKind.Null, none.GetProperty("totals").ValueKind);
-            await Get($"api/Codex365/V1/Client/{app}/documentsearch", HttpStatusCode.BadRequest);
+            await Get($"api/Codex365/V1/Client/{app}/documentsearch?Search=&Number=", HttpStatusCode.BadRequest);
         }
 
         /// <summary>Each filter adds its own condition; the text search switches from the title to the text.</summary>

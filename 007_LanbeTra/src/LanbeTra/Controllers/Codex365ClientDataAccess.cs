@@ -322,8 +322,8 @@ namespace LanbeTra.Controllers
             private bool CheckSearchModel(Codex365DocumentSearchModel model)
             {
                 // Search and Number are trimmed before comparison, so a value made only of
-                // whitespace counts as empty. A null string here would throw rather than count as
-                // empty, so the model binding must leave these as non-null strings.
+                // whitespace counts as empty. The model binding leaves an empty value as an empty
+                // string ([DisplayFormat] on the model), so neither is null here.
                 if (model.Search.Trim() == string.Empty)
                 {
                     if (!model.BeginDate.HasValue)

@@ -1,3 +1,4 @@
+using System.ComponentModel.DataAnnotations;
 using System.Text.Json;
 using System.Text.Json.Serialization;
 using LanbeTra.DataAccess.Models;
@@ -10,6 +11,7 @@ namespace LanbeTra.Models
     public class Codex365DocumentSearchModel
     {
         [JsonPropertyName("search")]
+        [DisplayFormat(ConvertEmptyStringToNull = false)]
         public string Search { get; set; } = string.Empty;
 
         [JsonPropertyName("page")]
@@ -22,6 +24,7 @@ namespace LanbeTra.Models
         public bool? InText { get; set; }
 
         [JsonPropertyName("number")]
+        [DisplayFormat(ConvertEmptyStringToNull = false)]
         public string Number { get; set; } = string.Empty;
 
         [JsonPropertyName("beginDate")]
