@@ -129,6 +129,9 @@ namespace LanbeTra.Tests
         {
             const string authors = "update.u_codex_main_document_attribute_authors", subjects = "update.u_codex_main_document_attribute_subjects";
             await Get("cleanup/update/app/codex/valid");
+            // The CGL update authors are empty: the first one added gets id 1.
+            Assert.Equal(0, await Post("attributes/update/add/cgl/author", new { caption = "Court", displayOrder = 1 }));
+            Assert.Equal("Court", Text("SELECT caption FROM update.u_laws_main_document_attribute_authors WHERE id = 1"));
 
             Assert.Equal(0, await Post("attributes/update/add/codex/author", new { caption = "Court", displayOrder = 3 }));
             Assert.Equal("Court", Text($"SELECT caption FROM {authors} WHERE id = 3 AND todo = 1"));

@@ -67,10 +67,8 @@ namespace LanbeTra.DataAccess.C365V1.AttributeManagement
                         {
                             case ((int)CodexTypeEnum.Author):
                                 // The new id is the table's current highest Id plus one, e.g. a
-                                // highest Id of 41 gives 42. On an empty table Max over a
-                                // non-nullable int throws, which is caught below and returns 1, so
-                                // each table needs at least one row before this path can succeed.
-                                dataEntity.Id = db._Update_CodexDocumentAttributeAuthor.Max(w => w.Id) + 1;
+                                // highest Id of 41 gives 42. An empty table gives the first id 1.
+                                dataEntity.Id = (db._Update_CodexDocumentAttributeAuthor.Max(w => (int?)w.Id) ?? 0) + 1;
                                 Update_CodexDocumentAttributeAuthor add_t = new Update_CodexDocumentAttributeAuthor();
                                 // Assign copies the prepared fields, including the id just
                                 // computed, into the entity for this table.
@@ -85,42 +83,42 @@ namespace LanbeTra.DataAccess.C365V1.AttributeManagement
                                 await db.SaveChangesAsync();
                                 break;
                             case ((int)CodexTypeEnum.Type):
-                                dataEntity.Id = db._Update_CodexDocumentAttributeType.Max(w => w.Id) + 1;
+                                dataEntity.Id = (db._Update_CodexDocumentAttributeType.Max(w => (int?)w.Id) ?? 0) + 1;
                                 Update_CodexDocumentAttributeType add_t1 = new Update_CodexDocumentAttributeType();
                                 add_t1.Assign(dataEntity);
                                 await db._Update_CodexDocumentAttributeType.AddAsync(add_t1);
                                 await db.SaveChangesAsync();
                                 break;
                             case ((int)CodexTypeEnum.Words):
-                                dataEntity.Id = db._Update_CodexDocumentAttributeWords.Max(w => w.Id) + 1;
+                                dataEntity.Id = (db._Update_CodexDocumentAttributeWords.Max(w => (int?)w.Id) ?? 0) + 1;
                                 Update_CodexDocumentAttributeWords add_t2 = new Update_CodexDocumentAttributeWords();
                                 add_t2.Assign(dataEntity);
                                 await db._Update_CodexDocumentAttributeWords.AddAsync(add_t2);
                                 await db.SaveChangesAsync();
                                 break;
                             case ((int)CodexTypeEnum.Subject):
-                                dataEntity.Id = db._Update_CodexDocumentAttributeSubject.Max(w => w.Id) + 1;
+                                dataEntity.Id = (db._Update_CodexDocumentAttributeSubject.Max(w => (int?)w.Id) ?? 0) + 1;
                                 Update_CodexDocumentAttributeSubject add_t3 = new Update_CodexDocumentAttributeSubject();
                                 add_t3.Assign(dataEntity);
                                 await db._Update_CodexDocumentAttributeSubject.AddAsync(add_t3);
                                 await db.SaveChangesAsync();
                                 break;
                             case ((int)CodexTypeEnum.Category):
-                                dataEntity.Id = db._Update_CodexDocumentAttributeCategory.Max(w => w.Id) + 1;
+                                dataEntity.Id = (db._Update_CodexDocumentAttributeCategory.Max(w => (int?)w.Id) ?? 0) + 1;
                                 Update_CodexDocumentAttributeCategory add_t4 = new Update_CodexDocumentAttributeCategory();
                                 add_t4.Assign(dataEntity);
                                 await db._Update_CodexDocumentAttributeCategory.AddAsync(add_t4);
                                 await db.SaveChangesAsync();
                                 break;
                             case ((int)CodexTypeEnum.Status):
-                                dataEntity.Id = db._Update_CodexDocumentAttributeStatus.Max(w => w.Id) + 1;
+                                dataEntity.Id = (db._Update_CodexDocumentAttributeStatus.Max(w => (int?)w.Id) ?? 0) + 1;
                                 Update_CodexDocumentAttributeStatus add_t5 = new Update_CodexDocumentAttributeStatus();
                                 add_t5.Assign(dataEntity);
                                 await db._Update_CodexDocumentAttributeStatus.AddAsync(add_t5);
                                 await db.SaveChangesAsync();
                                 break;
                             case ((int)CodexTypeEnum.Reserved):
-                                dataEntity.Id = db._Update_CodexDocumentAttributeReserved.Max(w => w.Id) + 1;
+                                dataEntity.Id = (db._Update_CodexDocumentAttributeReserved.Max(w => (int?)w.Id) ?? 0) + 1;
                                 Update_CodexDocumentAttributeReserved add_t6 = new Update_CodexDocumentAttributeReserved();
                                 add_t6.Assign(dataEntity);
                                 await db._Update_CodexDocumentAttributeReserved.AddAsync(add_t6);
@@ -137,51 +135,51 @@ namespace LanbeTra.DataAccess.C365V1.AttributeManagement
                         {
                             case ((int)CodexTypeEnum.Author):
                                 // The same highest-id-plus-one rule applies to the tables of this
-                                // collection. It has the same empty-table and concurrency limits
-                                // described for the first collection.
-                                dataEntity.Id = db._Update_CGLDocumentAttributeAuthor.Max(w => w.Id) + 1;
+                                // collection. It has the same concurrency limit described for
+                                // the first collection.
+                                dataEntity.Id = (db._Update_CGLDocumentAttributeAuthor.Max(w => (int?)w.Id) ?? 0) + 1;
                                 Update_CGLDocumentAttributeAuthor add_t = new Update_CGLDocumentAttributeAuthor();
                                 add_t.Assign(dataEntity);
                                 await db._Update_CGLDocumentAttributeAuthor.AddAsync(add_t);
                                 await db.SaveChangesAsync();
                                 break;
                             case ((int)CodexTypeEnum.Type):
-                                dataEntity.Id = db._Update_CGLDocumentAttributeType.Max(w => w.Id) + 1;
+                                dataEntity.Id = (db._Update_CGLDocumentAttributeType.Max(w => (int?)w.Id) ?? 0) + 1;
                                 Update_CGLDocumentAttributeType add_t1 = new Update_CGLDocumentAttributeType();
                                 add_t1.Assign(dataEntity);
                                 await db._Update_CGLDocumentAttributeType.AddAsync(add_t1);
                                 await db.SaveChangesAsync();
                                 break;
                             case ((int)CodexTypeEnum.Words):
-                                dataEntity.Id = db._Update_CGLDocumentAttributeWords.Max(w => w.Id) + 1;
+                                dataEntity.Id = (db._Update_CGLDocumentAttributeWords.Max(w => (int?)w.Id) ?? 0) + 1;
                                 Update_CGLDocumentAttributeWords add_t2 = new Update_CGLDocumentAttributeWords();
                                 add_t2.Assign(dataEntity);
                                 await db._Update_CGLDocumentAttributeWords.AddAsync(add_t2);
                                 await db.SaveChangesAsync();
                                 break;
                             case ((int)CodexTypeEnum.Subject):
-                                dataEntity.Id = db._Update_CGLDocumentAttributeSubject.Max(w => w.Id) + 1;
+                                dataEntity.Id = (db._Update_CGLDocumentAttributeSubject.Max(w => (int?)w.Id) ?? 0) + 1;
                                 Update_CGLDocumentAttributeSubject add_t3 = new Update_CGLDocumentAttributeSubject();
                                 add_t3.Assign(dataEntity);
                                 await db._Update_CGLDocumentAttributeSubject.AddAsync(add_t3);
                                 await db.SaveChangesAsync();
                                 break;
                             case ((int)CodexTypeEnum.Category):
-                                dataEntity.Id = db._Update_CGLDocumentAttributeCategory.Max(w => w.Id) + 1;
+                                dataEntity.Id = (db._Update_CGLDocumentAttributeCategory.Max(w => (int?)w.Id) ?? 0) + 1;
                                 Update_CGLDocumentAttributeCategory add_t4 = new Update_CGLDocumentAttributeCategory();
                                 add_t4.Assign(dataEntity);
                                 await db._Update_CGLDocumentAttributeCategory.AddAsync(add_t4);
                                 await db.SaveChangesAsync();
                                 break;
                             case ((int)CodexTypeEnum.Status):
-                                dataEntity.Id = db._Update_CGLDocumentAttributeStatus.Max(w => w.Id) + 1;
+                                dataEntity.Id = (db._Update_CGLDocumentAttributeStatus.Max(w => (int?)w.Id) ?? 0) + 1;
                                 Update_CGLDocumentAttributeStatus add_t5 = new Update_CGLDocumentAttributeStatus();
                                 add_t5.Assign(dataEntity);
                                 await db._Update_CGLDocumentAttributeStatus.AddAsync(add_t5);
                                 await db.SaveChangesAsync();
                                 break;
                             case ((int)CodexTypeEnum.Reserved):
-                                dataEntity.Id = db._Update_CGLDocumentAttributeReserved.Max(w => w.Id) + 1;
+                                dataEntity.Id = (db._Update_CGLDocumentAttributeReserved.Max(w => (int?)w.Id) ?? 0) + 1;
                                 Update_CGLDocumentAttributeReserved add_t6 = new Update_CGLDocumentAttributeReserved();
                                 add_t6.Assign(dataEntity);
                                 await db._Update_CGLDocumentAttributeReserved.AddAsync(add_t6);
@@ -197,49 +195,49 @@ namespace LanbeTra.DataAccess.C365V1.AttributeManagement
                             case ((int)CodexTypeEnum.Author):
                                 // The same highest-id-plus-one rule applies to the tables of this
                                 // collection as well.
-                                dataEntity.Id = db._Update_DRADEVODocumentAttributeAuthor.Max(w => w.Id) + 1;
+                                dataEntity.Id = (db._Update_DRADEVODocumentAttributeAuthor.Max(w => (int?)w.Id) ?? 0) + 1;
                                 Update_DRADEVODocumentAttributeAuthor add_t = new Update_DRADEVODocumentAttributeAuthor();
                                 add_t.Assign(dataEntity);
                                 await db._Update_DRADEVODocumentAttributeAuthor.AddAsync(add_t);
                                 await db.SaveChangesAsync();
                                 break;
                             case ((int)CodexTypeEnum.Type):
-                                dataEntity.Id = db._Update_DRADEVODocumentAttributeType.Max(w => w.Id) + 1;
+                                dataEntity.Id = (db._Update_DRADEVODocumentAttributeType.Max(w => (int?)w.Id) ?? 0) + 1;
                                 Update_DRADEVODocumentAttributeType add_t1 = new Update_DRADEVODocumentAttributeType();
                                 add_t1.Assign(dataEntity);
                                 await db._Update_DRADEVODocumentAttributeType.AddAsync(add_t1);
                                 await db.SaveChangesAsync();
                                 break;
                             case ((int)CodexTypeEnum.Words):
-                                dataEntity.Id = db._Update_DRADEVODocumentAttributeWords.Max(w => w.Id) + 1;
+                                dataEntity.Id = (db._Update_DRADEVODocumentAttributeWords.Max(w => (int?)w.Id) ?? 0) + 1;
                                 Update_DRADEVODocumentAttributeWords add_t2 = new Update_DRADEVODocumentAttributeWords();
                                 add_t2.Assign(dataEntity);
                                 await db._Update_DRADEVODocumentAttributeWords.AddAsync(add_t2);
                                 await db.SaveChangesAsync();
                                 break;
                             case ((int)CodexTypeEnum.Subject):
-                                dataEntity.Id = db._Update_DRADEVODocumentAttributeSubject.Max(w => w.Id) + 1;
+                                dataEntity.Id = (db._Update_DRADEVODocumentAttributeSubject.Max(w => (int?)w.Id) ?? 0) + 1;
                                 Update_DRADEVODocumentAttributeSubject add_t3 = new Update_DRADEVODocumentAttributeSubject();
                                 add_t3.Assign(dataEntity);
                                 await db._Update_DRADEVODocumentAttributeSubject.AddAsync(add_t3);
                                 await db.SaveChangesAsync();
                                 break;
                             case ((int)CodexTypeEnum.Category):
-                                dataEntity.Id = db._Update_DRADEVODocumentAttributeCategory.Max(w => w.Id) + 1;
+                                dataEntity.Id = (db._Update_DRADEVODocumentAttributeCategory.Max(w => (int?)w.Id) ?? 0) + 1;
                                 Update_DRADEVODocumentAttributeCategory add_t4 = new Update_DRADEVODocumentAttributeCategory();
                                 add_t4.Assign(dataEntity);
                                 await db._Update_DRADEVODocumentAttributeCategory.AddAsync(add_t4);
                                 await db.SaveChangesAsync();
                                 break;
                             case ((int)CodexTypeEnum.Status):
-                                dataEntity.Id = db._Update_DRADEVODocumentAttributeStatus.Max(w => w.Id) + 1;
+                                dataEntity.Id = (db._Update_DRADEVODocumentAttributeStatus.Max(w => (int?)w.Id) ?? 0) + 1;
                                 Update_DRADEVODocumentAttributeStatus add_t5 = new Update_DRADEVODocumentAttributeStatus();
                                 add_t5.Assign(dataEntity);
                                 await db._Update_DRADEVODocumentAttributeStatus.AddAsync(add_t5);
                                 await db.SaveChangesAsync();
                                 break;
                             case ((int)CodexTypeEnum.Reserved):
-                                dataEntity.Id = db._Update_DRADEVODocumentAttributeReserved.Max(w => w.Id) + 1;
+                                dataEntity.Id = (db._Update_DRADEVODocumentAttributeReserved.Max(w => (int?)w.Id) ?? 0) + 1;
                                 Update_DRADEVODocumentAttributeReserved add_t6 = new Update_DRADEVODocumentAttributeReserved();
                                 add_t6.Assign(dataEntity);
                                 await db._Update_DRADEVODocumentAttributeReserved.AddAsync(add_t6);
