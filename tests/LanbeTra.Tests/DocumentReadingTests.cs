@@ -81,7 +81,7 @@ namespace LanbeTra.Tests
             var none = await Get($"api/Codex365/V1/Client/{app}/documentsearch?Search=Nowhere");
             Assert.Empty(none.GetProperty("items").EnumerateArray());
             Assert.Equal(JsonValueKind.Null, none.GetProperty("totals").ValueKind);
-            await Get($"api/Codex365/V1/Client/{app}/documentsearch", HttpStatusCode.BadRequest);
+            await Get($"api/Codex365/V1/Client/{app}/documentsearch?Search=&Number=", HttpStatusCode.BadRequest);
         }
 
         /// <summary>Each filter adds its own condition; the text search switches from the title to the text.</summary>
@@ -174,6 +174,9 @@ namespace LanbeTra.Tests
             string page = await _host.Client.GetStringAsync("/");
             Assert.Contains("<strong>Codex Local: </strong> 3 |", page);
             Assert.Contains("2024", page);
+            // "Get full update log" answers the update log file, which the service starts with "Update Log".
+            var log = await _host.Client.PostAsync("CodexDashboardHome/Download", new FormUrlEncodedContent(new Dictionary<string, string>()));
+            Assert.StartsWith("Update Log", await log.Content.ReadAsStringAsync());
         }
 
         [Fact]
@@ -183,11 +186,14 @@ namespace LanbeTra.Tests
             Assert.StartsWith("PostgreSQL ", await GetText("information/db/pg/version"));
             Assert.Equal(_seeded.Db.Scalar<string>("SHOW data_directory"), await GetText("information/db/pg/datadir"));
             Assert.Matches(@"^\d+ [kMG]?B\(\d+ Bytes\)$", await GetText("information/db/size"));
-            Assert.Equal(3, P(await Get("information/db/querymaindbstate"), "Codex_Main_DocumentCount").GetInt32());
+            var state = await Get("information/db/querymaindbstate");
+            Assert.Equal(3, P(state, "Codex_Main_DocumentCount").GetInt32());
 
             var response = await _host.Client.GetAsync("information/db");
             Assert.Equal(HttpStatusCode.OK, response.StatusCode);
-            Assert.Contains("id=\"PostgresVersion\"", await response.Content.ReadAsStringAsync());
+            string page = await response.Content.ReadAsStringAsync();
+            Assert.Contains("id=\"PostgresVersion\"", page);
+            Assert.All(EditorialTests.PageReads(page), name => Assert.True(state.TryGetProperty(name, out _), name));
         }
     }
 }

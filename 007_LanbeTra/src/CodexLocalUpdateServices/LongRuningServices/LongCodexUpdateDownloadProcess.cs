@@ -888,7 +888,7 @@ namespace CodexLocalUpdateServices.LongRuningServices
             {
                 try
                 {
-                    foreach (UpdateQueItem update in updateQue)
+                    foreach (UpdateQueItem update in updateQue.ToList())
                     {
                         CodexLUSApplicationState.state.isUpdateProcessRunning = true;
                         if (!File.Exists(update.updatePackageFileName))
@@ -1092,7 +1092,7 @@ namespace CodexLocalUpdateServices.LongRuningServices
                             }
                             catch (TaskCanceledException)
                             {
-
+                                CodexLUSApplicationState.state.New_DELAY_NextTry_Cancelation_Token();
                             }
                         }
                     }

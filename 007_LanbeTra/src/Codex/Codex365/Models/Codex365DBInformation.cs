@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Text.Json.Serialization;
 
 namespace Codex.Codex365.Models
 {
@@ -26,6 +27,7 @@ namespace Codex.Codex365.Models
         public long DocumentXMLSize { get; set; }
 
         public long DocumentAtachmentsSize { get; set; }
+        public int AtachmentsDBDocumentQuantity { get; set; }
 
 
         public long DocumentPlainTextSize { get; set; }
@@ -40,7 +42,8 @@ namespace Codex.Codex365.Models
         public long HistoryDocumentPDFSize { get; set; }
 
         public long HistoryDocumentISOSize { get; set; }
-        public long HistoryDocumentAtachmentsSize { get; set; }
+        public long DocumentAtachmentsHistorySize { get; set; }
+        public int AtachmentsHistoryDBDocumentQuantity { get; set; }
 
         public long HistoryDocumentXMLSize { get; set; }
 
@@ -125,10 +128,12 @@ namespace Codex.Codex365.Models
 
         public int? Codex_Main_DocumentCount { get; set; }
         public int? CGL_Main_DocumentCount { get; set; }
+        [JsonPropertyName("dradeVo_Main_DocumentCount")]
         public int? DRADEVO_Main_DocumentCount { get; set; }
 
         public int? Codex_History_DocumentCount { get; set; }
         public int? CGL_History_DocumentCount { get; set; }
+        [JsonPropertyName("dradeVo_History_DocumentCount")]
         public int? DRADEVO_History_DocumentCount { get; set; }
 
         public DateTime? CDataBaseState { get; set; }
