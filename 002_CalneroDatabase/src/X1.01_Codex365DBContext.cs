@@ -461,7 +461,9 @@ namespace Calnero.Database
             {
                 // Sensitive data logging puts parameter values, including document contents, into
                 // logs and exception messages.
+#if DEBUG
                 optionsBuilder.EnableSensitiveDataLogging();
+#endif
 
                 // The snake-case convention renames every table, column and key, so
                 // CodexMainDocument.NoSQLAttribute becomes codex_main_document.no_sql_attribute.
