@@ -114,7 +114,7 @@ namespace Codex365Update.BaseEntities.Main
             RowVisible = input.RowVisible;
             Tag = input.Tag;
             Correction = Correction;
-            UpdatePortion = Correction;
+            UpdatePortion = UpdatePortion;
         }
 
         /// <summary>
