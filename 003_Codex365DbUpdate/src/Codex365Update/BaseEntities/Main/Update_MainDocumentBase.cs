@@ -372,6 +372,7 @@ namespace Codex365Update.BaseEntities.Main
 		{
 			AssingWithoutBlob(document);
 			TODO = -1;
+			Update_Data_Id = document.Data_Id;
 		}
 
 
