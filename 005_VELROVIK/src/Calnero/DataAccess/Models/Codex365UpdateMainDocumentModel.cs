@@ -132,6 +132,7 @@ namespace Calnero.DataAccess.Models
             RowVisible = document.RowVisible;
             Internals = document.Internals;
 
+            RecordSubset = document.RecordSubset;
             Id = document.Id;
             Caption = document.Caption;
             KeyWords = document.KeyWords;
@@ -231,6 +232,7 @@ namespace Calnero.DataAccess.Models
             UpdatePortion = document.UpdatePortion;
             TODODetail = document.TODODetail;
             StatusInUpdate = document.StatusInUpdate;
+            UpdateStatusDate = document.UpdateStatusDate;
             UpdateLastAccess = document.UpdateLastAccess;
             UpdateAccess = document.UpdateAccess;
             UpdateModificationDate = document.UpdateModificationDate;
