@@ -41,6 +41,7 @@ namespace Calnero.Models
             var queryString = new StringBuilder("?");
 
             if (appId.HasValue) queryString.Append($"appId={appId.Value}&");
+            if (indb.HasValue) queryString.Append($"indb={indb.Value}&");
             if (docId.HasValue) queryString.Append($"docId={docId.Value}&");
             if (author.HasValue) queryString.Append($"author={author.Value}&");
             if (type.HasValue) queryString.Append($"type={type.Value}&");
