@@ -19,8 +19,7 @@ namespace VELROVIK.Codex.Codex365.DataServiceLayer.Models
         public int? PageSize { get; set; }
 
         /// <summary>
-        /// Non-null by default because ToQueryString calls Trim on it without a null check;
-        /// assigning null makes that call throw.
+        /// Empty by default; ToQueryString skips it when it is null or whitespace.
         /// </summary>
         [JsonPropertyName("search")]
         public string Search { get; set; } = string.Empty;
@@ -118,7 +117,7 @@ namespace VELROVIK.Codex.Codex365.DataServiceLayer.Models
 
             // Only Search is URL-encoded; whitespace-only input sends nothing, otherwise the
             // trimmed text is escaped.
-            if (Search.Trim() != string.Empty)
+            if (Search != null && Search.Trim() != string.Empty)
                 sb.Append($"Search={HttpUtility.UrlEncode(Search.Trim())}&");
 
             // Booleans interpolate as "True"/"False" with capital first letters.
