@@ -568,6 +568,7 @@ namespace Codex365Domain
 
             response.TODODetail = this.TODODetail;
             response.StatusInUpdate = this.StatusInUpdate;
+            response.UpdateStatusDate = this.UpdateStatusDate;
             response.UpdateLastAccess = this.UpdateLastAccess;
             response.UpdateAccess = this.UpdateAccess;
             response.UpdateModificationDate = this.UpdateModificationDate;
