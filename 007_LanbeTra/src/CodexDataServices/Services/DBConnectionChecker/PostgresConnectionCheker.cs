@@ -51,12 +51,13 @@ namespace CodexDataServices.Services.DBConnectionChecker
             result.result = false;
             // A null connection string does not throw here, and the failure comes from OpenAsync
             // and is caught below.
-            var connection = new NpgsqlConnection(_ConnectionString);
+            NpgsqlConnection connection = null;
             var res = false;
             
             try
             {
 
+                connection = new NpgsqlConnection(_ConnectionString);
                 await connection.OpenAsync();
                 res = true;
                
@@ -75,7 +76,7 @@ namespace CodexDataServices.Services.DBConnectionChecker
             finally
             {
                 // The connection is closed only when it was opened, and it is never disposed.
-                if (connection.State == ConnectionState.Open)
+                if (connection != null && connection.State == ConnectionState.Open)
                 {
                     connection.Close();
                 }
