@@ -27,7 +27,7 @@ namespace CodexLocalUpdateServices.Controllers
 		[Route("reReadConfigurations")]
 		[HttpGet]
 		[ServiceFilter(typeof(Codex365FirewallLocalAccessOnlyActionFilter))]
-		private async Task<int> RereadConfiguration()
+		public async Task<int> RereadConfiguration()
 		{
 			int status = 0;
 
