@@ -63,7 +63,7 @@ namespace CodexLocalUpdateServices.DataAccess.Updater
 				// Compares as lower-case text, so ids differing only in letter case count as the
 				// same update; any matching trace row rejects the insert with -2.
 				int qrows = await db.Set<UpdateTraceTable>().Where(w => w.UpdateId.ToString().ToLower() ==
-                                    row_updateinfo.RunOnCodexUpdateId.ToString().ToLower()).CountAsync();
+                                    row_updateinfo.CodexUpdateId.ToString().ToLower()).CountAsync();
                 if (qrows != 0) return -2; //duplicado, fue aplicado antes
 
                 // The update-info state dates are copied into the trace row as its update dates.
