@@ -248,7 +248,7 @@ namespace CodexLocalUpdateServices.DataAccess.Updater
                     // with the same code does not count and a new row is created.
                     var main_element =
                          await db.Set<MainDocuments>()
-                        .AsNoTracking()
+                        .AsTracking()
                         .FirstOrDefaultAsync(w => w.CodexCode == request_element.CodexCode && w.IsDisabled == false);
 
                     if (main_element is null)
