@@ -453,9 +453,18 @@ namespace CodexLocalUpdateServices.LongRuningServices
 
             return true;
         }
+
+        private static int GetStartNumber(string filename)
+        {
+            int iDashPosition = filename.IndexOf("-");
+            int myVal = 0;
+            if (iDashPosition < 6 || !int.TryParse(filename.Substring("c365[".Length, iDashPosition - "c365[".Length), out myVal)) return int.MaxValue;
+            return myVal;
+        }
+
         /// <summary>
         /// Lists offline package names in the update directory that pass the name filter. Names are
-        /// returned without path, sorted by ordinal full path, so they are applied in name order. A
+        /// returned without path, sorted by start number, so they are applied in numeric order. A
         /// null since means 0, which accepts every well-formed name.
         /// </summary>
         private List<string> GetUpdateFilenames(int? since)
@@ -465,7 +474,7 @@ namespace CodexLocalUpdateServices.LongRuningServices
                 FileList = new List<string>(Files);
             List<string>
                 FileList_New = new List<string>();
-            FileList = FileList.OrderBy(q => q).ToList();
+            FileList = FileList.OrderBy(q => GetStartNumber(Path.GetFileName(q))).ThenBy(q => q, StringComparer.Ordinal).ToList();
             int _since = since ?? 0;
 
             foreach (string file in FileList)
