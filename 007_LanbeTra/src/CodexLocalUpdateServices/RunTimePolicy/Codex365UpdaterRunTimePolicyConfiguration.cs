@@ -48,6 +48,8 @@ namespace CodexLocalUpdateServices.RunTimePolicy
 
 		public void AssingNewConfiguraiton(Codex365UpdaterRunTimePolicyContent newconfig)
 		{
+			if (this.content == null)
+				DefaultParameters();
 
 			this.content.DeleteAttributeContinueWhenPresent = newconfig.DeleteAttributeContinueWhenPresent;
 			this.content.AddAttributeToHistory = newconfig.AddAttributeToHistory;
