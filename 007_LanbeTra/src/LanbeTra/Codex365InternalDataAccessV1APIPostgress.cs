@@ -203,7 +203,7 @@ namespace LanbeTra
             auda.RowModificationDate = data.RowModificationDate;
             auda.RowTimeStamp = data.RowTimeStamp;
             auda.RowAccess = data.RowAccess;
-            auda.RowStatus = data.RowAccess;
+            auda.RowStatus = data.RowStatus;
             auda.RowVisible = data.RowVisible;
 
             auda.Update_Data_Id = data.Update_Data_Id;
