@@ -39,7 +39,7 @@ namespace LanbeTra.Tests
                 new Codex365FirewallLocalAccessOnlyActionFilter().OnActionExecuting(context);
                 return context;
             }
-            Assert.Equal(403, Assert.IsType<StatusCodeResult>(Run("192.168.1.20").Result).StatusCode);
+            Assert.Equal(403, Assert.IsType<ContentResult>(Run("192.168.1.20").Result).StatusCode);
             Assert.Null(Run("127.0.0.1").Result);
         }
     }

@@ -183,12 +183,14 @@ namespace LanbeTra.CodexFirewall
 
             if (!status) 
             {
-                // Setting Result short-circuits the action. The body text is also written straight
-                // to the response stream.
-                context.Result = new StatusCodeResult(403);
-                context.HttpContext.Response.ContentType = "text/plain";
-                byte[] responseMessage = Encoding.UTF8.GetBytes($"Codex 365 Firewall Forbidden Request from Remote IP address: {IPAddress}");
-                context.HttpContext.Response.Body.Write(responseMessage);
+                // Setting Result short-circuits the action. The body text is carried by the result
+                // itself.
+                context.Result = new ContentResult
+                {
+                    StatusCode = 403,
+                    ContentType = "text/plain",
+                    Content = $"Codex 365 Firewall Forbidden Request from Remote IP address: {IPAddress}"
+                };
                 return;
             }
             base.OnActionExecuting(context);
