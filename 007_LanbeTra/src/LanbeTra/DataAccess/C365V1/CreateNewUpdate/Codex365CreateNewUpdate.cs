@@ -690,7 +690,7 @@ namespace LanbeTra.DataAccess.C365V1.CreateNewUpdate
                     CodexUpdateId = new Guid(_updateGuid),
                     Data_Id = Guid.NewGuid(),
                     RunOnDbDocumentQuantity = main_documentQuantity,
-                    RunOnCodexUpdateId = new Guid(GUID_0),
+                    RunOnCodexUpdateId = new Guid(baseUpdateGuid),
                     RowCreationDate = DateTime.Now
                 };
                 // Saved right away so the info row is written before CleanApplicaion commits.
@@ -706,7 +706,7 @@ namespace LanbeTra.DataAccess.C365V1.CreateNewUpdate
                     CodexUpdateId = new Guid(_updateGuid),
                     Data_Id = Guid.NewGuid(),
                     RunOnDbDocumentQuantity = main_documentQuantity,
-                    RunOnCodexUpdateId = new Guid(GUID_0),
+                    RunOnCodexUpdateId = new Guid(baseUpdateGuid),
                     RowCreationDate = DateTime.Now
                 };
                 await db._Update_CGLInformation.AddAsync(newUpdatel);
@@ -720,7 +720,7 @@ namespace LanbeTra.DataAccess.C365V1.CreateNewUpdate
                     CodexUpdateId = new Guid(_updateGuid),
                     Data_Id = Guid.NewGuid(),
                     RunOnDbDocumentQuantity = main_documentQuantity,
-                    RunOnCodexUpdateId = new Guid(GUID_0),
+                    RunOnCodexUpdateId = new Guid(baseUpdateGuid),
                     RowCreationDate = DateTime.Now
                 };
                 await db._Update_DRADEVOInformation.AddAsync(newUpdatei);
@@ -756,7 +756,11 @@ namespace LanbeTra.DataAccess.C365V1.CreateNewUpdate
                         {
                         }
                         await DocumentsAttributes(app, db);
-                        await UpdateFillSystemTables(db);
+                        if (!await UpdateFillSystemTables(db))
+                        {
+                            transaction.Rollback();
+                            return false;
+                        }
                         await UpdateApplicationInfoTable(app, db);
                         #endregion//updateTables
                         // Everything written by the helper methods is committed here as one unit.
