@@ -245,6 +245,11 @@ namespace LanbeTra.DataAccess.Postgres
                 }
             }
 
+            if (model.Id != null)
+            {
+                CGLDCQB = (CGLDocumentQuery365V1PostgresBuilder365)CGLDCQB.WhereDocumentID(model.Id.Value);
+            }
+
             string result = string.Empty;
             result = CGLDCQB.BuildSQLStatmentFindStatment(); ;
             if (model.Id!=null) result = CGLDCQB.BuildSQLStatmentFindIdStatment(); 
