@@ -272,6 +272,7 @@ namespace LanbeTra.DataAccess.Postgres
             sql = buider.BuildSQLStatmentFindStatment();
             if (model.Id != null)
             {
+                buider = (CodexDocumentQuery365V1PostgresBuilder)buider.WhereDocumentID((int)model.Id);
                 sql = buider.BuildSQLStatmentFindIdStatment();
             }
             return sql;
