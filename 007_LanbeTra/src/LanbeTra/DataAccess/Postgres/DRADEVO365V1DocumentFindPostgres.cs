@@ -304,6 +304,7 @@ namespace LanbeTra.DataAccess.Postgres
 
             if (model.Id != null)
             {
+                q = (DRADEVODocumentQuery365PostgresBuilder)q.WhereDocumentID((int)model.Id);
                 query = q.BuildSQLStatmentFindIdStatment();
                 return query;
             }
