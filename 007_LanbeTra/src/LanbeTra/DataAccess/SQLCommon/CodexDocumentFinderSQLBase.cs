@@ -147,10 +147,8 @@ namespace LanbeTra.DataAccess.SQLCommon
                         if (!attributes.IsInverseMode)
                         {
                             sql += $" ( {fieldName} = {val} ) ";
-                            // The separator is decided by position, not by the next kept item, so
-                            // a trailing 0 id leaves a dangling OR or AND, e.g. [5, 0] gives "( f
-                            // = 5 ) OR ".
-                            if (i != (attributes.SelectedItems.Count - 1))
+                            // The separator is added only when a later nonzero id follows.
+                            if (attributes.SelectedItems.Skip(i + 1).Any(x => x != 0))
                             {
                                 sql += " OR ";
                             }
@@ -158,7 +156,7 @@ namespace LanbeTra.DataAccess.SQLCommon
                         else
                         {
                             sql += $" ( {fieldName} <> {val} )";
-                            if (i != (attributes.SelectedItems.Count - 1))
+                            if (attributes.SelectedItems.Skip(i + 1).Any(x => x != 0))
                             {
                                 sql += " AND ";
                             }
@@ -213,7 +211,7 @@ namespace LanbeTra.DataAccess.SQLCommon
                         if (!attributes.IsInverseMode)
                         {
                             sql += $" ( {fieldName} LIKE  '%{val}%' ) ";
-                            if (i != (attributes.SelectedItems.Count - 1))
+                            if (attributes.SelectedItems.Skip(i + 1).Any(x => x.ToString().Trim() != ""))
                             {
                                 sql += " OR ";
                             }
@@ -221,7 +219,7 @@ namespace LanbeTra.DataAccess.SQLCommon
                         else
                         {
                             sql += $" ( {fieldName} NOT LIKE  '%{val}%' )";
-                            if (i != (attributes.SelectedItems.Count - 1))
+                            if (attributes.SelectedItems.Skip(i + 1).Any(x => x.ToString().Trim() != ""))
                             {
                                 sql += " AND ";
                             }
@@ -235,7 +233,7 @@ namespace LanbeTra.DataAccess.SQLCommon
 
         /// <summary>
         /// Substring match per item, e.g. ["tax", "fee"] gives "( f LIKE '%tax%' ) OR ( f LIKE
-        /// '%fee%' )". A trailing blank item leaves a dangling OR or AND, as in SetAttributeSimple.
+        /// '%fee%' )". Blank items are skipped, as in SetAttributeSimple.
         /// </summary>
         protected string SetAttributeString(SelectionStringPickerModel attributes, string fieldName)
         {
@@ -270,7 +268,7 @@ namespace LanbeTra.DataAccess.SQLCommon
                         if (!attributes.IsInverseMode)
                         {
                             sql += $" ( {fieldName} LIKE  '%{val}%' ) ";
-                            if (i != (attributes.SelectedItems.Count - 1))
+                            if (attributes.SelectedItems.Skip(i + 1).Any(x => x.ToString().Trim() != ""))
                             {
                                 sql += " OR ";
                             }
@@ -278,7 +276,7 @@ namespace LanbeTra.DataAccess.SQLCommon
                         else
                         {
                             sql += $" ( {fieldName} NOT LIKE  '%{val}%' )";
-                            if (i != (attributes.SelectedItems.Count - 1))
+                            if (attributes.SelectedItems.Skip(i + 1).Any(x => x.ToString().Trim() != ""))
                             {
                                 sql += " AND ";
                             }
