@@ -30,6 +30,8 @@ namespace VELROVIK.Codex.Codex365.CodexServer.WebClient
                 // overwrites it with the result. An empty result here leaves the next call to
                 // search again.
                 _BaseURL = await ConfigureCaller();
+                if (_BaseURL == "")
+                    throw new HttpRequestException("No configured update server could be verified.");
             }
         }
 
