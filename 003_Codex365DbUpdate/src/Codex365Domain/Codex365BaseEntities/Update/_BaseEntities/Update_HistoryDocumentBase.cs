@@ -286,6 +286,7 @@ namespace Codex365Domain.Codex365BaseEntities.Update._BaseEntities
             AssingWithoutBlob(document);
             AssignHistory(document);
             TODO = -1;
+            Update_Data_Id = document.Data_Id;
         }
 
         /// <summary>
