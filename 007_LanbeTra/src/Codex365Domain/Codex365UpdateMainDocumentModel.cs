@@ -318,6 +318,7 @@ namespace Codex365Domain
             UpdatePortion = document.UpdatePortion;
             TODODetail = document.TODODetail;
             StatusInUpdate = document.StatusInUpdate;
+            UpdateStatusDate = document.UpdateStatusDate;
             UpdateLastAccess = document.UpdateLastAccess;
             UpdateAccess = document.UpdateAccess;
             UpdateModificationDate = document.UpdateModificationDate;
@@ -355,7 +356,7 @@ namespace Codex365Domain
             }
             
             // The same fields as in the constructor are copied back, so a round trip keeps the
-            // values except RowTimeStamp, RecordSubset and UpdateStatusDate.
+            // values except RowTimeStamp and RecordSubset.
             document.Data_Id = Data_Id;
             document.RowCreationDate = RowCreationDate;
             document.RowModificationDate = RowModificationDate;
@@ -484,6 +485,7 @@ namespace Codex365Domain
             document.UpdatePortion = UpdatePortion;
             document.TODODetail = TODODetail;
             document.StatusInUpdate = StatusInUpdate;
+            document.UpdateStatusDate = UpdateStatusDate;
             document.UpdateLastAccess = UpdateLastAccess;
             document.UpdateAccess = UpdateAccess;
             document.UpdateModificationDate = UpdateModificationDate;
