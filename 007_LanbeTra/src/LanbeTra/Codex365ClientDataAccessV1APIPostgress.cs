@@ -180,7 +180,7 @@ namespace LanbeTra
             viewModel.RowModificationDate = data.RowModificationDate;
             viewModel.RowTimeStamp = data.RowTimeStamp;
             viewModel.RowAccess = data.RowAccess;
-            viewModel.RowStatus = data.RowAccess;
+            viewModel.RowStatus = data.RowStatus;
             viewModel.RowVisible = data.RowVisible;
             return viewModel;
         }
