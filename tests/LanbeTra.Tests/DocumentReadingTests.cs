@@ -94,6 +94,8 @@ namespace LanbeTra.Tests
             Assert.Equal(new[] { 2, 3 }, await SearchIds("codex", "Status=1"));
             Assert.Equal(new[] { 1 }, await SearchIds("codex", "Status=2"));
             Assert.Equal(new[] { 3 }, await SearchIds("codex", "Words.SelectedItems=traffic"));
+            // A trailing 0 id is skipped with its OR.
+            Assert.Equal(new[] { 2, 3 }, await SearchIds("codex", "Authors.SelectedItems=2&Authors.SelectedItems=0"));
             Assert.Equal(new[] { 1 }, await SearchIds("codex", "Authors.SelectedItems=2&Authors.IsInverseMode=true"));
             Assert.Equal(new[] { 3 }, await SearchIds("codex", "Search=Order&Types.SelectedItems=2&Subjects.SelectedItems=1"));
         }
@@ -147,6 +149,8 @@ namespace LanbeTra.Tests
         [Fact]
         public async Task ListsAttributesAndDatabaseState()
         {
+            _seeded.Db.RunSql("UPDATE main.codex_main_document_attribute_authors SET row_status = 7 WHERE id = 2");
+            Assert.Equal(7, (await Get("api/Codex365/V1/Client/codex/attributes")).GetProperty("authors")[1].GetProperty("rowStatus").GetInt32());
             foreach (string app in new[] { "codex", "cgl", "dradevo" })
             {
                 var attributes = await Get($"api/Codex365/V1/Client/{app}/attributes");

@@ -100,6 +100,8 @@ namespace LanbeTra.Tests
             var cgl = await Get("cgl/update/attributes");
             Assert.Equal(new[] { "Law type 1", "Law type 2" }, P(cgl, "Types").EnumerateArray().Select(t => P(t, "Caption").GetString()));
             Assert.Equal(255, P(P(cgl, "Types")[0], "TODO").GetInt32());
+            _db.RunSql("UPDATE update.u_laws_main_document_attribute_types SET row_status = 7 WHERE id = 2");
+            Assert.Equal(7, P(P(await Get("cgl/update/attributes"), "Types")[1], "RowStatus").GetInt32());
             Assert.Empty(P(cgl, "Authors").EnumerateArray());
             Assert.Empty(P(await Get("dradevo/update/attributes"), "Types").EnumerateArray());
         }
@@ -121,7 +123,8 @@ namespace LanbeTra.Tests
             Assert.Equal(1, Count("update.u_laws_main_documents"));
             Assert.Equal(2, Count("update.u_codex_main_document_attribute_authors", "todo = 255"));
             Assert.Equal(1, Count("update.u_sys_codex365_applications", "codex_application_id = 7 AND todo = 255"));
-            Assert.Equal(1, Count("update.u_codex_update_information", "id = 0 AND run_on_db_document_quantity = 3"));
+            Assert.Equal(1, Count("update.u_codex_update_information", "id = 0 AND run_on_db_document_quantity = 3 AND " +
+                "run_on_codex_update_id = (SELECT last_update FROM main.codex_summary WHERE id = 0)"));
         }
 
         [Fact]
@@ -209,6 +212,8 @@ namespace LanbeTra.Tests
 
             var found = await Get($"{search}update/documentsearch?Search=health");
             Assert.Contains(doc, P(found, "Items").EnumerateArray().Select(i => P(i, "Id").GetInt32()));
+            var byId = await Get($"{search}update/documentsearch?Search=health&Id={doc}");
+            Assert.Equal(doc, P(P(byId, "Items").EnumerateArray().Single(), "Id").GetInt32());
             var opened = await Get($"{app}/update/document/{doc}");
             Assert.StartsWith("Law on public health", P(opened, "Caption").GetString());
             var list = await Get($"update/{app}/document/{doc}/history/list");

@@ -86,6 +86,7 @@ namespace LanbeTra.Tests
                 Assert.True(await save.Content.ReadFromJsonAsync<bool>());
                 Assert.Contains("http://127.0.0.1:8/", File.ReadAllText(Settings("lanbetraglobalservers.json")));
                 Assert.Equal(new[] { "http://127.0.0.1:8/" }, await _host.Client.GetFromJsonAsync<string[]>(api + "codexserverslist/update"));
+                Assert.Equal(0, await _host.Client.GetFromJsonAsync<int>("api/codex365/v1/update/config/reReadConfigurations"));
             }
             finally
             {
