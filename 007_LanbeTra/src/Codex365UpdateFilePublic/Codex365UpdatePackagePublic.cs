@@ -82,8 +82,7 @@ public class Codex365UpdatePackagePublic
                     memoryStream.Position = 0;
                     StreamReader reader = new StreamReader(memoryStream);
                     string text = reader.ReadToEnd();
-                    var data = JsonSerializer.Deserialize<Codex365UpdatePackageFormatHeader>(text);
-                    return data;
+                    return JsonSerializer.Deserialize<Codex365UpdatePackageFormatHeader>(text);
                 }
             }
         }
@@ -136,8 +135,7 @@ public class Codex365UpdatePackagePublic
                     memoryStream.Position = 0;
                     StreamReader reader = new StreamReader(memoryStream);
                     string text = reader.ReadToEnd();
-                    var data = JsonSerializer.Deserialize<Codex365UpdateData>(text);
-                    return data;
+                    return JsonSerializer.Deserialize<Codex365UpdateData>(text);
                 }
             }
         }
@@ -165,8 +163,7 @@ public class Codex365UpdatePackagePublic
                     memoryStream.Position = 0;
                     StreamReader reader = new StreamReader(memoryStream);
                     string text = reader.ReadToEnd();
-                    var data = JsonSerializer.Deserialize<MelFileContent>(text);
-                    return data;
+                    return JsonSerializer.Deserialize<MelFileContent>(text);
                 }
             }
         }
@@ -192,8 +189,7 @@ public class Codex365UpdatePackagePublic
                     memoryStream.Position = 0;
                     StreamReader reader = new StreamReader(memoryStream);
                     string text = reader.ReadToEnd();
-                    var data = JsonSerializer.Deserialize<RelFileContent>(text);
-                    return data;
+                    return JsonSerializer.Deserialize<RelFileContent>(text);
                 }
             }
         }
@@ -219,8 +215,7 @@ public class Codex365UpdatePackagePublic
                     memoryStream.Position = 0;
                     StreamReader reader = new StreamReader(memoryStream);
                     string text = reader.ReadToEnd();
-                    var data = JsonSerializer.Deserialize<SelFileContent>(text);
-                    return data;
+                    return JsonSerializer.Deserialize<SelFileContent>(text);
                 }
             }
         }
@@ -249,9 +244,7 @@ public class Codex365UpdatePackagePublic
                     e.Extract(memoryStream);
                     memoryStream.Position = 0;
                     StreamReader reader = new StreamReader(memoryStream);
-                    string text = reader.ReadToEnd();
-
-                    return text;
+                    return reader.ReadToEnd();
                 }
             }
         }
@@ -276,9 +269,7 @@ public class Codex365UpdatePackagePublic
                     e.Extract(memoryStream);
                     memoryStream.Position = 0;
                     StreamReader reader = new StreamReader(memoryStream);
-                    string text = reader.ReadToEnd();
-
-                    return text;
+                    return reader.ReadToEnd();
                 }
             }
         }
@@ -303,9 +294,7 @@ public class Codex365UpdatePackagePublic
                     e.Extract(memoryStream);
                     memoryStream.Position = 0;
                     StreamReader reader = new StreamReader(memoryStream);
-                    string text = reader.ReadToEnd();
-
-                    return text;
+                    return reader.ReadToEnd();
                 }
             }
         }

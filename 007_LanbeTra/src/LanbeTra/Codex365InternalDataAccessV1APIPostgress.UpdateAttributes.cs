@@ -253,9 +253,7 @@ namespace LanbeTra
             if (_attributeManagement == null)
                 _attributeManagement = new AttributeManagement(_dbConfiguration);
 
-           var returnStatus =  await _attributeManagement.AddNewAttribute(app, attribute, model);
-
-            return returnStatus;
+           return await _attributeManagement.AddNewAttribute(app, attribute, model);
         }
 
         public async Task<int> CahngeExitingAttribute(int app, int attribute, Codex365UpdateAttribureItemModel model)
@@ -263,9 +261,7 @@ namespace LanbeTra
             if (_attributeManagement == null)
                 _attributeManagement = new AttributeManagement(_dbConfiguration);
 
-            var returnStatus = await _attributeManagement.ChangeExistingAttribute(app, attribute, model);
-
-            return returnStatus;
+            return await _attributeManagement.ChangeExistingAttribute(app, attribute, model);
         }
 
 
@@ -279,9 +275,7 @@ namespace LanbeTra
             if (_attributeManagement == null)
                 _attributeManagement = new AttributeManagement(_dbConfiguration);
 
-            var returnStatus = await _attributeManagement.DeleteExistingAttribute(app , attribute , model);
-
-            return returnStatus;
+            return await _attributeManagement.DeleteExistingAttribute(app , attribute , model);
         }
 
 
@@ -293,9 +287,7 @@ namespace LanbeTra
             if (_attributeManagement == null)
                 _attributeManagement = new AttributeManagement(_dbConfiguration);
 
-            var returnStatus = await _attributeManagement.RescueSingleAttribute(app, attribute, Id);
-
-            return returnStatus;
+            return await _attributeManagement.RescueSingleAttribute(app, attribute, Id);
         }
 
         /// <summary>
@@ -307,9 +299,7 @@ namespace LanbeTra
             if (_attributeManagement == null)
                 _attributeManagement = new AttributeManagement(_dbConfiguration);
 
-            var returnStatus = await _attributeManagement.RescueAttributeTable(app, attribute);
-
-            return returnStatus;
+            return await _attributeManagement.RescueAttributeTable(app, attribute);
         }
 
         #region Private Mthods

@@ -180,34 +180,26 @@ class CUF365ImportExport
  private string[] GetCGLDatabaseTables()
     {
         // Lists the application-1 tables that CleanUpDatabase empties before import.
-        var tables = new string[] {"update.u_laws_history_documents", "update.u_laws_main_document_attribute_authors", "update.u_laws_main_document_attribute_category", "update.u_laws_main_document_attribute_reserved", "update.u_laws_main_document_attribute_status", "update.u_laws_main_document_attribute_subjects", "update.u_laws_main_document_attribute_types", "update.u_laws_main_document_attribute_words", "update.u_laws_main_documents", "update.u_laws_update_information", "update.u_laws_update_scripts"};
-
-        return tables;
+        return new string[] {"update.u_laws_history_documents", "update.u_laws_main_document_attribute_authors", "update.u_laws_main_document_attribute_category", "update.u_laws_main_document_attribute_reserved", "update.u_laws_main_document_attribute_status", "update.u_laws_main_document_attribute_subjects", "update.u_laws_main_document_attribute_types", "update.u_laws_main_document_attribute_words", "update.u_laws_main_documents", "update.u_laws_update_information", "update.u_laws_update_scripts"};
     }
 
     private string[] GetCodexDatabaseTables()
     {
         // Lists the application-2 tables that CleanUpDatabase empties before import.
-        var tables = new string[] {"update.u_codex_history_documents", "update.u_codex_main_document_attribute_authors", "update.u_codex_main_document_attribute_category", "update.u_codex_main_document_attribute_reserved", "update.u_codex_main_document_attribute_status", "update.u_codex_main_document_attribute_subjects", "update.u_codex_main_document_attribute_types", "update.u_codex_main_document_attribute_words", "update.u_codex_main_documents", "update.u_codex_update_information", "update.u_codex_update_scripts"}; 
-
-        return tables;
+        return new string[] {"update.u_codex_history_documents", "update.u_codex_main_document_attribute_authors", "update.u_codex_main_document_attribute_category", "update.u_codex_main_document_attribute_reserved", "update.u_codex_main_document_attribute_status", "update.u_codex_main_document_attribute_subjects", "update.u_codex_main_document_attribute_types", "update.u_codex_main_document_attribute_words", "update.u_codex_main_documents", "update.u_codex_update_information", "update.u_codex_update_scripts"};
     }
 
     private string[] GetDRADEVODatabaseTables()
     {
         // Lists the application-0 tables that CleanUpDatabase empties before import.
-        var tables = new string[] {"update.u_int_history_documents", "update.u_int_main_document_attribute_authors", "update.u_int_main_document_attribute_category", "update.u_int_main_document_attribute_reserved", "update.u_int_main_document_attribute_status", "update.u_int_main_document_attribute_subjects", "update.u_int_main_document_attribute_types", "update.u_int_main_document_attribute_words", "update.u_int_main_documents", "update.u_int_update_information", "update.u_int_update_scripts"};
-
-        return tables;
+        return new string[] {"update.u_int_history_documents", "update.u_int_main_document_attribute_authors", "update.u_int_main_document_attribute_category", "update.u_int_main_document_attribute_reserved", "update.u_int_main_document_attribute_status", "update.u_int_main_document_attribute_subjects", "update.u_int_main_document_attribute_types", "update.u_int_main_document_attribute_words", "update.u_int_main_documents", "update.u_int_update_information", "update.u_int_update_scripts"};
     }
 
     private string[] GetSYSDatabaseTables()
     {
         // Lists the system tables; CleanUpDatabase never uses this list, so system tables are not
         // emptied before import.
-        var tables = new string[] {"update.u_sys_codex365_applications", "update.u_sys_codex365_configurations", "update.u_sys_codex365_cryptography", "update.u_sys_codex365_document_encodings", "update.u_sys_codex365_document_formats", "update.u_sys_codex365_document_languages", "update.u_sys_database_version_information", "update.u_sys_office_application"};
-
-        return tables;
+        return new string[] {"update.u_sys_codex365_applications", "update.u_sys_codex365_configurations", "update.u_sys_codex365_cryptography", "update.u_sys_codex365_document_encodings", "update.u_sys_codex365_document_formats", "update.u_sys_codex365_document_languages", "update.u_sys_database_version_information", "update.u_sys_office_application"};
     }
 
 

@@ -147,17 +147,13 @@ public class CUF365PGIO
     
     public CUF_UpdateInformation GetUpdateInformation()
     {
-        var valid = CUF365Information.GetUpdateInformation(_mastercuf_file);
-
-        return valid;
+        return CUF365Information.GetUpdateInformation(_mastercuf_file);
     }
 
     [SuppressMessage("ReSharper", "RedundantNameQualifier")]
     public CUF_VersionInformation GetVersion()
     {
-        var valid = CUF365Information.GetVersion(_mastercuf_file);
-
-        return valid;
+        return CUF365Information.GetVersion(_mastercuf_file);
     }
 
     /// <summary>

@@ -47,9 +47,7 @@ namespace CodexUpdateFilesShared.MelFile
             // JsonPropertyName attributes take precedence over the camelCase policy, so the output
             // keeps the "mels" and "h1" keys that ReadFromFile expects.
             JsonSerializerOptions options = new JsonSerializerOptions { WriteIndented = true, PropertyNamingPolicy = JsonNamingPolicy.CamelCase };
-            string jsonString = JsonSerializer.Serialize(_content, options);
-
-            return jsonString;
+            return JsonSerializer.Serialize(_content, options);
         }
 
         /// <summary>

@@ -217,20 +217,17 @@ namespace LanbeTra.Controllers
         {
           if (app.ToLower() == "cgl")
           {
-            CodexDBOperationStatus result = await _dataAccess.CleanUpdateApplication(1);
-            return result;
+            return await _dataAccess.CleanUpdateApplication(1);
           }
 
           if (app.ToLower() == "codex")
           {
-            CodexDBOperationStatus result = await _dataAccess.CleanUpdateApplication(2);
-            return result;
+            return await _dataAccess.CleanUpdateApplication(2);
           }
 
           if (app.ToLower() == "dradevo")
           {
-            CodexDBOperationStatus result = await _dataAccess.CleanUpdateApplication(0);
-            return result;
+            return await _dataAccess.CleanUpdateApplication(0);
           }
           status.ResultCode = 107;
           return Ok(status);
@@ -384,9 +381,7 @@ namespace LanbeTra.Controllers
       try
       {
 
-        int result = await _dataAccess.RescueSingleAttribute(GetAttributeEnumratorFromappname(app), GetAttributeEnumratorFromString(attribute),id);
-
-        return result;
+        return await _dataAccess.RescueSingleAttribute(GetAttributeEnumratorFromappname(app), GetAttributeEnumratorFromString(attribute),id);
 
       }
       catch (Exception e)
@@ -405,9 +400,7 @@ namespace LanbeTra.Controllers
       try
       {
 
-        int result = await _dataAccess.RescueAttributeTable(GetAttributeEnumratorFromappname(app), GetAttributeEnumratorFromString(attribute));
-
-        return result;
+        return await _dataAccess.RescueAttributeTable(GetAttributeEnumratorFromappname(app), GetAttributeEnumratorFromString(attribute));
 
       }
       catch (Exception e)

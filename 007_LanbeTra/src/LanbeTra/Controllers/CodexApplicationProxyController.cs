@@ -27,9 +27,7 @@ namespace LanbeTra.Controllers
         [AllowAnonymous]
         public async Task<ActionResult<System.Collections.Generic.List<codex365_application_model>>> GetApplications()
         {
-             System.Collections.Generic.List<codex365_application_model> model = await Codex365GlobalAppServiceCaller.instance.Codex365ApplicatinModelsAsync();
-
-            return model;
+             return await Codex365GlobalAppServiceCaller.instance.Codex365ApplicatinModelsAsync();
         }
 
         [Route("footprint")]
@@ -68,8 +66,7 @@ namespace LanbeTra.Controllers
         [AllowAnonymous]
         public async Task<VELROVIK.Codex.Codex365.CodexServer.WebClient.Codex365DatabaseStageViewModel> Codex365DatabaseStageViewModelAsync() 
         {
-            var model = await Codex365GlobalLicenseServiceCaller.instance.Codex365DatabaseStageViewModelAsync();
-            return model;
+            return await Codex365GlobalLicenseServiceCaller.instance.Codex365DatabaseStageViewModelAsync();
         }
     }
 }

@@ -39,8 +39,7 @@ public class CodexPortalGatewayController : ControllerBase
   public ActionResult<System.Version> CurrentVersion()
   {
     // Fixed at 1.0, independent of the assembly version shown on the dashboard.
-    System.Version version = new System.Version(1, 0);
-    return version;
+    return new System.Version(1, 0);
   }
 
 
@@ -64,8 +63,7 @@ public class CodexPortalGatewayController : ControllerBase
   public async Task<ActionResult<bool>> test()
   {
     ISQLConnectionCheker checker = _connectionChekerFactory.GetConnecntionChecker();
-    bool result = await checker.CodexConnectionString();
-    return result;
+    return await checker.CodexConnectionString();
   }
 
   [Route("db")]

@@ -74,8 +74,7 @@ namespace Codex365Db.BaseEntities.Main
         /// </summary>
         public object Clone()
         {
-            var item = this.MemberwiseClone();
-            return item;
+            return this.MemberwiseClone();
         }
     }
     /// <summary>
@@ -693,8 +692,7 @@ namespace Codex365Db.BaseEntities.History
         /// </summary>
         public object Clone()
         {
-            var item = this.MemberwiseClone();
-            return item;
+            return this.MemberwiseClone();
         }
         //this method will assing all parameter compatible with system to build update
         public void Assign(Main.MainDocumentAttributeBase input, int addtibuteId, DateTime archiveTime)

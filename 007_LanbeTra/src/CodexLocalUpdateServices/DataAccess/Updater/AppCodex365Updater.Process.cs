@@ -284,24 +284,19 @@ namespace CodexLocalUpdateServices.DataAccess.Updater
         {
             if (_application == (int)ApplicationModules.Codeks365) // codex package update
             {
-                int ret_codex = await ProcessCodex(codex365DbContext).ConfigureAwait(false);
-
-                return ret_codex;
+                return await ProcessCodex(codex365DbContext).ConfigureAwait(false);
                 
             }
 
             if (_application == (int)ApplicationModules.CGL) // CGL package update
             {
-                int ret = await ProcessCGL(codex365DbContext).ConfigureAwait(false);
-
-                return ret;
+                return await ProcessCGL(codex365DbContext).ConfigureAwait(false);
             }
 
 
             if (_application == (int)ApplicationModules.DRADEVO) // DRADEVO package update
             {
-                int ret = await ProcessDRADEVO(codex365DbContext).ConfigureAwait(false);
-                return ret;
+                return await ProcessDRADEVO(codex365DbContext).ConfigureAwait(false);
 
             }
 

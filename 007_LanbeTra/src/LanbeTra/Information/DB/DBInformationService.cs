@@ -22,32 +22,28 @@ namespace LanbeTra.Information.DB
             // database named codex365.
             var comm = "select (pg_size_pretty(pg_database_size('codex365')) || '(' || pg_database_size('codex365') || ' Bytes' || ')') as dbsize";
             var filedname = "dbsize";
-            var result = await GetStringDataFromPostgres(comm, filedname);
-            return result;
+            return await GetStringDataFromPostgres(comm, filedname);
         }
 
         public async Task<string> GetDataDirectory()
         {
             var comm = "select setting from pg_settings where name = 'data_directory'";
             var filedname = "setting";
-            var result = await GetStringDataFromPostgres(comm, filedname);
-            return result;
+            return await GetStringDataFromPostgres(comm, filedname);
         }
 
         public async Task<string> GetPort()
         {
             var comm = "SELECT setting FROM pg_settings WHERE name = 'port'";
             var filedname = "setting";
-            var result = await GetStringDataFromPostgres(comm, filedname);
-            return result;
+            return await GetStringDataFromPostgres(comm, filedname);
         }
 
         public async Task<string> GetVersion()
         {
             var comm = "SELECT version()";
             var filedname = "version";
-            var result = await GetStringDataFromPostgres(comm, filedname);
-            return result;
+            return await GetStringDataFromPostgres(comm, filedname);
         }
 
         /// <summary>

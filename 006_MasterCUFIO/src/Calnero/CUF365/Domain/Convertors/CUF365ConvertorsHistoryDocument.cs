@@ -510,9 +510,7 @@ namespace Calnero.CUF365.Domain.Convertors
         /// </summary>
         public static DateTime DateTimeFix(DateTime dateTime)
         {
-            DateTime answer = new DateTime(dateTime.Year, dateTime.Month, dateTime.Day,12, 00, 00);
-
-            return answer;
+            return new DateTime(dateTime.Year, dateTime.Month, dateTime.Day,12, 00, 00);
         }
 
     }

@@ -93,10 +93,7 @@ namespace VELROVIK.Codex.Codex365.CodexServer.WebClient
             _dns_refresh_couner = DateTime.Now;
             // Goes through the singleton instance rather than this, so both refer to the same
             // object only because the constructor is private.
-            string _url = await instance.ConfigureEndPionts(file.content.LiveUpdateServiceUri);
-
-
-            return _url;
+            return await instance.ConfigureEndPionts(file.content.LiveUpdateServiceUri);
         }
 
         /// <summary>
@@ -174,10 +171,7 @@ namespace VELROVIK.Codex.Codex365.CodexServer.WebClient
 
 
 
-            Codex365UpdateServerInfo? model = JsonSerializer.Deserialize<Codex365UpdateServerInfo>(ret, new JsonSerializerOptions { PropertyNameCaseInsensitive = true });
-
-
-            return model;
+            return JsonSerializer.Deserialize<Codex365UpdateServerInfo>(ret, new JsonSerializerOptions { PropertyNameCaseInsensitive = true });
         }
         #endregion
 
@@ -195,10 +189,7 @@ namespace VELROVIK.Codex.Codex365.CodexServer.WebClient
 
 
 
-            Codex365DatabaseStageViewModel? model = JsonSerializer.Deserialize<Codex365DatabaseStageViewModel>(ret, new JsonSerializerOptions { PropertyNameCaseInsensitive = true });
-
-
-            return model;
+            return JsonSerializer.Deserialize<Codex365DatabaseStageViewModel>(ret, new JsonSerializerOptions { PropertyNameCaseInsensitive = true });
         }
 
 
@@ -273,10 +264,7 @@ namespace VELROVIK.Codex.Codex365.CodexServer.WebClient
             string ret = await response.Content.ReadAsStringAsync();
 
 
-            CodexUpdateEncryptionKeyModel? model = JsonSerializer.Deserialize<CodexUpdateEncryptionKeyModel>(ret, new JsonSerializerOptions { PropertyNameCaseInsensitive = true });
-
-
-            return model;
+            return JsonSerializer.Deserialize<CodexUpdateEncryptionKeyModel>(ret, new JsonSerializerOptions { PropertyNameCaseInsensitive = true });
         }
         #endregion
 
@@ -293,10 +281,7 @@ namespace VELROVIK.Codex.Codex365.CodexServer.WebClient
 
 
 
-            List<Codex365PublicUpdateInfo>? model = JsonSerializer.Deserialize<List<Codex365PublicUpdateInfo>>(ret, new JsonSerializerOptions { PropertyNameCaseInsensitive = true });
-
-
-            return model;
+            return JsonSerializer.Deserialize<List<Codex365PublicUpdateInfo>>(ret, new JsonSerializerOptions { PropertyNameCaseInsensitive = true });
         }
         #endregion
         #endregion
