@@ -59,7 +59,7 @@ namespace CodexLocalUpdateServices.DataAccess.Updater
                 Codex.Codex365.ApplicationState.CodexLUSApplicationState.state.isCUFIOProcessRunning = true;
                 // The importer gets the connection string taken from the context, not the context
                 // itself, so it works on a separate connection. No logger is passed to it.
-                MasterCUFIO.Oprations.CUF365PGIO cUF365PGIO = new MasterCUFIO.Oprations.CUF365PGIO(_cuf365File, _application, _dbConfiguration.PostgreSQLConnectionString, (Microsoft.Extensions.Logging.ILogger)null);
+                MasterCUFIO.Oprations.CUF365PGIO cUF365PGIO = new MasterCUFIO.Oprations.CUF365PGIO(_cuf365File, _application, _dbConfiguration.PostgreSQLConnectionString, null);
                 result = cUF365PGIO.ReadFromCUF365ToDatabase();
             }
             catch (Exception ex)

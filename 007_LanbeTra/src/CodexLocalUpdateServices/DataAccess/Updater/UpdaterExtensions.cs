@@ -344,7 +344,7 @@ namespace CodexLocalUpdateServices.DataAccess.Updater
             // The archived record is filled first through its main document base, so the common
             // columns match a live document. The archive-specific fields are set after that and
             // are not touched by the shared copier.
-            CopyMainDocumentValues(mainTarget, (MainDocumentBase)data);
+            CopyMainDocumentValues(mainTarget, data);
 
             original.MotherDocumentIdentificator = history.MotherDocumentIdentificator;
             original.UpdateReason = history.UpdateReason;

@@ -186,11 +186,11 @@ namespace LanbeTra.DataAccess.SQLCommon
             }
             else if (attributes.SelectedItems.Count == 1)
             {
-                if (attributes.SelectedItems[0].ToString().Trim() != "")
+                if (attributes.SelectedItems[0].Trim() != "")
                 {
                     // Only quotes are escaped; % and _ in the value keep their LIKE wildcard
                     // meaning.
-                    string val = attributes.SelectedItems[0].ToString().Trim().Replace("'", "''");
+                    string val = attributes.SelectedItems[0].Trim().Replace("'", "''");
                     if (!attributes.IsInverseMode)
                     {
                         sql = $" ( {fieldName} LIKE  '%{val}%' )";
@@ -205,13 +205,13 @@ namespace LanbeTra.DataAccess.SQLCommon
             {
                 for (int i = 0; i < attributes.SelectedItems.Count; i++)
                 {
-                    if (attributes.SelectedItems[i].ToString().Trim() != "")
+                    if (attributes.SelectedItems[i].Trim() != "")
                     {
-                        string val = attributes.SelectedItems[i].ToString().Trim().Replace("'", "''");
+                        string val = attributes.SelectedItems[i].Trim().Replace("'", "''");
                         if (!attributes.IsInverseMode)
                         {
                             sql += $" ( {fieldName} LIKE  '%{val}%' ) ";
-                            if (attributes.SelectedItems.Skip(i + 1).Any(x => x.ToString().Trim() != ""))
+                            if (attributes.SelectedItems.Skip(i + 1).Any(x => x.Trim() != ""))
                             {
                                 sql += " OR ";
                             }
@@ -219,7 +219,7 @@ namespace LanbeTra.DataAccess.SQLCommon
                         else
                         {
                             sql += $" ( {fieldName} NOT LIKE  '%{val}%' )";
-                            if (attributes.SelectedItems.Skip(i + 1).Any(x => x.ToString().Trim() != ""))
+                            if (attributes.SelectedItems.Skip(i + 1).Any(x => x.Trim() != ""))
                             {
                                 sql += " AND ";
                             }
@@ -245,9 +245,9 @@ namespace LanbeTra.DataAccess.SQLCommon
             }
             else if (attributes.SelectedItems.Count == 1)
             {
-                if (attributes.SelectedItems[0].ToString().Trim() != "")
+                if (attributes.SelectedItems[0].Trim() != "")
                 {
-                    string val = attributes.SelectedItems[0].ToString().Trim().Replace("'", "''");
+                    string val = attributes.SelectedItems[0].Trim().Replace("'", "''");
                     if (!attributes.IsInverseMode)
                     {
                         sql = $" ( {fieldName} LIKE  '%{val}%' )";
@@ -262,13 +262,13 @@ namespace LanbeTra.DataAccess.SQLCommon
             {
                 for (int i = 0; i < attributes.SelectedItems.Count; i++)
                 {
-                    if (attributes.SelectedItems[i].ToString().Trim() != "")
+                    if (attributes.SelectedItems[i].Trim() != "")
                     {
-                        string val = attributes.SelectedItems[i].ToString().Trim().Replace("'", "''");
+                        string val = attributes.SelectedItems[i].Trim().Replace("'", "''");
                         if (!attributes.IsInverseMode)
                         {
                             sql += $" ( {fieldName} LIKE  '%{val}%' ) ";
-                            if (attributes.SelectedItems.Skip(i + 1).Any(x => x.ToString().Trim() != ""))
+                            if (attributes.SelectedItems.Skip(i + 1).Any(x => x.Trim() != ""))
                             {
                                 sql += " OR ";
                             }
@@ -276,7 +276,7 @@ namespace LanbeTra.DataAccess.SQLCommon
                         else
                         {
                             sql += $" ( {fieldName} NOT LIKE  '%{val}%' )";
-                            if (attributes.SelectedItems.Skip(i + 1).Any(x => x.ToString().Trim() != ""))
+                            if (attributes.SelectedItems.Skip(i + 1).Any(x => x.Trim() != ""))
                             {
                                 sql += " AND ";
                             }

@@ -35,12 +35,12 @@ namespace LanbeTra.DataAccess.C365V1.AttributeManagement
                 Parent = data.Parent,
                 Linked = data.Linked,
                 Tag = data.Tag,
-                Image = data.Image is null ? (byte[]?)null : (byte[])data.Image.Clone(),
+                Image = data.Image is null ? null : (byte[])data.Image.Clone(),
                 Links = data.Links,
                 Data_Id = data.Data_Id,
                 RowCreationDate = data.RowCreationDate,
                 RowModificationDate = data.RowModificationDate,
-                RowTimeStamp = data.RowTimeStamp is null ? (byte[]?)null : (byte[])data.RowTimeStamp.Clone(),
+                RowTimeStamp = data.RowTimeStamp is null ? null : (byte[])data.RowTimeStamp.Clone(),
                 RowAccess = data.RowAccess,
                 RowStatus = data.RowStatus,
                 RowVisible = data.RowVisible,
@@ -79,12 +79,12 @@ namespace LanbeTra.DataAccess.C365V1.AttributeManagement
                 Parent = data.Parent,
                 Linked = data.Linked,
                 Tag = data.Tag,
-                Image = data.Image is null ? (byte[]?)null : (byte[])data.Image.Clone(),
+                Image = data.Image is null ? null : (byte[])data.Image.Clone(),
                 Links = data.Links,
                 Data_Id = data.Data_Id,
                 RowCreationDate = data.RowCreationDate,
                 RowModificationDate = data.RowModificationDate,
-                RowTimeStamp = data.RowTimeStamp is null ? (byte[]?)null : (byte[])data.RowTimeStamp.Clone(),
+                RowTimeStamp = data.RowTimeStamp is null ? null : (byte[])data.RowTimeStamp.Clone(),
                 RowAccess = data.RowAccess,
                 RowStatus = data.RowStatus,
                 RowVisible = data.RowVisible
@@ -111,14 +111,14 @@ namespace LanbeTra.DataAccess.C365V1.AttributeManagement
             record.Tag = model.Tag;
             // Byte arrays are cloned so that later changes to the model's buffer do not alter the
             // record, and the reverse; a null array stays null.
-            record.Image = model.Image is null ? (byte[]?)null : (byte[])model.Image.Clone();
+            record.Image = model.Image is null ? null : (byte[])model.Image.Clone();
             record.Links = model.Links;
             record.Data_Id = modelData_id;
             record.RowCreationDate = model.RowCreationDate;
             // The modification time is taken from the local clock here, not from the model, so any
             // RowModificationDate sent by the caller is ignored.
             record.RowModificationDate = DateTime.Now;
-            record.RowTimeStamp = model.RowTimeStamp is null ? (byte[]?)null : (byte[])model.RowTimeStamp.Clone();
+            record.RowTimeStamp = model.RowTimeStamp is null ? null : (byte[])model.RowTimeStamp.Clone();
             record.RowAccess = model.RowAccess;
             record.RowStatus = model.RowStatus;
             record.RowVisible = model.RowVisible;

@@ -35,7 +35,7 @@ namespace VELROVIK.Codex.Codex365.DataServiceLayer.Models
             {
                 foreach (string SelectedItem in SelectedItems)
                 {
-                    QueryString.Append($"{ParameterName}.SelectedItems={System.Uri.EscapeDataString(SelectedItem.ToString())}&");
+                    QueryString.Append($"{ParameterName}.SelectedItems={System.Uri.EscapeDataString(SelectedItem)}&");
                 }
                 // The inverse flag is written only when it is true and there are items. It appears
                 // as "True", the default Boolean text.
