@@ -495,7 +495,6 @@ namespace Codex365Db.BaseEntities.History
             DocumentReserveId = document.DocumentReserveId;
             DocumentCategoryId = document.DocumentCategoryId;
             DocumentStatusId = document.DocumentStatusId;
-            CodexUpdateIdentificator = CodexUpdateIdentificator;
             OfficialPublishiedLink = document.OfficialPublishiedLink;
             NoSQLAttribute = document.NoSQLAttribute;
             AttachementPointer = document.AttachementPointer;

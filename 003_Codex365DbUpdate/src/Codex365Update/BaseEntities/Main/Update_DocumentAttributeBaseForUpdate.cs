@@ -113,8 +113,6 @@ namespace Codex365Update.BaseEntities.Main
             RowTimeStamp = (byte[])input.RowTimeStamp?.Clone();
             RowVisible = input.RowVisible;
             Tag = input.Tag;
-            Correction = Correction;
-            UpdatePortion = UpdatePortion;
         }
 
         /// <summary>
