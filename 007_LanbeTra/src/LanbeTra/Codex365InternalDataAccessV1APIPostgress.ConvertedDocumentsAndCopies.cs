@@ -28,17 +28,17 @@ namespace LanbeTra
         public async Task Update365ConvertedDocuments(int app , CodexConvertedDocumentModels codex365DocumentModel)
         {
 
-            if(app == 1)
+            if(app == APP_CGL)
             {
                 await CGLUpdateConvertedDocuments(codex365DocumentModel);
             }
 
-            if (app == 2)
+            if (app == APP_CODEX)
             {
                 await CodexUpdateConvertedDocuments(codex365DocumentModel);   
             }
 
-            if (app == 0)
+            if (app == APP_DRADEVO)
             {
                 await DRADEVOUpdateConvertedDocuments(codex365DocumentModel);
             }
@@ -144,17 +144,17 @@ namespace LanbeTra
         public async Task Update365ConvertedHistoryDocuments(int app, CodexConvertedDocumentModels codex365DocumentModel)
         {
 
-            if (app == 1)
+            if (app == APP_CGL)
             {
                 await CGLUpdateConvertedHistoryDocuments(codex365DocumentModel);
             }
 
-            if (app == 2)
+            if (app == APP_CODEX)
             {
                 await CodexUpdateConvertedHistoryDocuments(codex365DocumentModel);
             }
 
-            if (app == 0)
+            if (app == APP_DRADEVO)
             {
                 await DRADEVOUpdateConvertedHistoryDocuments(codex365DocumentModel);
             }
@@ -288,17 +288,17 @@ namespace LanbeTra
         public async Task<int> CopyDocumentFromMaintoUpdate(int app, int id, int todo)
         {
 
-            if (app == 1)
+            if (app == APP_CGL)
             {
                 return await CGLCopyDocumentFromMaintoUpdate(id, todo);
             }
 
-            if (app == 2)
+            if (app == APP_CODEX)
             {
                 return await CodexCopyDocumentFromMaintoUpdate(id, todo);
             }
 
-            if (app == 0)
+            if (app == APP_DRADEVO)
             {
                 return await DRADEVOCopyDocumentFromMaintoUpdate(id, todo);
             }

@@ -201,15 +201,15 @@ namespace LanbeTra
         public async Task<int> CopyHistoryDocumentFromMaintoUpdate(int app, int id,  int todo)
         {
 
-            if (app == 1)
+            if (app == APP_CGL)
             {
                 return await CGLCopyHistoryDocumentFromMaintoUpdate(id,  todo);
             }
-            else if (app == 2)
+            else if (app == APP_CODEX)
             {
                 return await CodexCopyHistoryDocumentFromMaintoUpdate(id,  todo);
             }
-            else if (app == 0)
+            else if (app == APP_DRADEVO)
             {
                 return await DRADEVOCopyHistoryDocumentFromMaintoUpdate(id,  todo);
             }

@@ -138,15 +138,15 @@ namespace LanbeTra
             Codex365UpdateAttributesModel returnModel = null;
             switch (app)
             {
-                case 0:
+                case APP_DRADEVO:
                     // return DRADEVOUpdate Attributes
                     returnModel = await GetUpdateDBAttributesForDRADEVOAsync();
                     break;
-                case 1:
+                case APP_CGL:
                     // return CGLUpdate Attributes
                    returnModel = await GeUpdateDBAttributesForCGLAsync();
                     break;
-                case 2:
+                case APP_CODEX:
                     // return Codex Update Attributes
                     returnModel = await GetUpdateDBAttributesForCodexAsync();
                     break;
