@@ -40,13 +40,13 @@ public partial class AttributeManagement{
             using var db = Codex365DbContextFactory.GetCodex365DbContext(_dbConfiguration);
             // The app number picks the table family: 2 is codex main, 1 is CGL and 0 is DRADEVO, as
             // the parameter comments give.
-            if (app == 2){
+            if (app == CodexAppEnum.APP_CODEX){
 
                 // Each case number is mapped to a table by value; the case order inside the switch
                 // does not matter.
                 switch (attribute){
 
-                    case 0: // Author
+                    case CodexAttributeEnum.ATR_AUTHOR: // Author
                         // The row is read without tracking so that Update below can attach a fresh
                         // instance with the same key without clashing with an already tracked
                         // entity.
@@ -63,7 +63,7 @@ public partial class AttributeManagement{
                         // row is overwritten with the model's values, not only the changed fields.
                         db._Update_CodexDocumentAttributeAuthor.Update(updAth);
                         break;
-                    case 1: // Type
+                    case CodexAttributeEnum.ATR_TYPE: // Type
                         var selTyp = db._Update_CodexDocumentAttributeType.Where(s =>s.Id == model.Id).AsNoTracking().FirstOrDefault();
                         if (selTyp.TODO == 1 || selTyp.TODO == -1)
                             model.TODO = selTyp.TODO;
@@ -71,7 +71,7 @@ public partial class AttributeManagement{
                         updTyp.Assign(FromCodex365UpdateAttribureItemModel(model));
                         db._Update_CodexDocumentAttributeType.Update(updTyp);
                         break;
-                    case 2: // Subject
+                    case CodexAttributeEnum.ATR_SUBJECT: // Subject
                         var selSbj = db._Update_CodexDocumentAttributeSubject.Where(s =>s.Id == model.Id).AsNoTracking().FirstOrDefault();
                         if (selSbj.TODO == 1 || selSbj.TODO == -1)
                             model.TODO = selSbj.TODO;
@@ -79,7 +79,7 @@ public partial class AttributeManagement{
                         updSbj.Assign(FromCodex365UpdateAttribureItemModel(model));
                         db._Update_CodexDocumentAttributeSubject.Update(updSbj);
                         break;
-                    case 3: // Words
+                    case CodexAttributeEnum.ATR_WORD: // Words
                         var selWrd = db._Update_CodexDocumentAttributeWords.Where(s =>s.Id == model.Id).AsNoTracking().FirstOrDefault();
                         if (selWrd.TODO == 1 || selWrd.TODO == -1)
                            model.TODO = selWrd.TODO;
@@ -87,7 +87,7 @@ public partial class AttributeManagement{
                         updWrd.Assign(FromCodex365UpdateAttribureItemModel(model));
                         db._Update_CodexDocumentAttributeWords.Update(updWrd);
                         break;
-                    case 5: // Category
+                    case CodexAttributeEnum.ATR_CATEGORY: // Category
                         var selCat = db._Update_CodexDocumentAttributeCategory.Where(s =>s.Id == model.Id).AsNoTracking().FirstOrDefault();
                         if (selCat.TODO == 1 || selCat.TODO == -1)
                             model.TODO = selCat.TODO;
@@ -95,7 +95,7 @@ public partial class AttributeManagement{
                         updCat.Assign(FromCodex365UpdateAttribureItemModel(model));
                         db._Update_CodexDocumentAttributeCategory.Update(updCat);
                         break;
-                    case 4: // Status
+                    case CodexAttributeEnum.ATR_STATUS: // Status
                         var selSts = db._Update_CodexDocumentAttributeStatus.Where(s =>s.Id == model.Id).AsNoTracking().FirstOrDefault();
                         if (selSts.TODO == 1 || selSts.TODO == -1)
                             model.TODO = selSts.TODO;
@@ -103,7 +103,7 @@ public partial class AttributeManagement{
                         updSts.Assign(FromCodex365UpdateAttribureItemModel(model));
                         db._Update_CodexDocumentAttributeStatus.Update(updSts);
                         break;
-                    case 6: // reserved
+                    case CodexAttributeEnum.ATR_RESERVED: // reserved
                         var selRsv = db._Update_CodexDocumentAttributeReserved.Where(s =>s.Id == model.Id).AsNoTracking().FirstOrDefault();
                         if (selRsv.TODO == 1 || selRsv.TODO == -1)
                             model.TODO = selRsv.TODO;
@@ -120,11 +120,11 @@ public partial class AttributeManagement{
                 return 0;
             } // codex main
             // ** SSoT **
-            if (app == 1){
+            if (app == CodexAppEnum.APP_CGL){
                 // Same steps as the codex main branch, against the CGL tables.
                 switch (attribute){
                 
-                    case 0: // Author
+                    case CodexAttributeEnum.ATR_AUTHOR: // Author
                         // Read without tracking for the same reason as in the codex main branch:
                         // the row is attached again by Update.
                         var selAth = db._Update_CGLDocumentAttributeAuthor.Where(s =>s.Id == model.Id).AsNoTracking().FirstOrDefault();
@@ -139,7 +139,7 @@ public partial class AttributeManagement{
                         // Marks all columns modified, so the whole row is replaced.
                         db._Update_CGLDocumentAttributeAuthor.Update(updAth);
                         break;
-                    case 1: // Type
+                    case CodexAttributeEnum.ATR_TYPE: // Type
                         var selTyp = db._Update_CGLDocumentAttributeType.Where(s =>s.Id == model.Id).AsNoTracking().FirstOrDefault();
 
                         if (selTyp.TODO == 1 || selTyp.TODO == -1)
@@ -149,7 +149,7 @@ public partial class AttributeManagement{
                         updTyp.Assign(FromCodex365UpdateAttribureItemModel(model));
                         db._Update_CGLDocumentAttributeType.Update(updTyp);
                         break;
-                    case 3: // Words
+                    case CodexAttributeEnum.ATR_WORD: // Words
                         var selWrd = db._Update_CGLDocumentAttributeWords.Where(s =>s.Id == model.Id).AsNoTracking().FirstOrDefault();
 
                         if (selWrd.TODO == 1 || selWrd.TODO == -1)
@@ -159,7 +159,7 @@ public partial class AttributeManagement{
                         updWrd.Assign(FromCodex365UpdateAttribureItemModel(model));
                         db._Update_CGLDocumentAttributeWords.Update(updWrd);
                         break;
-                    case 2: // Subject
+                    case CodexAttributeEnum.ATR_SUBJECT: // Subject
                         var selSbj = db._Update_CGLDocumentAttributeSubject.Where(s =>s.Id == model.Id).AsNoTracking().FirstOrDefault();
 
                         if (selSbj.TODO == 1 || selSbj.TODO == -1)
@@ -169,7 +169,7 @@ public partial class AttributeManagement{
                         updSbj.Assign(FromCodex365UpdateAttribureItemModel(model));
                         db._Update_CGLDocumentAttributeSubject.Update(updSbj);
                         break;
-                    case 5: // Category
+                    case CodexAttributeEnum.ATR_CATEGORY: // Category
                         var selCat = db._Update_CGLDocumentAttributeCategory.Where(s =>s.Id == model.Id).AsNoTracking().FirstOrDefault();
 
                         if (selCat.TODO == 1 || selCat.TODO == -1)
@@ -179,7 +179,7 @@ public partial class AttributeManagement{
                         updCat.Assign(FromCodex365UpdateAttribureItemModel(model));
                         db._Update_CGLDocumentAttributeCategory.Update(updCat);
                         break;
-                    case 4: // Status
+                    case CodexAttributeEnum.ATR_STATUS: // Status
                         var selSts = db._Update_CGLDocumentAttributeStatus.Where(s =>s.Id == model.Id).AsNoTracking().FirstOrDefault();
 
                         if (selSts.TODO == 1 || selSts.TODO == -1)
@@ -189,7 +189,7 @@ public partial class AttributeManagement{
                         updSts.Assign(FromCodex365UpdateAttribureItemModel(model));
                         db._Update_CGLDocumentAttributeStatus.Update(updSts);
                         break;
-                    case 6: // reserved
+                    case CodexAttributeEnum.ATR_RESERVED: // reserved
                         var selRsv = db._Update_CGLDocumentAttributeReserved.Where(s =>s.Id == model.Id).AsNoTracking().FirstOrDefault();
 
                         if (selRsv.TODO == 1 || selRsv.TODO == -1)
@@ -207,10 +207,10 @@ public partial class AttributeManagement{
             } // CGL
             
                // ** SSoT
-            if (app == 0){
+            if (app == CodexAppEnum.APP_DRADEVO){
                 // Same steps again, against the DRADEVO tables.
                 switch (attribute){
-                    case 0: // Author
+                    case CodexAttributeEnum.ATR_AUTHOR: // Author
                         // Read without tracking so the later Update can attach its own instance
                         // under this key.
                         var selAth = db._Update_DRADEVODocumentAttributeAuthor.Where(s =>s.Id == model.Id).AsNoTracking().FirstOrDefault();
@@ -225,7 +225,7 @@ public partial class AttributeManagement{
                         // Marks all columns modified, so the whole row is replaced.
                         db._Update_DRADEVODocumentAttributeAuthor.Update(updAth);
                         break;
-                    case 1: // Type
+                    case CodexAttributeEnum.ATR_TYPE: // Type
                         var selTyp = db._Update_DRADEVODocumentAttributeType.Where(s =>s.Id == model.Id).AsNoTracking().FirstOrDefault();
 
                         if (selTyp.TODO == 1 || selTyp.TODO == -1)
@@ -235,7 +235,7 @@ public partial class AttributeManagement{
                         updTyp.Assign(FromCodex365UpdateAttribureItemModel(model));
                         db._Update_DRADEVODocumentAttributeType.Update(updTyp);
                         break;
-                    case 3: // Words
+                    case CodexAttributeEnum.ATR_WORD: // Words
                         var selWrd = db._Update_DRADEVODocumentAttributeWords.Where(s =>s.Id == model.Id).AsNoTracking().FirstOrDefault();
 
                         if (selWrd.TODO == 1 || selWrd.TODO == -1)
@@ -245,7 +245,7 @@ public partial class AttributeManagement{
                         updWrd.Assign(FromCodex365UpdateAttribureItemModel(model));
                         db._Update_DRADEVODocumentAttributeWords.Update(updWrd);
                         break;
-                    case 2: // Subject
+                    case CodexAttributeEnum.ATR_SUBJECT: // Subject
                         var selSbj = db._Update_DRADEVODocumentAttributeSubject.Where(s =>s.Id == model.Id).AsNoTracking().FirstOrDefault();
 
                         if (selSbj.TODO == 1 || selSbj.TODO == -1)
@@ -255,7 +255,7 @@ public partial class AttributeManagement{
                         updSbj.Assign(FromCodex365UpdateAttribureItemModel(model));
                         db._Update_DRADEVODocumentAttributeSubject.Update(updSbj);
                         break;
-                    case 5: // Category
+                    case CodexAttributeEnum.ATR_CATEGORY: // Category
                         var selCat = db._Update_DRADEVODocumentAttributeCategory.Where(s =>s.Id == model.Id).AsNoTracking().FirstOrDefault();
 
                         if (selCat.TODO == 1 || selCat.TODO == -1)
@@ -265,7 +265,7 @@ public partial class AttributeManagement{
                         updCat.Assign(FromCodex365UpdateAttribureItemModel(model));
                         db._Update_DRADEVODocumentAttributeCategory.Update(updCat);
                         break;
-                    case 4: // Status
+                    case CodexAttributeEnum.ATR_STATUS: // Status
                         var selSts = db._Update_DRADEVODocumentAttributeStatus.Where(s =>s.Id == model.Id).AsNoTracking().FirstOrDefault();
 
                         if (selSts.TODO == 1 || selSts.TODO == -1)
@@ -275,7 +275,7 @@ public partial class AttributeManagement{
                         updSts.Assign(FromCodex365UpdateAttribureItemModel(model));
                         db._Update_DRADEVODocumentAttributeStatus.Update(updSts);
                         break;
-                    case 6: // reserved
+                    case CodexAttributeEnum.ATR_RESERVED: // reserved
                         var selRsv = db._Update_DRADEVODocumentAttributeReserved.Where(s =>s.Id == model.Id).AsNoTracking().FirstOrDefault();
 
                         if (selRsv.TODO == 1 || selRsv.TODO == -1)

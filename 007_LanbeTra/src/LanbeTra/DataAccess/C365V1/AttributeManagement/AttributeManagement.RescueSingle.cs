@@ -24,7 +24,7 @@ namespace LanbeTra.DataAccess.C365V1.AttributeManagement
                 // early return of -1.
                 using (Codex365DbContext DbContext = Calnero.Database.Codex365DbContextFactory.GetCodex365DbContext(_dbConfiguration))
                 {
-                    if (app == 2)
+                    if (app == CodexAppEnum.APP_CODEX)
                     {
                         switch (attribute)
                         {
@@ -32,7 +32,7 @@ namespace LanbeTra.DataAccess.C365V1.AttributeManagement
                             // AsNoTracking, so the source entity never enters the change tracker.
                             // Only the new update entity does, which means the save below writes
                             // the update table alone.
-                            case 0:
+                            case CodexAttributeEnum.ATR_AUTHOR:
                                 CodexDocumentAttributeAuthor author = await DbContext._CodexDocumentAttributeAuthor
                                   .Where(w => w.Id == Id)
                                    .AsNoTracking().FirstOrDefaultAsync();
@@ -53,7 +53,7 @@ namespace LanbeTra.DataAccess.C365V1.AttributeManagement
                                 DbContext._Update_CodexDocumentAttributeAuthor.Update(updatedAuthor);
                                 break;
 
-                            case 1:
+                            case CodexAttributeEnum.ATR_TYPE:
 
                                 CodexDocumentAttributeType type = await DbContext._CodexDocumentAttributeType
                                .Where(w => w.Id == Id)
@@ -68,7 +68,7 @@ namespace LanbeTra.DataAccess.C365V1.AttributeManagement
                                 DbContext._Update_CodexDocumentAttributeType.Update(updatedType);
                                 break;
 
-                            case 3:
+                            case CodexAttributeEnum.ATR_WORD:
 
                                 CodexDocumentAttributeWords words = await DbContext._CodexDocumentAttributeWords
                                .Where(w => w.Id == Id)
@@ -84,7 +84,7 @@ namespace LanbeTra.DataAccess.C365V1.AttributeManagement
 
                                 break;
 
-                            case 2:
+                            case CodexAttributeEnum.ATR_SUBJECT:
                                 CodexDocumentAttributeSubject subject = await DbContext._CodexDocumentAttributeSubject
                                     .Where(w => w.Id == Id)
                                     .AsNoTracking().FirstOrDefaultAsync();
@@ -95,7 +95,7 @@ namespace LanbeTra.DataAccess.C365V1.AttributeManagement
                                 DbContext._Update_CodexDocumentAttributeSubject.Update(updatedSubject);
                                 break;
 
-                            case 5:
+                            case CodexAttributeEnum.ATR_CATEGORY:
                                 CodexDocumentAttributeCategory Category = await DbContext._CodexDocumentAttributeCategory
                                     .Where(w => w.Id == Id)
                                     .AsNoTracking().FirstOrDefaultAsync();
@@ -106,7 +106,7 @@ namespace LanbeTra.DataAccess.C365V1.AttributeManagement
                                 DbContext._Update_CodexDocumentAttributeCategory.Update(updatedCategory);
                                 break;
 
-                            case 4:
+                            case CodexAttributeEnum.ATR_STATUS:
 
                                 CodexDocumentAttributeStatus status = await DbContext._CodexDocumentAttributeStatus
                                 .Where(w => w.Id == Id)
@@ -121,7 +121,7 @@ namespace LanbeTra.DataAccess.C365V1.AttributeManagement
                                 DbContext._Update_CodexDocumentAttributeStatus.Update(updatedStatus);
                                 break;
 
-                            case 6:
+                            case CodexAttributeEnum.ATR_RESERVED:
                                 CodexDocumentAttributeReserved reserved = await DbContext._CodexDocumentAttributeReserved
                                    .Where(w => w.Id == Id)
                                    .AsNoTracking().FirstOrDefaultAsync();
@@ -149,11 +149,11 @@ namespace LanbeTra.DataAccess.C365V1.AttributeManagement
                         // after the save.
                         return 0;
                     }
-                    else if (app == 1)
+                    else if (app == CodexAppEnum.APP_CGL)
                     {
                         switch (attribute)
                         {
-                            case 0:
+                            case CodexAttributeEnum.ATR_AUTHOR:
                                 CGLDocumentAttributeAuthor author = await DbContext._CGLDocumentAttributeAuthor
                                   .Where(w => w.Id == Id)
                                    .AsNoTracking().FirstOrDefaultAsync();
@@ -166,7 +166,7 @@ namespace LanbeTra.DataAccess.C365V1.AttributeManagement
                                 DbContext._Update_CGLDocumentAttributeAuthor.Update(updatedAuthor);
                                 break;
 
-                            case 1:
+                            case CodexAttributeEnum.ATR_TYPE:
 
                                 CGLDocumentAttributeType type = await DbContext._CGLDocumentAttributeType
                                .Where(w => w.Id == Id)
@@ -181,7 +181,7 @@ namespace LanbeTra.DataAccess.C365V1.AttributeManagement
                                 DbContext._Update_CGLDocumentAttributeType.Update(updatedType);
                                 break;
 
-                            case 3:
+                            case CodexAttributeEnum.ATR_WORD:
 
                                 CGLDocumentAttributeWords words = await DbContext._CGLDocumentAttributeWords
                                .Where(w => w.Id == Id)
@@ -197,7 +197,7 @@ namespace LanbeTra.DataAccess.C365V1.AttributeManagement
 
                                 break;
 
-                            case 2:
+                            case CodexAttributeEnum.ATR_SUBJECT:
                                 CGLDocumentAttributeSubject subject = await DbContext._CGLDocumentAttributeSubject
                                     .Where(w => w.Id == Id)
                                     .AsNoTracking().FirstOrDefaultAsync();
@@ -208,7 +208,7 @@ namespace LanbeTra.DataAccess.C365V1.AttributeManagement
                                 DbContext._Update_CGLDocumentAttributeSubject.Update(updatedSubject);
                                 break;
 
-                            case 5:
+                            case CodexAttributeEnum.ATR_CATEGORY:
                                 CGLDocumentAttributeCategory Category = await DbContext._CGLDocumentAttributeCategory
                                     .Where(w => w.Id == Id)
                                     .AsNoTracking().FirstOrDefaultAsync();
@@ -219,7 +219,7 @@ namespace LanbeTra.DataAccess.C365V1.AttributeManagement
                                 DbContext._Update_CGLDocumentAttributeCategory.Update(updatedCategory);
                                 break;
 
-                            case 4:
+                            case CodexAttributeEnum.ATR_STATUS:
 
                                 CGLDocumentAttributeStatus status = await DbContext._CGLDocumentAttributeStatus
                                 .Where(w => w.Id == Id)
@@ -234,7 +234,7 @@ namespace LanbeTra.DataAccess.C365V1.AttributeManagement
                                 DbContext._Update_CGLDocumentAttributeStatus.Update(updatedStatus);
                                 break;
 
-                            case 6:
+                            case CodexAttributeEnum.ATR_RESERVED:
                                 CGLDocumentAttributeReserved reserved = await DbContext._CGLDocumentAttributeReserved
                                    .Where(w => w.Id == Id)
                                    .AsNoTracking().FirstOrDefaultAsync();
@@ -255,12 +255,12 @@ namespace LanbeTra.DataAccess.C365V1.AttributeManagement
                         }
                         return 0;
                     }
-                    else if (app == 0)
+                    else if (app == CodexAppEnum.APP_DRADEVO)
                     {
                         switch (attribute)
                         {
                             // Author. The pattern is the same as case 0 in the app 2 branch.
-                            case 0:
+                            case CodexAttributeEnum.ATR_AUTHOR:
                                 Codex365Db.DRADEVO.Main.DRADEVODocumentAttributeAuthor author = await DbContext._DRADEVODocumentAttributeAuthor
                                   .Where(w => w.Id == Id)
                                    .AsNoTracking().FirstOrDefaultAsync();
@@ -273,7 +273,7 @@ namespace LanbeTra.DataAccess.C365V1.AttributeManagement
                                 DbContext._Update_DRADEVODocumentAttributeAuthor.Update(updatedAuthor);
                                 break;
 
-                            case 1:
+                            case CodexAttributeEnum.ATR_TYPE:
 
                                 Codex365Db.DRADEVO.Main.DRADEVODocumentAttributeType type = await DbContext._DRADEVODocumentAttributeType
                                .Where(w => w.Id == Id)
@@ -288,7 +288,7 @@ namespace LanbeTra.DataAccess.C365V1.AttributeManagement
                                 DbContext._Update_DRADEVODocumentAttributeType.Update(updatedType);
                                 break;
 
-                            case 3:
+                            case CodexAttributeEnum.ATR_WORD:
 
                                 Codex365Db.DRADEVO.Main.DRADEVODocumentAttributeWords words = await DbContext._DRADEVODocumentAttributeWords
                                .Where(w => w.Id == Id)
@@ -304,7 +304,7 @@ namespace LanbeTra.DataAccess.C365V1.AttributeManagement
 
                                 break;
 
-                            case 2:
+                            case CodexAttributeEnum.ATR_SUBJECT:
                                 Codex365Db.DRADEVO.Main.DRADEVODocumentAttributeSubject subject = await DbContext._DRADEVODocumentAttributeSubject
                                     .Where(w => w.Id == Id)
                                     .AsNoTracking().FirstOrDefaultAsync();
@@ -315,7 +315,7 @@ namespace LanbeTra.DataAccess.C365V1.AttributeManagement
                                 DbContext._Update_DRADEVODocumentAttributeSubject.Update(updatedSubject);
                                 break;
 
-                            case 5:
+                            case CodexAttributeEnum.ATR_CATEGORY:
                                 Codex365Db.DRADEVO.Main.DRADEVODocumentAttributeCategory Category = await DbContext._DRADEVODocumentAttributeCategory
                                     .Where(w => w.Id == Id)
                                     .AsNoTracking().FirstOrDefaultAsync();
@@ -326,7 +326,7 @@ namespace LanbeTra.DataAccess.C365V1.AttributeManagement
                                 DbContext._Update_DRADEVODocumentAttributeCategory.Update(updatedCategory);
                                 break;
 
-                            case 4:
+                            case CodexAttributeEnum.ATR_STATUS:
 
                                 Codex365Db.DRADEVO.Main.DRADEVODocumentAttributeStatus status = await DbContext._DRADEVODocumentAttributeStatus
                                 .Where(w => w.Id == Id)
@@ -341,7 +341,7 @@ namespace LanbeTra.DataAccess.C365V1.AttributeManagement
                                 DbContext._Update_DRADEVODocumentAttributeStatus.Update(updatedStatus);
                                 break;
 
-                            case 6:
+                            case CodexAttributeEnum.ATR_RESERVED:
                                 Codex365Db.DRADEVO.Main.DRADEVODocumentAttributeReserved reserved = await DbContext._DRADEVODocumentAttributeReserved
                                    .Where(w => w.Id == Id)
                                    .AsNoTracking().FirstOrDefaultAsync();

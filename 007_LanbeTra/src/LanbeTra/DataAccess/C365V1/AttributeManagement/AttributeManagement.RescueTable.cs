@@ -28,14 +28,14 @@ namespace LanbeTra.DataAccess.C365V1.AttributeManagement
                 {
                     // Each app branch saves and returns on its own, so only one branch ever runs
                     // per call.
-                    if (app == 2)
+                    if (app == CodexAppEnum.APP_CODEX)
                     {
                         // The case labels are not in numeric order here. The attribute number, not
                         // its position in this switch, decides the table. An unmatched attribute
                         // value falls through with no tracked changes, and the method returns 0.
                         switch (attribute)
                         {
-                            case 0:
+                            case CodexAttributeEnum.ATR_AUTHOR:
                                 // The whole source table is loaded into memory before the loop
                                 // starts. AsNoTracking keeps these source rows out of the change
                                 // tracker, so the later check and save see only the new update
@@ -62,7 +62,7 @@ namespace LanbeTra.DataAccess.C365V1.AttributeManagement
                                         database._Update_CodexDocumentAttributeAuthor.Add(newrecord);
                                 }
                                 break;
-                            case 1:
+                            case CodexAttributeEnum.ATR_TYPE:
                                 foreach (CodexDocumentAttributeType record in database._CodexDocumentAttributeType.AsNoTracking().ToList())
                                 {
                                     var newrecord = new Update_CodexDocumentAttributeType();
@@ -76,7 +76,7 @@ namespace LanbeTra.DataAccess.C365V1.AttributeManagement
                                         database._Update_CodexDocumentAttributeType.Add(newrecord);
                                 }
                                 break;
-                            case 3:
+                            case CodexAttributeEnum.ATR_WORD:
                                 foreach (CodexDocumentAttributeWords record in database._CodexDocumentAttributeWords.AsNoTracking().ToList())
                                 {
                                     var newrecord = new Update_CodexDocumentAttributeWords();
@@ -90,7 +90,7 @@ namespace LanbeTra.DataAccess.C365V1.AttributeManagement
                                         database._Update_CodexDocumentAttributeWords.Add(newrecord);
                                 }
                                 break;
-                            case 2:
+                            case CodexAttributeEnum.ATR_SUBJECT:
                                 foreach (CodexDocumentAttributeSubject record in database._CodexDocumentAttributeSubject.AsNoTracking().ToList())
                                 {
                                     var newrecord = new Update_CodexDocumentAttributeSubject();
@@ -104,7 +104,7 @@ namespace LanbeTra.DataAccess.C365V1.AttributeManagement
                                         database._Update_CodexDocumentAttributeSubject.Add(newrecord);
                                 }
                                 break;
-                            case 5:
+                            case CodexAttributeEnum.ATR_CATEGORY:
                                 foreach (CodexDocumentAttributeCategory record in database._CodexDocumentAttributeCategory.AsNoTracking().ToList())
                                 {
                                     var newrecord = new Update_CodexDocumentAttributeCategory();
@@ -118,7 +118,7 @@ namespace LanbeTra.DataAccess.C365V1.AttributeManagement
                                         database._Update_CodexDocumentAttributeCategory.Add(newrecord);
                                 }
                                 break;
-                            case 4:
+                            case CodexAttributeEnum.ATR_STATUS:
                                 foreach (CodexDocumentAttributeStatus record in database._CodexDocumentAttributeStatus.AsNoTracking().ToList())
                                 {
                                     var newrecord = new Update_CodexDocumentAttributeStatus();
@@ -132,7 +132,7 @@ namespace LanbeTra.DataAccess.C365V1.AttributeManagement
                                         database._Update_CodexDocumentAttributeStatus.Add(newrecord);
                                 }
                                 break;
-                            case 6:
+                            case CodexAttributeEnum.ATR_RESERVED:
                                 foreach (CodexDocumentAttributeReserved record in database._CodexDocumentAttributeReserved.AsNoTracking().ToList())
                                 {
                                     var newrecord = new Update_CodexDocumentAttributeReserved();
@@ -161,11 +161,11 @@ namespace LanbeTra.DataAccess.C365V1.AttributeManagement
 
                     // Same copy-and-mark pattern as the branch above, using the CGL source and
                     // update tables.
-                    if (app == 1)
+                    if (app == CodexAppEnum.APP_CGL)
                     {
                         switch (attribute)
                         {
-                            case 0:
+                            case CodexAttributeEnum.ATR_AUTHOR:
                                 // The full CGL source table is read untracked into memory, so only
                                 // the new update entities reach the change tracker.
                                 foreach (CGLDocumentAttributeAuthor record in database._CGLDocumentAttributeAuthor.AsNoTracking().ToList())
@@ -185,7 +185,7 @@ namespace LanbeTra.DataAccess.C365V1.AttributeManagement
                                         database._Update_CGLDocumentAttributeAuthor.Add(newrecord);
                                 }
                                 break;
-                            case 1:
+                            case CodexAttributeEnum.ATR_TYPE:
                                 foreach (CGLDocumentAttributeType record in database._CGLDocumentAttributeType.AsNoTracking().ToList())
                                 {
                                     var newrecord = new Update_CGLDocumentAttributeType();
@@ -199,7 +199,7 @@ namespace LanbeTra.DataAccess.C365V1.AttributeManagement
                                         database._Update_CGLDocumentAttributeType.Add(newrecord);
                                 }
                                 break;
-                            case 3:
+                            case CodexAttributeEnum.ATR_WORD:
                                 foreach (CGLDocumentAttributeWords record in database._CGLDocumentAttributeWords.AsNoTracking().ToList())
                                 {
                                     var newrecord = new Update_CGLDocumentAttributeWords();
@@ -213,7 +213,7 @@ namespace LanbeTra.DataAccess.C365V1.AttributeManagement
                                         database._Update_CGLDocumentAttributeWords.Add(newrecord);
                                 }
                                 break;
-                            case 2:
+                            case CodexAttributeEnum.ATR_SUBJECT:
                                 foreach (CGLDocumentAttributeSubject record in database._CGLDocumentAttributeSubject.AsNoTracking().ToList())
                                 {
                                     var newrecord = new Update_CGLDocumentAttributeSubject();
@@ -227,7 +227,7 @@ namespace LanbeTra.DataAccess.C365V1.AttributeManagement
                                         database._Update_CGLDocumentAttributeSubject.Add(newrecord);
                                 }
                                 break;
-                            case 5:
+                            case CodexAttributeEnum.ATR_CATEGORY:
                                 foreach (CGLDocumentAttributeCategory record in database._CGLDocumentAttributeCategory.AsNoTracking().ToList())
                                 {
 
@@ -242,7 +242,7 @@ namespace LanbeTra.DataAccess.C365V1.AttributeManagement
                                         database._Update_CGLDocumentAttributeCategory.Add(newrecord);
                                 }
                                 break;
-                            case 4:
+                            case CodexAttributeEnum.ATR_STATUS:
                                 foreach (CGLDocumentAttributeStatus record in database._CGLDocumentAttributeStatus.AsNoTracking().ToList())
                                 {
                                     var newrecord = new Update_CGLDocumentAttributeStatus();
@@ -256,7 +256,7 @@ namespace LanbeTra.DataAccess.C365V1.AttributeManagement
                                         database._Update_CGLDocumentAttributeStatus.Add(newrecord);
                                 }
                                 break;
-                            case 6:
+                            case CodexAttributeEnum.ATR_RESERVED:
                                 foreach (CGLDocumentAttributeReserved record in database._CGLDocumentAttributeReserved.AsNoTracking().ToList())
                                 {
                                     var newrecord = new Update_CGLDocumentAttributeReserved();
@@ -280,11 +280,11 @@ namespace LanbeTra.DataAccess.C365V1.AttributeManagement
                     }
 
                     // Same copy-and-mark pattern, using the DRADEVO source and update tables.
-                    if (app == 0)
+                    if (app == CodexAppEnum.APP_DRADEVO)
                     {
                         switch (attribute)
                         {
-                            case 0:
+                            case CodexAttributeEnum.ATR_AUTHOR:
                                 // The full DRADEVO source table is read untracked into memory before
                                 // any update entity is tracked.
                                 foreach (DRADEVODocumentAttributeAuthor record in database._DRADEVODocumentAttributeAuthor.AsNoTracking().ToList())
@@ -304,7 +304,7 @@ namespace LanbeTra.DataAccess.C365V1.AttributeManagement
                                         database._Update_DRADEVODocumentAttributeAuthor.Add(newrecord);
                                 }
                                 break;
-                            case 1:
+                            case CodexAttributeEnum.ATR_TYPE:
                                 foreach (DRADEVODocumentAttributeType record in database._DRADEVODocumentAttributeType.AsNoTracking().ToList())
                                 {
                                     var newrecord = new Update_DRADEVODocumentAttributeType();
@@ -318,7 +318,7 @@ namespace LanbeTra.DataAccess.C365V1.AttributeManagement
                                         database._Update_DRADEVODocumentAttributeType.Add(newrecord);
                                 }
                                 break;
-                            case 3:
+                            case CodexAttributeEnum.ATR_WORD:
                                 foreach (DRADEVODocumentAttributeWords record in database._DRADEVODocumentAttributeWords.AsNoTracking().ToList())
                                 {
                                     var newrecord = new Update_DRADEVODocumentAttributeWords();
@@ -332,7 +332,7 @@ namespace LanbeTra.DataAccess.C365V1.AttributeManagement
                                         database._Update_DRADEVODocumentAttributeWords.Add(newrecord);
                                 }
                                 break;
-                            case 2:
+                            case CodexAttributeEnum.ATR_SUBJECT:
                                 foreach (DRADEVODocumentAttributeSubject record in database._DRADEVODocumentAttributeSubject.AsNoTracking().ToList())
                                 {
                                     var newrecord = new Update_DRADEVODocumentAttributeSubject();
@@ -346,7 +346,7 @@ namespace LanbeTra.DataAccess.C365V1.AttributeManagement
                                         database._Update_DRADEVODocumentAttributeSubject.Add(newrecord);
                                 }
                                 break;
-                            case 5:
+                            case CodexAttributeEnum.ATR_CATEGORY:
                                 foreach (DRADEVODocumentAttributeCategory record in database._DRADEVODocumentAttributeCategory.AsNoTracking().ToList())
                                 {
                                     var newrecord = new Update_DRADEVODocumentAttributeCategory();
@@ -360,7 +360,7 @@ namespace LanbeTra.DataAccess.C365V1.AttributeManagement
                                         database._Update_DRADEVODocumentAttributeCategory.Add(newrecord);
                                 }
                                 break;
-                            case 4:
+                            case CodexAttributeEnum.ATR_STATUS:
                                 foreach (DRADEVODocumentAttributeStatus record in database._DRADEVODocumentAttributeStatus.AsNoTracking().ToList())
                                 {
                                     var newrecord = new Update_DRADEVODocumentAttributeStatus();
@@ -374,7 +374,7 @@ namespace LanbeTra.DataAccess.C365V1.AttributeManagement
                                         database._Update_DRADEVODocumentAttributeStatus.Add(newrecord);
                                 }
                                 break;
-                            case 6:
+                            case CodexAttributeEnum.ATR_RESERVED:
                                 foreach (DRADEVODocumentAttributeReserved record in database._DRADEVODocumentAttributeReserved.AsNoTracking().ToList())
                                 {
                                     var newrecord = new Update_DRADEVODocumentAttributeReserved();
