@@ -31,8 +31,8 @@ namespace LanbeTra
 
 
 
-            var legacyDNSConfiguration = Codex365UpdaterRunTimePolicyConfiguration.Instance;
-            legacyDNSConfiguration.ReadConfiguraiton();
+            var updaterRunTimePolicy = Codex365UpdaterRunTimePolicyConfiguration.Instance;
+            updaterRunTimePolicy.ReadConfiguraiton();
 
             TimeZoneInfo localTimeZone = TimeZoneInfo.FindSystemTimeZoneById("Georgian Standard Time");
 
