@@ -150,8 +150,9 @@ namespace VELROVIK.Codex.Codex365.CodexServer.WebClient
 
             }
 
-            // When no URI matches, _httpClient and _BaseURL are left pointing at the last URI
-            // tried.
+            // When no URI matches, _BaseURL is emptied, so no request goes to the last URI tried
+            // and the next call searches again.
+            _BaseURL = "";
             return "";
         }
 
