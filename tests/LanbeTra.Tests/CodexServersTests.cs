@@ -3,6 +3,7 @@ using System.Net.Http.Json;
 using Codex.Codex365.ActivationCaller;
 using CodexDataServices.Controllers.Configuration;
 using Microsoft.AspNetCore.Builder;
+using Microsoft.AspNetCore.Http;
 using Microsoft.Extensions.Hosting;
 using VELROVIK.Codex.Codex365.AppStateManagement;
 using VELROVIK.Codex.Codex365.CodexLicense;
@@ -108,6 +109,18 @@ namespace LanbeTra.Tests
             DataServiceHost.WriteGlobalServers(dead);
             Assert.False((await _host.Client.GetFromJsonAsync<BoolWithExceptionStatusModel>(
                 "configuration/codexservers/dashboardcheckConnection")).connected);
+
+            // A server that answers another identity gets no further request.
+            using var other = new CodexServersStandIn(CodexServersStandIn.Package, CodexServersStandIn.Password, app => app.Use(async (context, next) =>
+            {
+                if (context.Request.Path.Value.EndsWith("server/info"))
+                    await context.Response.WriteAsJsonAsync(new { Version = "another server" });
+                else
+                    await next();
+            }));
+            DataServiceHost.WriteGlobalServers(other.BaseUrl);
+            Assert.Equal("", await Codex365UpdateServerCallers.instance.ConfigureEndPionts(new List<string> { other.BaseUrl }));
+            await Assert.ThrowsAsync<HttpRequestException>(() => Codex365UpdateServerCallers.instance.GetCodex365CurrentDatabaseStageInfoAsync());
         }
     }
 }
