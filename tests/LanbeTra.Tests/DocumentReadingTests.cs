@@ -98,6 +98,8 @@ namespace LanbeTra.Tests
             Assert.Equal(new[] { 2, 3 }, await SearchIds("codex", "Authors.SelectedItems=2&Authors.SelectedItems=0"));
             Assert.Equal(new[] { 1 }, await SearchIds("codex", "Authors.SelectedItems=2&Authors.IsInverseMode=true"));
             Assert.Equal(new[] { 3 }, await SearchIds("codex", "Search=Order&Types.SelectedItems=2&Subjects.SelectedItems=1"));
+            // News of the 14 days up to a date, with the other filters.
+            Assert.Equal(new[] { 102 }, await SearchIds("cgl", "InNews=true&WithNews=true&NewsDate=2021-06-10"));
         }
 
         /// <summary>

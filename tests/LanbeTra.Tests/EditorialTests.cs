@@ -214,6 +214,13 @@ namespace LanbeTra.Tests
             Assert.Contains(doc, P(found, "Items").EnumerateArray().Select(i => P(i, "Id").GetInt32()));
             var byId = await Get($"{search}update/documentsearch?Search=health&Id={doc}");
             Assert.Equal(doc, P(P(byId, "Items").EnumerateArray().Single(), "Id").GetInt32());
+            // 1200 copies more: the search lists its first 1200 rows and counts them all.
+            _db.RunSql($@"INSERT INTO update.u_{table}_main_documents SELECT (jsonb_populate_record(NULL::update.u_{table}_main_documents,
+                to_jsonb(d) || jsonb_build_object('id', 1000 + g, 'data_id', gen_random_uuid()))).* FROM update.u_{table}_main_documents d,
+                generate_series(1, 1200) g WHERE d.id = {doc}");
+            var limited = await Get($"{search}update/documentsearch?Search=health");
+            Assert.Equal((1200, 1201), (P(limited, "Items").GetArrayLength(), P(limited, "Totals").GetInt32()));
+            _db.RunSql($"DELETE FROM update.u_{table}_main_documents WHERE id > 1000");
             var opened = await Get($"{app}/update/document/{doc}");
             Assert.StartsWith("Law on public health", P(opened, "Caption").GetString());
             var list = await Get($"update/{app}/document/{doc}/history/list");

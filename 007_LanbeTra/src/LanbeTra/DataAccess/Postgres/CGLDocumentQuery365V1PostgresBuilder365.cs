@@ -309,7 +309,7 @@ namespace LanbeTra.DataAccess.Postgres
         public override ICodexDocumentFindBuilder WhereEncoding(int Encoding)
         {
 
-            _scripts.Encoding = " AND encoding_id = " + Encoding.ToString();
+            _scripts.Encoding = " AND encoding_id = " + Encoding.ToString() + " ";
             return this;
 
         }
@@ -339,7 +339,7 @@ namespace LanbeTra.DataAccess.Postgres
                 _scripts.Todo +
 
                 _scripts.OrderBy + " " +
-                _scripts.Offset + ") AS sq"
+                _scripts.Offset + _scripts.Footer + ") AS sq"
                 ;
 
 
@@ -363,7 +363,7 @@ namespace LanbeTra.DataAccess.Postgres
               _scripts.InStatus +
 
               _scripts.OrderBy + " " +
-              _scripts.Offset + ") AS sq"
+              _scripts.Offset + _scripts.Footer + ") AS sq"
               ;
 
         }
@@ -381,7 +381,7 @@ namespace LanbeTra.DataAccess.Postgres
              + "(   SELECT "
              + _scripts.Fields + " " +
              _scripts.From + " " +
-             _scripts.InDateRange +
+             _scripts.InDateRange + "AND " +
              _scripts.InNewsDateRange +
              _scripts.InSearch +
              _scripts.InNumber +
@@ -392,7 +392,7 @@ namespace LanbeTra.DataAccess.Postgres
              _scripts.InStatus +
 
              _scripts.OrderBy +
-             _scripts.Offset + ") AS sq"
+             _scripts.Offset + _scripts.Footer + ") AS sq"
              ;
 
 

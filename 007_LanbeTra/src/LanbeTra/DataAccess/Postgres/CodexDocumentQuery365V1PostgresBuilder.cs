@@ -312,7 +312,7 @@ namespace LanbeTra.DataAccess.Postgres
         }
         public override ICodexDocumentFindBuilder WhereEncoding(int Encoding)
         {
-            _scripts.Encoding = "AND encoding_id = " + Encoding.ToString();
+            _scripts.Encoding = "AND encoding_id = " + Encoding.ToString() + " ";
             return this;
         }
         public override string BuildSQLStatmentFindStatment()
@@ -325,7 +325,7 @@ namespace LanbeTra.DataAccess.Postgres
             {
                 offset = "";
             }
-            return " SELECT " + _scripts.HigherFileds + "  FROM (   SELECT " + _scripts.Fields + " " + _scripts.From + " " + _scripts.InDateRange + " " + _scripts.InSearch + _scripts.InNumber + _scripts.InAuthor + _scripts.InType + _scripts.InSubject + _scripts.InWords + _scripts.InStatus + _scripts.Encoding + _scripts.Todo + _scripts.OrderBy + " " + _scripts.Offset + ") AS sq";
+            return " SELECT " + _scripts.HigherFileds + "  FROM (   SELECT " + _scripts.Fields + " " + _scripts.From + " " + _scripts.InDateRange + " " + _scripts.InSearch + _scripts.InNumber + _scripts.InAuthor + _scripts.InType + _scripts.InSubject + _scripts.InWords + _scripts.InStatus + _scripts.Encoding + _scripts.Todo + _scripts.OrderBy + " " + _scripts.Offset + _scripts.Footer + ") AS sq";
         }
         public override string BuildSQLStatmentNews()
         {
@@ -334,7 +334,7 @@ namespace LanbeTra.DataAccess.Postgres
             {
                 offset = "";
             }
-             return " SELECT " + _scripts.HigherFileds + "  FROM (   SELECT " + _scripts.Fields + " " + _scripts.From + " " + _scripts.InNewsDateRange  + _scripts.OrderBy + " " + _scripts.Offset + ") AS sq";
+             return " SELECT " + _scripts.HigherFileds + "  FROM (   SELECT " + _scripts.Fields + " " + _scripts.From + " " + _scripts.InNewsDateRange  + _scripts.OrderBy + " " + _scripts.Offset + _scripts.Footer + ") AS sq";
         }
         public override string BuildSQLStatmentNewsWithParameters()
         {
@@ -351,7 +351,7 @@ namespace LanbeTra.DataAccess.Postgres
                 offset = "";
             }
             
-            return " SELECT " + _scripts.HigherFileds + "  FROM (   SELECT " + _scripts.Fields + " " + _scripts.From + " " + _scripts.InDateRange + " " + _scripts.InSearch + _scripts.InNumber + _scripts.InAuthor + _scripts.InType + _scripts.InSubject + _scripts.InWords + _scripts.InStatus + " AND " + _scripts.InNewsDateRange + _scripts.OrderBy + " " + _scripts.Offset + ") AS sq";
+            return " SELECT " + _scripts.HigherFileds + "  FROM (   SELECT " + _scripts.Fields + " " + _scripts.From + " " + _scripts.InDateRange + " " + _scripts.InSearch + _scripts.InNumber + _scripts.InAuthor + _scripts.InType + _scripts.InSubject + _scripts.InWords + _scripts.InStatus + " AND " + _scripts.InNewsDateRange + _scripts.OrderBy + " " + _scripts.Offset + _scripts.Footer + ") AS sq";
         }
         public override string BuildSQLStatmentFindIdStatment() {
 

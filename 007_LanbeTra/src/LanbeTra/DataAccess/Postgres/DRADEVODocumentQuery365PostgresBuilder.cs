@@ -384,7 +384,7 @@ namespace LanbeTra.DataAccess.Postgres
         //------------------
         public override ICodexDocumentFindBuilder WhereEncoding(int Encoding)
         {
-            _scripts.Encoding = "AND encoding_id = " + Encoding.ToString();
+            _scripts.Encoding = "AND encoding_id = " + Encoding.ToString() + " ";
 
             return this;
         }
@@ -411,7 +411,7 @@ namespace LanbeTra.DataAccess.Postgres
                                    _scripts.Encoding +
                                    _scripts.Todo +
                                    _scripts.OrderBy +
-                                   " " + _scripts.Offset + ") AS sq";
+                                   " " + _scripts.Offset + _scripts.Footer + ") AS sq";
         }
 
         // конечная реализация строит sql можно переадресовать в частную 
@@ -430,7 +430,7 @@ namespace LanbeTra.DataAccess.Postgres
                                    _scripts.InWords +
                                    _scripts.InStatus +
                                    _scripts.OrderBy +
-                                   " " + _scripts.Offset + ") AS sq";
+                                   " " + _scripts.Offset + _scripts.Footer + ") AS sq";
         }
 
         // конечная реализация строит sql можно переадресовать в частную 
@@ -460,7 +460,7 @@ namespace LanbeTra.DataAccess.Postgres
                                    _scripts.InWords +
                                    _scripts.InStatus +
                                    _scripts.OrderBy +
-                                   _scripts.Offset + ") AS sq";
+                                   _scripts.Offset + _scripts.Footer + ") AS sq";
         }
 
         // конечная реализация строит sql можно переадресовать в частную 
