@@ -249,11 +249,14 @@ namespace LanbeTra.Tests
         }
 
         [Theory]
-        [InlineData(1, 0)]    // author 1 changed, author 3 added, author 2 deleted although documents 2 and 3 name it
-        [InlineData(99, -10)] // a change of an author that does not exist refuses the whole package
-        public async Task Attribute_rows_are_changed_added_and_deleted(int changedAuthor, int expected)
+        [InlineData(1, false, 0)]   // author 1 changed, author 3 added, author 2 deleted although main documents 2 and 3 name it
+        [InlineData(1, true, 0)]    // the same, but history documents name author 2: it is kept
+        [InlineData(99, false, -10)] // a change of an author that does not exist refuses the whole package
+        public async Task Attribute_rows_are_changed_added_and_deleted(int changedAuthor, bool historyNamesAuthor2, int expected)
         {
             var db = await SeededDatabase();
+            if (!historyNamesAuthor2)
+                db.RunSql("UPDATE main.codex_history_documents SET document_author_id = 1");
             var updateId = Guid.NewGuid();
             SeedUpdate(db, updateId);
             db.RunSql(@"INSERT INTO update.u_codex_main_document_attribute_authors (data_id, row_creation_date, row_modification_date,
@@ -268,7 +271,7 @@ namespace LanbeTra.Tests
             Assert.Equal(expected, await Post("processManual", BuildPackage(db, updateId)));
 
             string[] authors = expected == 0
-                ? new[] { "Parliament of the republic", null, "Ministry of fisheries" }
+                ? new[] { "Parliament of the republic", historyNamesAuthor2 ? "Ministry of health" : null, "Ministry of fisheries" }
                 : new[] { "Parliament", "Ministry of health", null };
             Assert.Equal(authors, new[] { 1, 2, 3 }.Select(id => Caption(db, "codex_main_document_attribute_authors", id)));
         }

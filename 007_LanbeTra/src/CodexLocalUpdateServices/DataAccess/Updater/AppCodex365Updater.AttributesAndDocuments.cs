@@ -159,9 +159,10 @@ namespace CodexLocalUpdateServices.DataAccess.Updater
 
                 // Removal is routed by the concrete attribute type. Only the branch for
                 // MainAttribute runs, and each branch removes every row sharing the Data_Id, not
-                // just the first.
+                // just the first. An attribute that history documents still name is kept.
                 if (attribute.TODO == -1)
                 {
+                    if (await WhitherAttributeUsedIn_HistoryTables<MainAttribute>(db, attribute.Id)) { continue; }
                     //
                     //1. Видаляємо рядки з основної таблиці
                     //
@@ -433,11 +434,11 @@ namespace CodexLocalUpdateServices.DataAccess.Updater
                 {
                     // Removal begins by looking up the history row that points at this main
                     // document through MainDocumentsDataId. It may be null when no history exists.
-                    var _item_history = await db.Set<HistoryDocuments>().Where(w => w.MainDocumentsDataId == item.Data_Id).FirstOrDefaultAsync(); item.TODO = 2; await db.SaveChangesAsync();
+                    var _item_history = await db.Set<HistoryDocuments>().Where(w => w.MainDocumentsDataId == item.Data_Id).FirstOrDefaultAsync(); item.TODO = 0; await db.SaveChangesAsync();
 
                     switch (item.TODO)
                     {
-                        case 0 when _item_history is not null || _item_history.TODO == 0:
+                        case 0 when _item_history is not null && _item_history.TODO == 0:
                             {
                                 if ((_item_history.DocEndDate ?? System.DateTime.MaxValue) <= System.DateTime.MaxValue)
                                 {
