@@ -101,9 +101,8 @@ public class CUF365CleanUp
              cufdb.Database.ExecuteSqlRaw("delete from main_documents");
              cufdb.Database.ExecuteSqlRaw("delete from update_info");
 
-             // This also removes the version row written by the save above, so after cleanup the
-             // version table is empty.
-             cufdb.Database.ExecuteSqlRaw("delete from cuf_version_information");
+             // The version row written by the save above (Id 0) stays.
+             cufdb.Database.ExecuteSqlRaw("delete from cuf_version_information where id <> 0");
 
          }
         // Runs after the context is disposed, so vacuum opens its own connection on the file.

@@ -137,7 +137,7 @@ public class CUF365UpdateFile
     }
 
     /// <summary>
-    /// Deletes every row in the package, including version information.
+    /// Deletes every row in the package and writes the fixed version row back.
     /// </summary>
     public void CleanUp()
     {
