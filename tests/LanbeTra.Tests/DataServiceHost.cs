@@ -22,6 +22,8 @@ namespace LanbeTra.Tests
         public HttpClient Client { get; }
         public IServiceProvider Services => _host.Services;
         private readonly IHost _host;
+        /// <summary>The cleanup token set in the host's ServerBehaviour:CleanupToken.</summary>
+        public const string CleanupToken = "test-cleanup-token";
 
         public DataServiceHost()
         {
@@ -40,6 +42,7 @@ namespace LanbeTra.Tests
                 .ConfigureAppConfiguration(c => c.AddInMemoryCollection(new Dictionary<string, string>
                 {
                     ["Kestrel:Endpoints:Http:Url"] = BaseUrl,
+                    ["ServerBehaviour:CleanupToken"] = CleanupToken,
                 }))
                 // The background download's waits do not end on the host's stop: stop without them.
                 .ConfigureServices(s => s.Configure<HostOptions>(o => o.ShutdownTimeout = TimeSpan.FromSeconds(2)))

@@ -114,11 +114,11 @@ namespace LanbeTra.Tests
             await Get("operation/maintoupdate/codex/1/0");
             await Get("operation/maintoupdate/cgl/101/0");
 
-            Assert.Equal(100, P(await Get("cleanup/update/app/codex/wrong"), "ResultCode").GetInt32());
+            Assert.Equal(100, P(await Get("cleanup/update/app/codex/valid"), "ResultCode").GetInt32());
             Assert.Equal(888, P(await Get("cleanup/update/package/valid"), "ResultCode").GetInt32());
             Assert.Equal(1, Count("update.u_codex_main_documents"));
 
-            Assert.Equal(1, P(await Get("cleanup/update/app/codex/valid"), "ResultCode").GetInt32());
+            Assert.Equal(1, P(await Get("cleanup/update/app/codex/" + DataServiceHost.CleanupToken), "ResultCode").GetInt32());
             Assert.Equal(0, Count("update.u_codex_main_documents"));
             Assert.Equal(1, Count("update.u_laws_main_documents"));
             Assert.Equal(2, Count("update.u_codex_main_document_attribute_authors", "todo = 255"));
@@ -131,7 +131,7 @@ namespace LanbeTra.Tests
         public async Task AttributesAreAddedChangedDeletedAndRescuedInTheUpdateTables()
         {
             const string authors = "update.u_codex_main_document_attribute_authors", subjects = "update.u_codex_main_document_attribute_subjects";
-            await Get("cleanup/update/app/codex/valid");
+            await Get("cleanup/update/app/codex/" + DataServiceHost.CleanupToken);
             // The CGL update authors are empty: the first one added gets id 1.
             Assert.Equal(0, await Post("attributes/update/add/cgl/author", new { caption = "Court", displayOrder = 1 }));
             Assert.Equal("Court", Text("SELECT caption FROM update.u_laws_main_document_attribute_authors WHERE id = 1"));
@@ -166,7 +166,7 @@ namespace LanbeTra.Tests
         public async Task DeletingAnAttributeInUseNamesTheFirstTableThatUsesIt()
         {
             // Author 2 is used by main documents 2-3 and by history row 1 of document 2.
-            await Get("cleanup/update/app/codex/valid");
+            await Get("cleanup/update/app/codex/" + DataServiceHost.CleanupToken);
             await Get("operation/maintoupdate/codex/2/0");
             await Get("operation/historytoupdate/codex/1/0");
             var author = new { id = 2, caption = "Ministry of health" };

@@ -6,6 +6,7 @@ using Codex.Codex365.Models;
 using Calnero.Models;
 using LanbeTra.Models;
 using Microsoft.Extensions.Logging;
+using Microsoft.Extensions.Configuration;
 using CodexDataServices.DataAccess.C365V1.Internals;
 
 namespace LanbeTra.Controllers
@@ -16,12 +17,14 @@ namespace LanbeTra.Controllers
   {
     private readonly ILogger<Codex365InternalDataAccess> _logger;
     private Codex.Codex365.CodexR4DataInterface.ICodex365InternalV1DataAccessAPI _dataAccess;
+    private readonly string _cleanupToken;
 
 
-    public Codex365InternalDataAccess(ILogger<Codex365InternalDataAccess> logger,Codex.Codex365.CodexR4DataInterface.ICodex365InternalV1DataAccessAPI dataaccess)
+    public Codex365InternalDataAccess(ILogger<Codex365InternalDataAccess> logger,Codex.Codex365.CodexR4DataInterface.ICodex365InternalV1DataAccessAPI dataaccess, IConfiguration configuration)
     {
       _logger = logger;
       _dataAccess = dataaccess;
+      _cleanupToken = configuration["ServerBehaviour:CleanupToken"];
     }
 
     [Route("ServiceVersion")]
@@ -172,7 +175,7 @@ namespace LanbeTra.Controllers
 
     private bool InternalTokenValidation(string Token)
     {
-      if (Token == "valid")
+      if (!string.IsNullOrEmpty(_cleanupToken) && Token == _cleanupToken)
         return true;
 
       return false;
